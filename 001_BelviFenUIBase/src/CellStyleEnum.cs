@@ -1,0 +1,8 @@
+using BelviFen.Language;
+
+namespace BelviFen.UI.Base
+{
+    public class CellStyleEnum
+    {
+    }
+}

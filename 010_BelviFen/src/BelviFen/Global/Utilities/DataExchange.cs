@@ -1,0 +1,170 @@
+using System;
+using System.Text;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Data;
+using BelviFen.Language;
+using BelviFen.Global.Core;
+using BelviFen.Log;
+
+namespace BelviFen.Global.Utilities
+{
+    public class ExportBase
+    {
+        [DllImport("User32.dll", CharSet = CharSet.Auto)]
+        public static extern int GetWindowThreadProcessId(IntPtr hwnd, out int proecessId);
+
+        ///<summary>
+        /// 导出Txt
+        ///</summary>
+        public static bool ExportData(DataTable table, string FilePath, string Separator, bool ShowTitle, Encoding encode = null)
+        {
+            encode = encode ?? Encoding.UTF8;
+            bool flag = true;
+            StringBuilder data = new StringBuilder();
+            if (ShowTitle)
+            {
+                string str = string.Empty;
+                for (int i = 0; i < table.Columns.Count; i++)
+                {
+                    if (i == 0)
+                        str = table.Columns[i].Caption;
+                    else
+                        str += Separator + table.Columns[i].Caption;
+                }
+                data.Append(str + "\r\n");
+            }
+
+            foreach (DataRow dr in table.Rows)
+            {
+                string str = string.Empty;
+                for (int i = 0; i < table.Columns.Count; i++)
+                {
+                    if (i == 0)
+                        str = dr[i].ToString();
+                    else
+                        str += Separator + dr[i].ToString();
+                }
+
+                data.Append(str + "\r\n");
+            }
+
+            try
+            {
+                if (File.Exists(FilePath))
+                {
+                    File.Delete(FilePath);
+                }
+                File.WriteAllText(FilePath, data.ToString(), encode);
+            }
+            catch (Exception ex)
+            {
+                flag = false;
+                LogHelper.Error(ex.Message, null);
+            }
+
+            return flag;
+        }
+
+        private static bool CheckDataRangeIsNull(object value)
+        {
+            return (value is DBNull) || (value == null);
+        }
+
+        public static void KillExcel(Excel.Application excel)
+        {
+            IntPtr tempint = new System.IntPtr(excel.Hwnd);
+            int id = 0;
+            GetWindowThreadProcessId(tempint, out id);
+            Process myproc = Process.GetProcessById(id);
+            myproc.Kill();
+        }
+
+        public static bool CheckExcelInstalled()
+        {
+            return Type.GetTypeFromProgID("Excel.Application") != null;
+        }
+    }
+
+    public class ExcelConfig
+    {
+        public int Title_Font_Size = 10;
+        public int Cell_Font_Size = 8;
+        public bool Title_Font_Bold = false;
+        public int Cell_Width = 10;
+        public bool Cell_Font_Bold = false;
+        public int Title_Font_Color;
+        public int Cell_Font_Color;
+        public int Title_Interior_Color = 19;
+        public int Cell_Interior_Color;
+
+        public ExcelConfig()
+        {
+        }
+
+        public void Set_ExcelConfig(bool Title_Font_Bold, bool Cell_Font_Bold, int Title_Font_Size, int Cell_Font_Size, int Title_Font_Color,
+                                        int Cell_Width, int Cell_Font_Color, int Title_Interior_Color, int Cell_Interior_Color)
+        {
+            this.Title_Font_Bold = Title_Font_Bold;
+            this.Title_Font_Color = Title_Font_Color;
+            this.Title_Font_Size = Title_Font_Size;
+            this.Title_Interior_Color = Title_Interior_Color;
+            this.Cell_Width = Cell_Width;
+
+            this.Cell_Font_Bold = Cell_Font_Bold;
+            this.Cell_Font_Color = Cell_Font_Color;
+            this.Cell_Font_Size = Cell_Font_Size;
+            this.Cell_Interior_Color = Cell_Interior_Color;
+
+        }
+        private int pageRowNum = 50000;
+        /// <summary>
+        /// 一页内的最大行数
+        /// </summary>
+        public int PageRowNum
+        {
+            get
+            {
+                return pageRowNum;
+            }
+            set
+            {
+                if (value > 65535)
+                {
+                    value = 65535;
+                }
+                if (value < 200)
+                {
+                    value = 200;
+                }
+                pageRowNum = value;
+            }
+        }
+
+
+        /// <summary>
+        /// Excel文件总页数
+        /// </summary>
+        public int PageCount { get; private set; }
+
+        public void CalculatePages(int totalRows)
+        {
+            if (totalRows < 1 || totalRows > 65535 * 255)
+            {
+                PageCount = 0;
+                return;
+            }
+            //1 保证最大页数不超过255页
+            if (totalRows / 255f > pageRowNum)
+            {
+                pageRowNum = (int)Math.Ceiling(totalRows / 255f);
+            }
+
+            //2 计算页数
+            PageCount = (int)Math.Ceiling((double)totalRows / pageRowNum);
+        }
+    }
+}

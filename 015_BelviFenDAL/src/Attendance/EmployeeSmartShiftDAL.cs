@@ -1,0 +1,13 @@
+using BelviFen.DAL.Base;
+using BelviFen.Entities.Attendance;
+
+namespace BelviFen.DAL.Attendance
+{
+	/// <summary>
+	/// EmployeeSmartShift:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	public class EmployeeSmartShiftDAL:BaseDAL<EmployeeSmartShift>
+	{
+    }
+
+}

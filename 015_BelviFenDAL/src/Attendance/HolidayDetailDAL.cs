@@ -1,0 +1,12 @@
+using BelviFen.DAL.Base;
+using BelviFen.Entities.Attendance;
+namespace BelviFen.DAL.Attendance
+{
+	/// <summary>
+	/// HolidayDetail:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	public class HolidayDetailDAL : BaseDAL<HolidayDetails>
+	{
+    }
+
+}

@@ -1,0 +1,17 @@
+using BelviFen.DAL.Base;
+using NHibernate.Criterion;
+using NHibernate;
+using BelviFen.Entities.Report.Dynamic;
+
+namespace BelviFen.DAL.Report
+{
+    /// <summary>
+    /// Data access for ReportField; all loading and saving comes from BaseDAL.
+    /// </summary>
+    public class ReportFieldDAL : BaseDAL<ReportField>
+    {
+        public ReportFieldDAL()
+        {
+        }
+    }
+}
