@@ -1,78 +1,92 @@
-using Utils;
 using System;
-using System.Security.Cryptography;
-using BelviFen.Global.Core;
-using System.Globalization;
+
 public static class DateTimeExtend
 {
-    /// <summary>
-    /// 按指定格式化器格式化时间, 未指定时使用不变区域
-    /// </summary>
-    public static string ToStringInvariantCulture(this DateTime value, string format, IFormatProvider provider = null)
+    public static string ToStringInvariantCulture(this DateTime value, string format, IFormatProvider provider=null)
     {
-        string strFormat = format;
-        // A null provider falls back to the invariant culture, so the output does not change with
-        // the machine's regional settings.
-        IFormatProvider formatProvider = provider != null ? provider : CultureInfo.InvariantCulture;
-        return value.ToString(strFormat, formatProvider);
+        return value.ToString(format, provider ?? System.Globalization.CultureInfo.InvariantCulture);
+
     }
 
     /// <summary>
-    /// 判断时间是否在时间区域内, start, end为0时分秒的时间
+    /// 该方法用当前日期比较指定的时间范围，满足条件后返回true,否则返回false
     /// </summary>
+    /// <param name="dt"></param>
+    /// <param name="start"></param>
+    /// <param name="end"></param>
+    /// <returns></returns>
     public static bool IsBetween(this DateTime dt, DateTime start, DateTime end)
     {
-        var result = true;
-        if (dt.Date < start || dt.Date > end.Date)
-            result = false;
-        return result;
+        bool flag = true;
+
+        // Only the date parts are compared, so both bounds are inclusive whatever the time of day.
+        if (dt.Date < start.Date || dt.Date > end.Date)
+        {
+            flag = false;
+        }
+        return flag;
     }
 
+
+    /// <summary>
+    /// 获取月的第几周
+    /// </summary>
+    /// <param name="date"></param>
+    /// <returns></returns>
     public static int WeekOfMonth(this DateTime date)
     {
-        int dayOfWeek = Convert.ToInt32(date.DayOfWeek);
-        int first = Convert.ToInt32(new DateTime(date.Year, date.Month, 1).DayOfWeek);
-        int today = Convert.ToInt32(date.DayOfWeek);
-        int weekOfMonth = date.Day / 7;
+        int w = Convert.ToInt32(new DateTime(date.Year, date.Month, 1).DayOfWeek);
+        int d = Convert.ToInt32(date.DayOfWeek);
+
+        // Counts partial weeks by day number, then adds one more when this weekday falls earlier
+        // in the week than the 1st did. Example: the 1st is a Saturday (w=6), the 3rd is a Monday
+        // (d=1): 3/7=0, remainder gives 1, d<w gives 2.
+        int weekNumOfMonth = date.Day / 7;
         if (date.Day % 7 > 0)
         {
-            weekOfMonth++;
+            weekNumOfMonth++;
         }
-        if (today < first)
+        if (d < w)
         {
-            weekOfMonth++;
+            weekNumOfMonth++;
         }
-        return weekOfMonth;
-    }
-
-    public static string ConvertDuration(double minutes)
-    {
-        if (GlobaVaribles.DurationFormatStr == "mm")
-            return ((int)minutes).ToString();
-        var temp = TimeSpan.FromMinutes(minutes);
-        var temp2 = GlobaVaribles.DurationFormatStr;
-        if (GlobaVaribles.DurationFormatStr.IndexOf("d") > 0)
-        {
-            temp2 = temp2.Replace("d", "d\\").Replace("HH", "HH\\");
-            return temp.ToString(temp2);
-        }
-        // Hours come from TotalHours, so they are not capped at 24. For example, 1500 minutes with
-        // "HH:mm" gives "25:00".
-        return temp2.Replace("HH", ((int)temp.TotalHours).ToString()).Replace("mm", temp.ToString("mm"));
+        return weekNumOfMonth;
     }
 
     /// <summary>
-    /// The difference is cut to whole seconds. If dt1 is 0.5 s after dt2, that counts as 0, so the
-    /// strict test is false and the isEqual test is true.
+    /// 格式化分钟时长
     /// </summary>
+    /// <param name="minutes"></param>
+    /// <returns></returns>
+    public static string ConvertDuration(double minutes)
+    {
+        if (BelviFen.Global.Core.GlobaVaribles.DurationFormatStr == "mm")
+        {
+            return ((int)minutes).ToString();
+        }
+        TimeSpan ts = TimeSpan.FromMinutes(minutes);
+        var fmat = BelviFen.Global.Core.GlobaVaribles.DurationFormatStr;
+        // The check is for 'd' after position 0, so a format starting with "d" takes the manual
+        // path below.
+        if (BelviFen.Global.Core.GlobaVaribles.DurationFormatStr.IndexOf("d") > 0)
+        {
+            //0d 12:30
+            fmat = fmat.Replace("d", "d\\").Replace("HH", "HH\\");
+            return ts.ToString(fmat);
+        }
+        // Hours use TotalHours, so durations of a day or more are not wrapped. Example: 1530
+        // minutes with "HH:mm" gives "25:30".
+        return fmat.Replace("HH", ((int)ts.TotalHours).ToString()).Replace("mm", ts.ToString("mm"));
+    }
+
     public static bool CompareTime(DateTime dt1, DateTime dt2, bool isEqual = false)
     {
-        var result = false;
-        var temp = dt1.Subtract(dt2);
-        if (isEqual && (int)temp.TotalSeconds >= 0)
-            return true;
-        if (!isEqual && (int)temp.TotalSeconds > 0)
-            return true;
-        return result;
+        TimeSpan timeBetween = dt1.Subtract(dt2);
+
+        // The seconds are truncated to int, so a difference under one second counts as zero and
+        // passes only when isEqual is true.
+        if (isEqual && (int)timeBetween.TotalSeconds >= 0) return true;
+        if (!isEqual && (int)timeBetween.TotalSeconds > 0) return true;
+        return false;
     }
 }

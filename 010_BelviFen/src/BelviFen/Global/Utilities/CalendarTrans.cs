@@ -408,11 +408,11 @@ namespace BelviFen.Global.Utilities
             int aDay = ADate.Day;
             try
             {
-                if (GlobaVaribles.CalendType == CalendarType.Islamic)
+                if (GlobaVaribles.CalendType == CalendarType.Arabia)
                 {
                     ChristianToIslamic(ADate.Year, ADate.Month, ADate.Day, out aYear, out aMonth, out aDay);
                 }
-                else if (GlobaVaribles.CalendType == CalendarType.Hejri)
+                else if (GlobaVaribles.CalendType == CalendarType.Iran)
                 {
                     ChristianToHejri(ADate.Year, ADate.Month, ADate.Day, out aYear, out aMonth, out aDay);
                 }
@@ -428,11 +428,11 @@ namespace BelviFen.Global.Utilities
             int aDay = ADate.Day;
             try
             {
-                if (GlobaVaribles.CalendType == CalendarType.Islamic)
+                if (GlobaVaribles.CalendType == CalendarType.Arabia)
                 {
                     ChristianToIslamic(ADate.Year, ADate.Month, ADate.Day, out aYear, out aMonth, out aDay);
                 }
-                else if (GlobaVaribles.CalendType == CalendarType.Hejri)
+                else if (GlobaVaribles.CalendType == CalendarType.Iran)
                 {
                     ChristianToHejri(ADate.Year, ADate.Month, ADate.Day, out aYear, out aMonth, out aDay);
                 }
@@ -454,11 +454,11 @@ namespace BelviFen.Global.Utilities
             }
             try
             {
-                if (GlobaVaribles.CalendType == CalendarType.Islamic)
+                if (GlobaVaribles.CalendType == CalendarType.Arabia)
                 {
                     ResultBl = IslamicToChristian(Datestr, out NewDate);
                 }
-                else if (GlobaVaribles.CalendType == CalendarType.Hejri)
+                else if (GlobaVaribles.CalendType == CalendarType.Iran)
                 {
                     ResultBl = HejriToChris(Datestr, out NewDate);
                 }

@@ -95,12 +95,12 @@ namespace BelviFen.Global.Utilities
                                         }
                                         else if (subNode.InnerText == driverSqlDriver)
                                         {
-                                            dbType = DatabaseKind.MsSql2000;
+                                            dbType = DatabaseKind.MSSQL;
                                             break;
                                         }
                                         else if (subNode.InnerText == driverMySqlDataDriver)
                                         {
-                                            dbType = DatabaseKind.MySql;
+                                            dbType = DatabaseKind.MYSQL;
                                             break;
                                         }
                                         else

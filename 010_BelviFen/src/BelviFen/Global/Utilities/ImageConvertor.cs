@@ -44,7 +44,7 @@ namespace BelviFen.Global.Utilities
         {
 #region 仅仅来自文件        
             byte[] buffer =
-                BelviFen.Global.Utilities.Utils.ImageHelper.GetImageDataFromPath(
+                global::Utils.ImageHelper.GetImageDataFromPath(
                     GlobaVaribles.UserPhotoDirectory + "\\" + pin + "." + "jpg", out image);
             if (buffer == null && defaultBuffer != null)
             {
