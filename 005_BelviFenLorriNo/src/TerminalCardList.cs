@@ -1190,7 +1190,7 @@ namespace BelviFen.LorriNo
                     }
                     // The employee enters the cache only after the database insert succeeds. A
                     // failed insert drops the punch.
-                    if (employeeBll.CreateEmployee(userItem, true) == ErrorCode.InsertSucceed)
+                    if (employeeBll.CreateEmployee(userItem, true) == ErrorCode.SAVESUCCEED)
                     {
                         employeeList.Add(userItem);
                         canSave = true;

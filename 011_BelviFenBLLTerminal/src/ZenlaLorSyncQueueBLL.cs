@@ -51,11 +51,11 @@ namespace BelviFen.BLL.Terminal
             try
             {
                 // A null result from Create and any exception are both reported as SqlError.
-                return syncQueueDAL.Create(syncQueue) != null ? ErrorCode.Success : ErrorCode.SqlError;
+                return syncQueueDAL.Create(syncQueue) != null ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
             catch
             {
-                return ErrorCode.SqlError;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -91,7 +91,7 @@ namespace BelviFen.BLL.Terminal
         /// <returns></returns>
         public ErrorCode UpdateSyncQueue(ZenlaLorSyncQueue syncQueue)
         {
-            return this.syncQueueDAL.Update(syncQueue) ? ErrorCode.Success : ErrorCode.SqlError;
+            return this.syncQueueDAL.Update(syncQueue) ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace BelviFen.BLL.Terminal
         /// <returns></returns>
         public ErrorCode DeleteSyncQueue(ZenlaLorSyncQueue syncQueue)
         {
-            return this.syncQueueDAL.Delete(syncQueue) ? ErrorCode.Success : ErrorCode.SqlError;
+            return this.syncQueueDAL.Delete(syncQueue) ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
         }
 
         /// <summary>

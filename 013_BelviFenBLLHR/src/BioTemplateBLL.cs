@@ -41,13 +41,13 @@ namespace BelviFen.BLL.HR
 
         /// <summary>
         /// A template is unique per employee, biometric type, version, template number and index; a
-        /// duplicate returns TemplateExist before anything is written.
+        /// duplicate returns RepeatData before anything is written.
         /// </summary>
         public ErrorCode CreateNewTemplate(BioTemplate template,bool needpush=true)
         {
             if (IsTempateExist(template.employee.id, template.bio_type, template.version, template.template_no, template.template_no_index))
             {
-                return ErrorCode.TemplateExist;
+                return ErrorCode.RepeatData;
             }
             try
             {
@@ -55,11 +55,11 @@ namespace BelviFen.BLL.HR
                 // The queue is called even when the create failed, with the result passed in, so
                 // the queue decides what to do with a failed write.
                 this.pushQueue.SaveData(template, EnumCRUD.Add, needpush, this_result);
-                return this_result ? ErrorCode.Successful : ErrorCode.OperateError;
+                return this_result ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
             catch
             {
-                return ErrorCode.OperateError;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -145,30 +145,30 @@ namespace BelviFen.BLL.HR
             // in IsTempateExist, so an update can create a duplicate index.
             if (GetTemplateByID(template.id)==null)
             {
-                return ErrorCode.CantFindEntity;
+                return ErrorCode.DataNotExist;
             }
             bool this_result = templateDAL.Update(template);
             this.pushQueue.SaveData(template, EnumCRUD.Update, needpush, this_result);
             if (!this_result)
             {
-                return ErrorCode.OperateError;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Successful;
+            return ErrorCode.SAVESUCCEED;
         }
 
         public ErrorCode DeleteTemplate(BioTemplate template, bool needpush = true)
         {
             if (GetTemplateByID(template.id) == null)
             {
-                return ErrorCode.CantFindEntity;
+                return ErrorCode.DataNotExist;
             }
             bool this_result = templateDAL.Delete(template);
             this.pushQueue.SaveData(template, EnumCRUD.Delete, needpush,this_result);
             if (!this_result)
             {
-                return ErrorCode.OperateError;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Successful;
+            return ErrorCode.SAVESUCCEED;
         }
 
         #region 指纹模板是否存在

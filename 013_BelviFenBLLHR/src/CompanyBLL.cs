@@ -114,20 +114,20 @@ namespace BelviFen.BLL.HR
             {
                 if (GetCompanyByID(company.id)==null)
                 {
-                    return ErrorCode.CantFindEntity;
+                    return ErrorCode.DataNotExist;
                 }
                 if (companyDAL.Update(company))
                 {
                     // Keeps the cached report logo company in step with the saved record; this
                     // happens only after the update succeeds.
                     CompanyLogo.UpdateCompany = company;
-                    return ErrorCode.Successful;
+                    return ErrorCode.SAVESUCCEED;
                 }
-                return ErrorCode.OperateError;
+                return ErrorCode.SAVEFAILED;
             }
             catch
             {
-               return ErrorCode.OperateError;
+               return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -139,11 +139,11 @@ namespace BelviFen.BLL.HR
         {
             try
             {
-               return companyDAL.Create(company) != null ? ErrorCode.Successful : ErrorCode.OperateError;
+               return companyDAL.Create(company) != null ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
             catch
             {
-                return ErrorCode.OperateError;
+                return ErrorCode.SAVEFAILED;
             }
         }
 

@@ -36,15 +36,15 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetDWorckCode(obj.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!_DAL.Delete(obj))
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
             else
             {
-                return ErrorCode.SUCCESS;
+                return ErrorCode.SAVESUCCEED;
             }
         }
 
@@ -81,16 +81,16 @@ namespace BelviFen.BLL.Payroll
             {
                 if (_DAL.Create(salarySet) != null)
                 {
-                    return ErrorCode.SUCCESS;
+                    return ErrorCode.SAVESUCCEED;
                 }
                 else
                 {
-                    return ErrorCode.UNKNOWN;
+                    return ErrorCode.SAVEFAILED;
                 }
             }
             catch (Exception)
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -102,14 +102,14 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetDWorckCode(obj.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
 
             if (!_DAL.Update(obj))
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.SUCCESS;
+            return ErrorCode.SAVESUCCEED;
         }
 
         public List<DepartmentWorkCode> GetAllDWorckCode()

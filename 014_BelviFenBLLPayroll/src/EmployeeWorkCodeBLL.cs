@@ -37,13 +37,13 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetEWorckCode(obj.id) == null)
             {
-                return ErrorCode.Success_Delete_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!this._DAL.Delete(obj))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
         /// <summary>
         /// Raw SQL delete of every work code for one employee; returns the affected row count, 0
@@ -82,13 +82,13 @@ namespace BelviFen.BLL.Payroll
             {
                 if (this._DAL.Create(salarySet) != null)
                 {
-                    return ErrorCode.Success;
+                    return ErrorCode.SAVESUCCEED;
                 }
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
             catch (Exception)
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -100,13 +100,13 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetEWorckCode(obj.id) == null)
             {
-                return ErrorCode.Success_Update_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!this._DAL.Update(obj))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
 
         public List<EmployeeWorkCode> GetAllEWorckCode()

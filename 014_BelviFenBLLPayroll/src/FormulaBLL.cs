@@ -76,13 +76,13 @@ namespace BelviFen.BLL.Payroll
             {
                 if (this._dal.Create(oFormula) != null)
                 {
-                    return ErrorCode.Success;
+                    return ErrorCode.SAVESUCCEED;
                 }
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
             catch (Exception)
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -90,13 +90,13 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetFormula(oFormula.Id) == null)
             {
-                return ErrorCode.Success_Update_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!this._dal.Update(oFormula))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
 
         public Formula GetFormula(int id)
@@ -155,7 +155,7 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetFormula(oFormula.Id) == null)
             {
-                return ErrorCode.Success_Delete_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             Hashtable param = new Hashtable();
             param.Add("id", oFormula.Id);
@@ -163,9 +163,9 @@ namespace BelviFen.BLL.Payroll
             this._dal.CreateSQLQuery("delete from pay_formulaResult where formula_id=:id", param);
             if (!this._dal.Delete(oFormula))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
 
         /// <summary>

@@ -82,13 +82,13 @@ namespace BelviFen.BLL.Payroll
             {
                 if (this.DAL.Create(entity) != null)
                 {
-                    return ErrorCode.Success;
+                    return ErrorCode.SAVESUCCEED;
                 }
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
             catch
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
         }
 

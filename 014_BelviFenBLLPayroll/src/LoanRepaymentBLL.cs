@@ -52,13 +52,13 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetEntity(obj.id) == null)
             {
-                return ErrorCode.Success_Delete_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!this.DAL.Delete(obj))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
         /// <summary>
         /// Raw SQL delete by id with no existence check; an unknown id is silently ignored.

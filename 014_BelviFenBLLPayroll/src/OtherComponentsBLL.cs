@@ -85,13 +85,13 @@ namespace BelviFen.BLL.Payroll
             {
                 if (this.dal.Create(entity) != null)
                 {
-                    return ErrorCode.Success;
+                    return ErrorCode.SAVESUCCEED;
                 }
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
             catch
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
         }
 

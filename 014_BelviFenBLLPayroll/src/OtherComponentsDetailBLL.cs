@@ -47,13 +47,13 @@ namespace BelviFen.BLL.Payroll
         {
             if (this.GetEntity(obj.Id) == null)
             {
-                return ErrorCode.Success_Delete_Fail_NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!this.dal.Delete(obj))
             {
-                return ErrorCode.Failed;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Success;
+            return ErrorCode.SAVESUCCEED;
         }
         /// <summary>
         /// Raw SQL delete with no existence check and no result; an unknown id does nothing.

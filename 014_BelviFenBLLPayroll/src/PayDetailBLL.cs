@@ -52,13 +52,13 @@ namespace BelviFen.BLL.Payroll
         {
             try
             {
-                // A null from Create and any thrown exception both come back as UnkownError, so
+                // A null from Create and any thrown exception both come back as SAVEFAILED, so
                 // the caller cannot tell them apart.
-                return paydetailDAL.Create(paydatail) != null ? ErrorCode.Ok : ErrorCode.UnkownError;
+                return paydetailDAL.Create(paydatail) != null ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
             catch (Exception)
             {
-                return ErrorCode.UnkownError;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -73,15 +73,15 @@ namespace BelviFen.BLL.Payroll
             // failure code.
             if (GetPayDetail(paydetail.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
 
             if (!paydetailDAL.Update(paydetail))
             {
-                return ErrorCode.UnkownError;
+                return ErrorCode.SAVEFAILED;
             }
 
-            return ErrorCode.Ok;
+            return ErrorCode.SAVESUCCEED;
         }
 
         /// <summary>
@@ -103,15 +103,15 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetPayDetail(paydetail.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
 
             if (!paydetailDAL.Delete(paydetail))
             {
-                return ErrorCode.UnkownError;
+                return ErrorCode.SAVEFAILED;
             }
 
-            return ErrorCode.Ok;
+            return ErrorCode.SAVESUCCEED;
         }
 
         /// <summary>

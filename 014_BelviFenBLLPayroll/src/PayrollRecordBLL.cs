@@ -95,9 +95,9 @@ namespace BelviFen.BLL.Payroll
             catch { }
             if (rowCount <= 0)
             {
-                return ErrorCode.UnkownError;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.Ok;
+            return ErrorCode.SAVESUCCEED;
         }
 
         /// <summary>

@@ -81,16 +81,16 @@ namespace BelviFen.BLL.Payroll
             {
                 if (DAL.Create(entity) != null)
                 {
-                    return ErrorCode.SUCCESS;
+                    return ErrorCode.SAVESUCCEED;
                 }
                 else
                 {
-                    return ErrorCode.UNKNOWN;
+                    return ErrorCode.SAVEFAILED;
                 }
             }
             catch
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
         }
 

@@ -33,15 +33,15 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetSalarySetting(obj.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
             if (!_DAL.Delete(obj))
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
             else
             {
-                return ErrorCode.SUCCESS;
+                return ErrorCode.SAVESUCCEED;
             }
         }
 
@@ -62,16 +62,16 @@ namespace BelviFen.BLL.Payroll
             {
                 if (_DAL.Create(salarySet) != null)
                 {
-                    return ErrorCode.SUCCESS;
+                    return ErrorCode.SAVESUCCEED;
                 }
                 else
                 {
-                    return ErrorCode.UNKNOWN;
+                    return ErrorCode.SAVEFAILED;
                 }
             }
             catch (Exception)
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -79,14 +79,14 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetSalarySetting(salarySet.id) == null)
             {
-                return ErrorCode.NotFound;
+                return ErrorCode.DataNotExist;
             }
 
             if (!_DAL.Update(salarySet))
             {
-                return ErrorCode.UNKNOWN;
+                return ErrorCode.SAVEFAILED;
             }
-            return ErrorCode.SUCCESS;
+            return ErrorCode.SAVESUCCEED;
         }
 
         public List<SalarySetting> GetAllSalarySettings()

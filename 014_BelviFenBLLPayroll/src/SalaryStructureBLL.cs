@@ -83,11 +83,11 @@ namespace BelviFen.BLL.Payroll
             {
                 // Any exception from the data layer is turned into OPERATION_FAILURE, so the cause
                 // is not passed to the caller.
-                return _dal.Create(oSalary) != null ? ErrorCode.SUCCESS : ErrorCode.OPERATION_FAILURE;
+                return _dal.Create(oSalary) != null ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
             catch (System.Exception)
             {
-                return ErrorCode.OPERATION_FAILURE;
+                return ErrorCode.SAVEFAILED;
             }
         }
 
@@ -97,14 +97,14 @@ namespace BelviFen.BLL.Payroll
             // update.
             if (GetSalaryStructure(oSalary.Id) == null)
             {
-                return ErrorCode.OBJECT_NOT_EXIST;
+                return ErrorCode.DataNotExist;
             }
             if (!_dal.Update(oSalary))
             {
-                return ErrorCode.OPERATION_FAILURE;
+                return ErrorCode.SAVEFAILED;
             }
             else
-                return ErrorCode.SUCCESS;
+                return ErrorCode.SAVESUCCEED;
         }
 
         public SalaryStructure GetSalaryStructure(int id)
@@ -162,7 +162,7 @@ namespace BelviFen.BLL.Payroll
         {
             if (GetSalaryStructure(oSalary.Id) == null)
             {
-                return ErrorCode.OBJECT_NOT_EXIST;
+                return ErrorCode.DataNotExist;
             }
 
             // The formula links are copied into a list before deleting, so the delete works on a
@@ -171,11 +171,11 @@ namespace BelviFen.BLL.Payroll
 
             if (!_dal.Delete(oSalary))
             {
-                return ErrorCode.OPERATION_FAILURE;
+                return ErrorCode.SAVEFAILED;
             }
 
             else
-                return ErrorCode.SUCCESS;
+                return ErrorCode.SAVESUCCEED;
         }
 
         /// <summary>

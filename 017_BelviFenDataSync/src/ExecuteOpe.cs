@@ -111,7 +111,7 @@ namespace BelviFen.DataSync
                     if (emp != null)
                     {
                         // The notice is set only when the employee is created successfully.
-                        if (empDAL.CreateEmployee(emp, true) == ErrorCode.Success) 
+                        if (empDAL.CreateEmployee(emp, true) == ErrorCode.SAVESUCCEED) 
                         this.Notify = string.Format(LOG_ADD_EMP, emp.emp_Name.Fullname);
                     }
                     break;
@@ -120,7 +120,7 @@ namespace BelviFen.DataSync
                     FilterITemp(temp);
                     if (temp != null)
                     {
-                        if (tempDAL.CreateNewTemplate(temp, true) == ErrorCode.Success)
+                        if (tempDAL.CreateNewTemplate(temp, true) == ErrorCode.SAVESUCCEED)
                         {
                             // The template type label comes from the resource key "template_flag_"
                             // followed by the flag number, for example "template_flag_1".
@@ -133,14 +133,14 @@ namespace BelviFen.DataSync
                     FilterIMessage(message);
                     if (message != null)
                     {
-                        if (msgDAL.CreateMessage(message) == ErrorCode.Success) this.Notify = string.Format(LOG_ADD_MSG, message.title);
+                        if (msgDAL.CreateMessage(message) == ErrorCode.SAVESUCCEED) this.Notify = string.Format(LOG_ADD_MSG, message.title);
                     }
                     break;
                 case "personal_message2entity":
                     Message2Entity msg2Entity = GetIMsgEntityModel();
                     if (msg2Entity != null)
                     {
-                        if (msgEntityDAL.CreateMessage2Entity(msg2Entity) == ErrorCode.Success)
+                        if (msgEntityDAL.CreateMessage2Entity(msg2Entity) == ErrorCode.SAVESUCCEED)
                             this.Notify = string.Format(LOG_ADD_MSGENTITY, msg2Entity.message.title);
                     }
                     break;
@@ -160,7 +160,7 @@ namespace BelviFen.DataSync
                     if (emp != null)
                     {
                         ErrorCode errorCode = empDAL.UpdateEmployee(emp, true);
-                        if (errorCode == ErrorCode.Success)
+                        if (errorCode == ErrorCode.SAVESUCCEED)
                         {
                             // Only zones other than the originating client receive the forwarded
                             // update.
@@ -176,7 +176,7 @@ namespace BelviFen.DataSync
                     if (temp != null)
                     {
                         ErrorCode errorCode = tempDAL.UpdateTemplate(temp, true);
-                        if (errorCode == ErrorCode.Success)
+                        if (errorCode == ErrorCode.SAVESUCCEED)
                         {
                             List<Zone> zoneS = zoneDAL.GetZoneByEmp(temp.employee.id).FindAll(z => z.clientID != _zone.clientID);    //过滤它本身
                             SyncQueue.SendInfo(UPDATE, info, zoneS);

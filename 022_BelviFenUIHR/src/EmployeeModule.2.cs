@@ -387,7 +387,7 @@ namespace BelviFen.UI.HR
                             // The template is added to the identification cache only if it was
                             // saved. Even if saving fails, it is still added to the employee's
                             // list and shown as enrolled below.
-                            if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SUCCESS)
+                            if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SAVESUCCEED)
                             {
                                 LogBLL.CreateLog("Template", "Create", string.Format(this.crm.GetString("logEnrollFP"), this._employee.emp_Name.Fullname));
                                 if (this.fpcHandle > 0)
@@ -766,7 +766,7 @@ namespace BelviFen.UI.HR
                         is_duress = 0,
                         data_format = 0
                     };
-                    if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SUCCESS)
+                    if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SAVESUCCEED)
                     {
                         LogBLL.CreateLog("Template", "Create", string.Format(this.crm.GetString("logEnrollFP"), this._employee.emp_Name.Fullname));
                     }
@@ -803,7 +803,7 @@ namespace BelviFen.UI.HR
                     // Only the first fingerprint template (bio_type 1) for this finger that is
                     // deleted from the database is removed. After a removal the loop stops, so
                     // count never goes stale.
-                    if (this._employee.bioTemplateList[i].template_no.Equals(FingerID) && this._employee.bioTemplateList[i].bio_type == 1 && this.bioTemplateBll.DeleteTemplate(this._employee.bioTemplateList[i], true) == ErrorCode.SUCCESS)
+                    if (this._employee.bioTemplateList[i].template_no.Equals(FingerID) && this._employee.bioTemplateList[i].bio_type == 1 && this.bioTemplateBll.DeleteTemplate(this._employee.bioTemplateList[i], true) == ErrorCode.SAVESUCCEED)
                     {
                         LogBLL.CreateLog("Template", "Delete", string.Format(this.crm.GetString("logDeleteFP"), this._employee.emp_Name.Fullname));
                         if (this.isAndroid)

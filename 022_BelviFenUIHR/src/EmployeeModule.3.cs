@@ -266,7 +266,7 @@ namespace BelviFen.UI.HR
                     // the same scheme, and flag separates passwords from cards.
                     pwd1.action_group = 1;
 
-                    if (tempBLL.CreateNewTemplate(pwd1, true) == ErrorCode.Default)
+                    if (tempBLL.CreateNewTemplate(pwd1, true) == ErrorCode.SAVESUCCEED)
                     {
                         SyncQueue.ITemp(pwd1, _employee.zoneList);
                         //更新模块界面的密码模板列表
@@ -284,7 +284,7 @@ namespace BelviFen.UI.HR
                 {
                     string oldStr = pwd1.template_str;
                     pwd1.template_str = frm.GetInputStr();
-                    if (tempBLL.UpdateTemplate(pwd1, true) == ErrorCode.Default)
+                    if (tempBLL.UpdateTemplate(pwd1, true) == ErrorCode.SAVESUCCEED)
                     {
                         // Updates go into the sync queue through BatchCreateEmployee with
                         // GetUTempOpe, while creates use SyncQueue.ITemp directly.
@@ -316,7 +316,7 @@ namespace BelviFen.UI.HR
                     pwd2.employee = _employee;
                     pwd2.action_group = 1;
 
-                    if (tempBLL.CreateNewTemplate(pwd2, true) == ErrorCode.Default)
+                    if (tempBLL.CreateNewTemplate(pwd2, true) == ErrorCode.SAVESUCCEED)
                     {
                         SyncQueue.ITemp(pwd2, _employee.zoneList);
                         //更新模块界面的密码模板列表
@@ -334,7 +334,7 @@ namespace BelviFen.UI.HR
                 {
                     string oldStr = pwd2.template_str;
                     pwd2.template_str = frm.GetInputStr();
-                    if (tempBLL.UpdateTemplate(pwd2, true) == ErrorCode.Default)
+                    if (tempBLL.UpdateTemplate(pwd2, true) == ErrorCode.SAVESUCCEED)
                     {
                         this.empBLL.BatchCreateEmployee(SyncQueue.GetUTempOpe(pwd2, _employee.zoneList));
                         txtEmpPwd2.Text = pwd_str;
@@ -366,7 +366,7 @@ namespace BelviFen.UI.HR
                     card1.employee = _employee;
                     card1.action_group = 1;
 
-                    if (tempBLL.CreateNewTemplate(card1, true) == ErrorCode.Default)
+                    if (tempBLL.CreateNewTemplate(card1, true) == ErrorCode.SAVESUCCEED)
                     {
                         SyncQueue.ITemp(card1, _employee.zoneList);
                         //更新模块界面的卡号
@@ -384,7 +384,7 @@ namespace BelviFen.UI.HR
                 {
                     string oldStr = card1.template_str;
                     card1.template_str = frm.GetInputStr();
-                    if (tempBLL.UpdateTemplate(card1, true) == ErrorCode.Default)
+                    if (tempBLL.UpdateTemplate(card1, true) == ErrorCode.SAVESUCCEED)
                     {
                         this.empBLL.BatchCreateEmployee(SyncQueue.GetUTempOpe(card1, _employee.zoneList));
                         txtEmpCardNo1.Text = card1.template_str;
@@ -415,7 +415,7 @@ namespace BelviFen.UI.HR
                     card2.employee = _employee;
                     card2.action_group = 1;
 
-                    if (tempBLL.CreateNewTemplate(card2, true) == ErrorCode.Default)
+                    if (tempBLL.CreateNewTemplate(card2, true) == ErrorCode.SAVESUCCEED)
                     {
                         SyncQueue.ITemp(card2, _employee.zoneList);
                         //更新模块界面的卡号
@@ -433,7 +433,7 @@ namespace BelviFen.UI.HR
                 {
                     string oldStr = card2.template_str;
                     card2.template_str = frm.GetInputStr();
-                    if (tempBLL.UpdateTemplate(card2, true) == ErrorCode.Default)
+                    if (tempBLL.UpdateTemplate(card2, true) == ErrorCode.SAVESUCCEED)
                     {
                         this.empBLL.BatchCreateEmployee(SyncQueue.GetUTempOpe(card2, _employee.zoneList));
                         txtEmpCardNo2.Text = card2.template_str;
@@ -458,7 +458,7 @@ namespace BelviFen.UI.HR
 
             // The device delete is queued only after the database delete succeeds, and the slot is
             // cleared last because DTemp still needs the template.
-            if (tempBLL.DeleteTemplate(pwd1, true) == ErrorCode.Default)
+            if (tempBLL.DeleteTemplate(pwd1, true) == ErrorCode.SAVESUCCEED)
             {
                 _employee.templateList.Remove(pwd1);
                 SyncQueue.DTemp(pwd1, _employee.zoneList);
@@ -476,7 +476,7 @@ namespace BelviFen.UI.HR
                 return;
             }
 
-            if (tempBLL.DeleteTemplate(pwd2, true) == ErrorCode.Default)
+            if (tempBLL.DeleteTemplate(pwd2, true) == ErrorCode.SAVESUCCEED)
             {
                 _employee.templateList.Remove(pwd2);
                 SyncQueue.DTemp(pwd2, _employee.zoneList);
@@ -494,7 +494,7 @@ namespace BelviFen.UI.HR
                 return;
             }
 
-            if (tempBLL.DeleteTemplate(card1, true) == ErrorCode.Default)
+            if (tempBLL.DeleteTemplate(card1, true) == ErrorCode.SAVESUCCEED)
             {
                 _employee.templateList.Remove(card1);
                 SyncQueue.DTemp(card1, _employee.zoneList);
@@ -512,7 +512,7 @@ namespace BelviFen.UI.HR
                 return;
             }
 
-            if (tempBLL.DeleteTemplate(card2, true) == ErrorCode.Default)
+            if (tempBLL.DeleteTemplate(card2, true) == ErrorCode.SAVESUCCEED)
             {
                 _employee.templateList.Remove(card2);
                 SyncQueue.DTemp(card2, _employee.zoneList);
@@ -704,7 +704,7 @@ namespace BelviFen.UI.HR
                 isNew = true;
 
                 //保存信息到数据库
-                if (empBLL.CreateEmployee(_employee, true) == ErrorCode.Default)
+                if (empBLL.CreateEmployee(_employee, true) == ErrorCode.SAVESUCCEED)
                 {
                     //插入一条操作日志
                     LogBLL.CreateLog("Employee", "Create", string.Format(crm.GetString("logAddEmployee"), _employee.emp_Name.Fullname));
@@ -741,7 +741,7 @@ namespace BelviFen.UI.HR
             else
             {
                 ErrorCode ret = empBLL.UpdateEmployee(_employee, true);
-                if (ret == ErrorCode.Default)
+                if (ret == ErrorCode.SAVESUCCEED)
                 {
                     if (deletedEmployeeList.Count > 0)
                     {

@@ -287,7 +287,7 @@ namespace BelviFen.UI.HR
                     };
                     // The in-memory list is updated even when the save to the database fails, so
                     // the screen can show a finger that was not stored.
-                    if (bioTemplateBll.CreateNewTemplate(template, true) == ErrorCode.Success)
+                    if (bioTemplateBll.CreateNewTemplate(template, true) == ErrorCode.SAVESUCCEED)
                     {
                         LogBLL.CreateLog("Template", "Create", string.Format(crm.GetString("logEnrollFP", ""), emp.emp_Name.Fullname));
                     }
@@ -463,7 +463,7 @@ namespace BelviFen.UI.HR
                                 is_duress = (int)TmplLevel.General,
                                 data_format = (int)DataFormat.ZK
                             };
-                            if (bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.Success)
+                            if (bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SAVESUCCEED)
                             {
                                 LogBLL.CreateLog("Template", "Create", string.Format(crm.GetString("logEnrollFP", ""), emp.emp_Name.Fullname));
                                 if (fpcHandle > 0)
@@ -735,7 +735,7 @@ namespace BelviFen.UI.HR
                 {
                     if (emp.bioTemplateList[tmpIndex].bio_type == (int)BioType.FP && (int)emp.bioTemplateList[tmpIndex].algorithm_ver == (int)DivisionFP && emp.bioTemplateList[tmpIndex].template_no == FingerID)
                     {
-                        if (bioTemplateBll.DeleteTemplate(emp.bioTemplateList[tmpIndex], true) == ErrorCode.Success)
+                        if (bioTemplateBll.DeleteTemplate(emp.bioTemplateList[tmpIndex], true) == ErrorCode.SAVESUCCEED)
                         {
                             LogBLL.CreateLog("Template", "Delete", string.Format(crm.GetString("logDeleteFP", ""), emp.emp_Name.Fullname));
                             FingersStatus[FingerID] = (byte)0;

@@ -340,7 +340,7 @@ namespace BelviFen.UI.Payroll
             {
                 if (formulaBLL.GetFormulaByName(formula.Name) == null)
                 {
-                    if (formulaBLL.CreateFormula(formula) == ErrorCode.SUCCESS)
+                    if (formulaBLL.CreateFormula(formula) == ErrorCode.SAVESUCCEED)
                     {
                         // The log uses _formula.Name rather than the formula parameter. Both are
                         // the same object only when called from SaveData or SaveNewData.
@@ -354,7 +354,7 @@ namespace BelviFen.UI.Payroll
                     XtraMessageBoxHelper.Error(crm.GetString("DuplicatedFormula", ""), null);
                 }
             }
-            else if (formulaBLL.UpdateFormula(formula) == ErrorCode.SUCCESS)
+            else if (formulaBLL.UpdateFormula(formula) == ErrorCode.SAVESUCCEED)
             {
                 LogBLL.CreateLog("Formula", "Update", string.Format(crm.GetString("logUpdateFormula", ""), _formula.Name));
                 XtraMessageBoxHelper.Information(crm.GetString("MsgSaveSucceed", ""));

@@ -72,11 +72,11 @@ namespace BelviFen.UI.Terminal
                         int countUpdate = 0, countAdd = 0;
                         foreach (var item in updated)
                         {
-                            countUpdate += terminalBLL.UpdateTerminal(item, true) == ErrorCode.Success ? 1 : 0;
+                            countUpdate += terminalBLL.UpdateTerminal(item, true) == ErrorCode.SAVESUCCEED ? 1 : 0;
                         }
                         foreach (var item in added)
                         {
-                            countAdd += terminalBLL.CreateTerminal(item, true) == ErrorCode.Success ? 1 : 0;
+                            countAdd += terminalBLL.CreateTerminal(item, true) == ErrorCode.SAVESUCCEED ? 1 : 0;
                         }
                         if (countAdd + countUpdate > 0)
                         {

@@ -197,7 +197,7 @@ namespace BelviFen.UI.Terminal
 
         /// <summary>
         /// Writes the terminal as a create when id is 0 and as an update otherwise. Returns true
-        /// only when the business layer reports ErrorCode.Succ.
+        /// only when the business layer reports ErrorCode.SAVESUCCEED.
         /// </summary>
         private bool SaveDataToDB(BelviFen.Entities.Terminals.Terminal terminal)
         {
@@ -214,7 +214,7 @@ namespace BelviFen.UI.Terminal
                 CreateACUnlockComb(terminal);
                 // New terminals are flagged for first-connect handling.
                 terminal.first_connect = true;
-                if (terminalBLL.CreateTerminal(terminal, true) == ErrorCode.Succ)
+                if (terminalBLL.CreateTerminal(terminal, true) == ErrorCode.SAVESUCCEED)
                 {
                     LogBLL.CreateLog("Terminal", "Create", String.Format(crm.GetString("logAddTerminal"), terminal.terminal_name));
                     // Android terminals are registered with the control queue only after the
@@ -269,7 +269,7 @@ namespace BelviFen.UI.Terminal
                     _terminal.first_connect = true;
                 }
                 
-                if (terminalBLL.UpdateTerminal(_terminal, true) == ErrorCode.Succ)
+                if (terminalBLL.UpdateTerminal(_terminal, true) == ErrorCode.SAVESUCCEED)
                 {
                     LogBLL.CreateLog("Terminal", "Update", String.Format(crm.GetString("logUpdateTerminal"), _terminal.terminal_name));
                     issuccess = true;

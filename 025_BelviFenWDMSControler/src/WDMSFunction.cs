@@ -614,7 +614,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tBLL.UpdateTerminal(t1, false) == ErrorCode.Success)
+                        if (tBLL.UpdateTerminal(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -626,7 +626,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tBLL.CreateTerminal(tNew, false) == ErrorCode.Success)
+                    if (tBLL.CreateTerminal(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -640,7 +640,7 @@ namespace BelviFen.WDMSControler
             {
                 if (isinDB)
                 {
-                    if (tBLL.DeleteTerminal(t, false) == ErrorCode.Success)
+                    if (tBLL.DeleteTerminal(t, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -738,7 +738,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -750,7 +750,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -764,7 +764,7 @@ namespace BelviFen.WDMSControler
             {
                 if (isinDB)
                 {
-                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.Success)
+                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -788,7 +788,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -800,7 +800,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -890,7 +890,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -902,7 +902,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -916,7 +916,7 @@ namespace BelviFen.WDMSControler
             {
                 if (isinDB)
                 {
-                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.Success)
+                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -940,7 +940,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -952,7 +952,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1044,7 +1044,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -1056,7 +1056,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1070,7 +1070,7 @@ namespace BelviFen.WDMSControler
             {
                 if (isinDB)
                 {
-                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.Success)
+                    if (tmpBLL.DeleteTemplate(tmpDB, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1094,7 +1094,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.Success)
+                        if (tmpBLL.UpdateTemplate(t1, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -1106,7 +1106,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.Success)
+                    if (tmpBLL.CreateNewTemplate(tNew, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1245,7 +1245,7 @@ namespace BelviFen.WDMSControler
                     }
                     else
                     {
-                        if (eBLL.UpdateEmployee(emp, false) == ErrorCode.Success)
+                        if (eBLL.UpdateEmployee(emp, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -1257,7 +1257,7 @@ namespace BelviFen.WDMSControler
                 }
                 else
                 {
-                    if (eBLL.CreateEmployee(e, false) == ErrorCode.Success)
+                    if (eBLL.CreateEmployee(e, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1271,7 +1271,7 @@ namespace BelviFen.WDMSControler
             {
                 if (isinDB)
                 {
-                    if (eBLL.DeleteEmployee(empDB, false) == ErrorCode.Success)
+                    if (eBLL.DeleteEmployee(empDB, false) == ErrorCode.SAVESUCCEED)
                     {
                         return true;
                     }
@@ -1445,7 +1445,7 @@ namespace BelviFen.WDMSControler
                     {
                         preDpt.dept_code = newDpt.dept_code;
                         preDpt.dept_name = newDpt.dept_name;
-                        flag = dBLL.UpdateDepartment(preDpt, false) == ErrorCode.Success;
+                        flag = dBLL.UpdateDepartment(preDpt, false) == ErrorCode.SAVESUCCEED;
 
                         if (preDpt.defaultDepartment == 1 && flag)
                         {
@@ -1459,12 +1459,12 @@ namespace BelviFen.WDMSControler
                     {
                         newDpt.id = defaultDepartment.id;
                         newDpt.defaultDepartment = 1;
-                        flag = dBLL.UpdateDepartment(newDpt, false) == ErrorCode.Success;
+                        flag = dBLL.UpdateDepartment(newDpt, false) == ErrorCode.SAVESUCCEED;
                         isDefaultDeptModified = !flag;
                     }
                     else
                     {
-                        flag = dBLL.CreateDepartment(newDpt, false) == ErrorCode.Success;
+                        flag = dBLL.CreateDepartment(newDpt, false) == ErrorCode.SAVESUCCEED;
                     }
                 }
             }
@@ -1475,11 +1475,11 @@ namespace BelviFen.WDMSControler
                     if (preDpt.defaultDepartment == 1)
                     {
                         preDpt.dept_name = "Default";
-                        return dBLL.UpdateDepartment(preDpt, true) == ErrorCode.Success;
+                        return dBLL.UpdateDepartment(preDpt, true) == ErrorCode.SAVESUCCEED;
                     }
                     else
                     {
-                        if (dBLL.DeleteDepartment(preDpt, false) == ErrorCode.Success)
+                        if (dBLL.DeleteDepartment(preDpt, false) == ErrorCode.SAVESUCCEED)
                         {
                             return true;
                         }
@@ -1543,7 +1543,7 @@ namespace BelviFen.WDMSControler
                 department = defaultDepartment,
                 emp_active = 1
             };
-            if (eBLL.CreateEmployee(emp, false) == ErrorCode.Success)
+            if (eBLL.CreateEmployee(emp, false) == ErrorCode.SAVESUCCEED)
             {
                 return true;
             }
