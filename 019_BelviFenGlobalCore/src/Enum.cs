@@ -33,6 +33,17 @@ namespace BelviFen.Global.Core
         Palm = 8,
         Facial = 9
     }
+
+    /// <summary>
+    /// BioTemplate.bio_type codes under the names the template code uses (same codes as BiometricTypes).
+    /// </summary>
+    public enum BioType
+    {
+        FP = BiometricTypes.Fingerprint,
+        BKN_Finger = BiometricTypes.Fingerprint,
+        BKN_Face = BiometricTypes.Face,
+        BKN_Palm = BiometricTypes.Palm
+    }
     #endregion
    
     #region WorkType

@@ -21,7 +21,7 @@ namespace BelviFen.DAL.Attendance
         /// <param name="startDate"></param>
         /// <param name="endDate"></param>
         /// <returns></returns>
-        public IList<EmployeeShift> GetEmpShift(List<Employee> emplst, System.DateTime startDate, System.DateTime endDate)
+        public IList<EmployeeShift> GetEmpShift(List<Employee> emplst, global::System.DateTime startDate, global::System.DateTime endDate)
         {
             // Each call uses its own session, disposed on return.
             using (ISession session = SessionManager.GetSession())

@@ -21,7 +21,7 @@ namespace BelviFen.DAL.Attendance
         /// <param name="startDate"></param>
         /// <param name="endDate"></param>
         /// <returns></returns>
-        public IList<EmployeeTempShift> GetEmpTempShift(List<Employee> emplst, System.DateTime startDate, System.DateTime endDate)
+        public IList<EmployeeTempShift> GetEmpTempShift(List<Employee> emplst, global::System.DateTime startDate, global::System.DateTime endDate)
         {
             // The session is disposed on return, so the results are detached.
             using (ISession session = SessionManager.GetSession())

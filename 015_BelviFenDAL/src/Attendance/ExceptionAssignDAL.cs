@@ -21,7 +21,7 @@ namespace BelviFen.DAL.Attendance
         /// <param name="startDate"></param>
         /// <param name="endDate"></param>
         /// <returns></returns>
-        public IList<ExceptionAssign> GetExceptions(List<Employee> employeeList, System.DateTime startDate, System.DateTime endDate)
+        public IList<ExceptionAssign> GetExceptions(List<Employee> employeeList, global::System.DateTime startDate, global::System.DateTime endDate)
         {
             // The session is disposed on return, so the returned exceptions are detached from it.
             using (ISession session = SessionManager.GetSession())

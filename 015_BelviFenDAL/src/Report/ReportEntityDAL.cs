@@ -1,7 +1,7 @@
 using NHibernate;
 using NHibernate.Criterion;
 using BelviFen.DAL.Base;
-using BelviFen.Entities.Report.Dynamic;
+using BelviFen.Entities.Report;
 
 namespace BelviFen.DAL.Report
 {

@@ -1,7 +1,7 @@
 using BelviFen.DAL.Base;
 using NHibernate.Criterion;
 using NHibernate;
-using BelviFen.Entities.Report.Dynamic;
+using BelviFen.Entities.Report;
 
 namespace BelviFen.DAL.Report
 {

@@ -234,9 +234,8 @@ namespace BelviFen.DAL.Terminal
             // dateTime is ignored.
             DateTime start = dateTime.Date;
             DateTime end=dateTime.Date.AddDays(1);
-             // Grouping by employee_id gives one row per employee, with max(id) returned as
-             // max_id.
-             string sql = " select max(id) as max_id,* from att_punches p {0} group by employee_id ";
+             // One row per employee: the punch with the highest id in the window.
+             string sql = " select * from att_punches where id in (select max(p.id) from att_punches p {0} group by p.employee_id) ";
              string sqlpunch = " where p.punch_time>=@start and p.punch_time <@end ";
              Hashtable parameter=new Hashtable();
              parameter.Add("@start",start);

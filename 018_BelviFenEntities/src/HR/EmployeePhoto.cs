@@ -36,7 +36,7 @@ namespace BelviFen.Entities.HR
                     this._oldPhotoData = value;
                     // Image.FromStream throws if the bytes are not a readable image. The image
                     // depends on the stream, so that stream is never closed.
-                    this.OldPhoto = System.Drawing.Image.FromStream(new MemoryStream(value));
+                    this.OldPhoto = global::System.Drawing.Image.FromStream(new MemoryStream(value));
                     // Loading the stored photo also resets the edited photo to match it, so
                     // IsChangePhoto becomes false.
                     this.NewPhotoData = value;
@@ -65,7 +65,7 @@ namespace BelviFen.Entities.HR
                 else
                 {
                     this._newPhotoData = value;
-                    this.NewPhoto = System.Drawing.Image.FromStream(new MemoryStream(value));
+                    this.NewPhoto = global::System.Drawing.Image.FromStream(new MemoryStream(value));
                 }
             }
         }

@@ -172,7 +172,7 @@ namespace BelviFen.Entities.Payroll
                 string conditions = null == Conditions ? "" : Conditions;
                 // Because clauses are split at '}' and their parts at '{' and '\', an operand that
                 // contains any of those characters breaks its clause.
-                foreach (string temp in conditions.Split("}".ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries))//[0]}||, [1]}!||
+                foreach (string temp in conditions.Split("}".ToCharArray(), global::System.StringSplitOptions.RemoveEmptyEntries))//[0]}||, [1]}!||
                 {
                     string[] all = temp.Split(new Char[] { '{' });//[0]||, [1]!||
                     // A clause that does not split into exactly two parts at '{', or into three
@@ -214,7 +214,7 @@ namespace BelviFen.Entities.Payroll
 
                             // A prefix that starts with "||" means OR and anything else means AND.
                             // Only a trailing '!' sets Not.
-                            exlist.Add(new ExpressionLogical() { ExpressionLeft = left, MidCondition = social, ExpressionRight = right, LeftCondition1 = leftbuild.StartsWith("||") ? Enum_ExpressionContions.OR : Enum_ExpressionContions.AND, LeftCondition2 = leftbuild.EndsWith("!") ? Enum_ExpressionContions.Not : ((Enum_ExpressionContions?)null) });
+                            exlist.Add(new ExpressionLogical() { ExpressionLeft = left, MidCondition = social, ExpressionRight = right, LeftCondition1 = leftbuild.StartsWith("||") ? Enum_ExpressionContions.Or : Enum_ExpressionContions.And, LeftCondition2 = leftbuild.EndsWith("!") ? Enum_ExpressionContions.Not : ((Enum_ExpressionContions?)null) });
 
                         }
 

@@ -1,5 +1,4 @@
 using System;
-using BelviFen.Entities.Base;
 using System.Collections.Generic;
 
 namespace BelviFen.Entities.Payroll

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
-using BelviFen.Entities.Base;
 using BelviFen.Entities.HR;
 
 namespace BelviFen.Entities.Payroll

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using BelviFen.Entities.HR;
-using BelviFen.Entities.Base;
 
 namespace BelviFen.Entities.Payroll
 {

@@ -44,6 +44,27 @@ namespace BelviFen.Entities.Payroll
         //大于
         GreaterThen   = 12,
         //大于等于
-        GreaterThenOrEqual = 13 
+        GreaterThenOrEqual = 13,
+        //无条件 (no sign)
+        None      = 100
+    }
+
+    /// <summary>Formula.PaymentType / OtherComponentBase.PaymentType: 0 earning, 1 deduction.</summary>
+    public enum Enum_PaymentType
+    {
+        Earnings = 0,
+        Deduction = 1
+    }
+
+    /// <summary>EarnFrom 0: paid by the company with the basic salary.</summary>
+    public enum Enum_EarnFrom
+    {
+        BasicSalary = 0
+    }
+
+    /// <summary>DeductFrom 0: taken by the company from the basic salary.</summary>
+    public enum Enum_DeductFrom
+    {
+        BasicSalary = 0
     }
 }

@@ -91,7 +91,7 @@ namespace BelviFen.Entities.Payroll
                     {
                         // A Formula-type result that has no formula attached is skipped and adds
                         // to no total.
-                        if (item.FormulaType == FormulaTypeEnum.Formula && item.formula != null)
+                        if (item.FormulaType == FormulaTypeEnum.DefaultType && item.formula != null)
                         {
                             // Any payment type other than Earnings falls into the deduction
                             // branch.

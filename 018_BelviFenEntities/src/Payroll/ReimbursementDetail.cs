@@ -3,7 +3,7 @@ using BelviFen.Entities.HR;
 
 namespace BelviFen.Entities.Payroll
 {
-    using System.Runtime.Serialization.Formatters.Binary;
+    using global::System.Runtime.Serialization.Formatters.Binary;
     using BelviFen.Entities;
 
     /// <summary>

@@ -10,7 +10,7 @@ namespace BelviFen.Entities.Report
     /// 报表类, 数据源中如果一个属性都没有变化则认为是同一个报表
     /// </summary>
     [Serializable]
-    public class TableReport : BaseReport, System.IEquatable<TableReport>
+    public class TableReport : BaseReport, global::System.IEquatable<TableReport>
     {
         /// <summary>
         /// The parameterless constructor is kept for NHibernate materialisation. The virtual
@@ -301,9 +301,9 @@ namespace BelviFen.Entities.Report
             }
             return true;
         }
-        public System.Data.DataTable GetTableSchema()
+        public global::System.Data.DataTable GetTableSchema()
         {
-            System.Data.DataTable tab = new System.Data.DataTable();
+            global::System.Data.DataTable tab = new global::System.Data.DataTable();
             // Columns are added in ascending Sort order. Fields with equal Sort values may come
             // out in any order because List.Sort is not stable. A field key that appears twice
             // makes Columns.Add throw.
@@ -328,7 +328,7 @@ namespace BelviFen.Entities.Report
     /// 字段类
     /// </summary>
     [Serializable]
-    public class ReportField : System.IEquatable<ReportField>
+    public class ReportField : global::System.IEquatable<ReportField>
     {
         private int _id;
         /// <summary>

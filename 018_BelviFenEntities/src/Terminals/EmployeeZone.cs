@@ -1,4 +1,3 @@
-using BelviFen.Entities.Appointment;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.HR;
 namespace BelviFen.Entities.Terminals

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Attendance;
-using BelviFen.Entities.Appointment;
 using BelviFen.Entities.Access;
 using BelviFen.Global.Utilities;
 using NHibernate;

@@ -1,4 +1,3 @@
-using BelviFen.Global.Common;
 
 
 namespace BelviFen.Entities.Report.Dynamic
