@@ -73,7 +73,7 @@ namespace BelviFen.SDKFactory
                         }
                     case 2://PULL设备
                         // PULL drivers are never cached, so each call makes a fresh instance.
-                        sDK = new PullSDK(terminal);
+                        sDK = new SDKS.PullSDK(terminal);
                         break;
                     // Categories 3, 4 and 11, and any unknown value, return null; callers must
                     // handle a null driver.

@@ -157,7 +157,7 @@ namespace BelviFen.SDKFactory.SDKS
                     bio_type = (int)BiometricTypes.Fingerprint,
                     data_format = (int)DataFormats.Elsafen,
                     employee = t.employee,
-                    is_duress = t.isForce == (int)TemplateType.Duress ? 1 : 0,
+                    is_duress = t.isForce == 1 ? 1 : 0,
                     size = t.template_len,
                     template_data = t.template_str,
                     template_no = t.template_index,
@@ -672,9 +672,9 @@ namespace BelviFen.SDKFactory.SDKS
 					employee = new Employee() { emp_pin2 = temp[1] },
 					template_index = int.Parse(temp[2]),
 					template_len = int.Parse(temp[0]),
-					template_type = temp[4].Substring(0, 3) == "oco" ? (int)TemplateType.Daltanor9 : (int)TemplateType.Daltanor10,
+					template_type = temp[4].Substring(0, 3) == "oco" ? (int)Algorithm_FP.Alg9 : (int)Algorithm_FP.Alg10,
 					template_str = temp[4].Trim(),
-					flag = Convert.ToInt32(TemplateType.Compatible_10),
+					flag = Convert.ToInt32(TemplateType.FingerPrinter),
 					effective = 1
 				};
 
@@ -731,6 +731,31 @@ namespace BelviFen.SDKFactory.SDKS
 			uploadFaces = 0;
 			return 0;
 		}
+
+		public override List<BioTemplate> GetBioTemplates(List<Employee> employeeList, BiometricTypes aBioType, out int count)
+		{
+			List<Template> faces;
+			var list = aBioType == BiometricTypes.Fingerprint ? GetTmps(employeeList, false, out faces) ?? new List<BioTemplate>() : new List<BioTemplate>();
+			count = list.Count;
+			return list;
+		}
+
+		public override List<BioTemplate> BatchGetBioTemplates(List<Employee> employeeList, BiometricTypes aBioType, out int count)
+		{
+			return GetBioTemplates(employeeList, aBioType, out count);
+		}
+
+		public override UploadCount setBioTemplates(string needUploadBioTypes, List<BioTemplate> bioTemplateList, out string message, bool highSpeed = true)
+		{
+			int faces;
+			var fps = needUploadBioTypes.Length > 1 && needUploadBioTypes[1] == '1' ? bioTemplateList.FindAll(b => b.bio_type == (int)BiometricTypes.Fingerprint) : new List<BioTemplate>();
+			return new UploadCount { uploadFPCount = Math.Max(0, SetTmps(fps.ConvertAll(b => new Template { employee = b.employee, template_index = b.template_no, template_str = b.template_data }), highSpeed, out message, false, out faces)) };
+		}
+
+		protected override string getBiometricVersion() { return para.fp_version; }
+		protected override string getBiometricCapacity() { return para.fp_capacity.ToString(); }
+		protected override string getBiometricCount() { return para.template_count.ToString(); }
+		protected override string getBiometricType() { return "01"; }
 
 		#endregion
 
