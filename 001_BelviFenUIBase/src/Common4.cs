@@ -3,14 +3,6 @@ using System.Drawing.Drawing2D;
 
 namespace BelviFen.UI.Base
 {
-    public enum GraphDirection
-    {
-        Upward,
-        Rightward,
-        Downward,
-        Leftward
-    }
-
     public static class ControlHelper
     {
         public static void SetGDIHigh(this Graphics g)

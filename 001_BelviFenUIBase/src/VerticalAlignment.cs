@@ -1,4 +1,4 @@
-namespace BelviFen.UI.Base
+namespace BelviFen.Utils
 {
     /// <summary>
     /// Members take the implicit values 0, 1 and 2, so Top is the default.
