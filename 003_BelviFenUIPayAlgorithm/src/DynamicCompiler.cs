@@ -135,8 +135,10 @@ namespace BelviFen.UI.PayAlgorithm
         public static double CalculateExpression(VariableCollection vari, string expression)
         {
             string methodName = METHODNAME;
+            // 缓存键含变量签名与返回类型，同一表达式换了变量集合或用途时重新编译
+            string key = "double|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
 
-            var compilerResults = GetCompilerResults(expression, ref methodName);
+            var compilerResults = GetCompilerResults(key, ref methodName);
             if (compilerResults==null)
             {
                 var codeType = CombinationCode(vari, expression, true);
@@ -144,7 +146,7 @@ namespace BelviFen.UI.PayAlgorithm
                 methodName = codeType.Item1;
                 string errMsg = string.Empty;
                 compilerResults = Compile(code, out errMsg);
-                AddCompilerResults(expression, new Tuple<string, System.CodeDom.Compiler.CompilerResults>(methodName, compilerResults));
+                AddCompilerResults(key, new Tuple<string, System.CodeDom.Compiler.CompilerResults>(methodName, compilerResults));
             }
 
 
@@ -478,8 +480,9 @@ namespace BelviFen.UI.PayAlgorithm
         public static bool CalculateExpressionLogical(VariableCollection vari, string expression)
         {
             string methodName = METHODNAME;
+            string key = "bool|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
 
-            var compilerResults = GetCompilerResults(expression, ref methodName);
+            var compilerResults = GetCompilerResults(key, ref methodName);
             if (compilerResults==null)
             {
                 var codeType = CombinationCodeLogical(vari, expression, true);
@@ -487,7 +490,7 @@ namespace BelviFen.UI.PayAlgorithm
                 methodName = codeType.Item1;
                 string errMsg = string.Empty;
                 compilerResults = Compile(code, out errMsg);
-                AddCompilerResults(expression, new Tuple<string, System.CodeDom.Compiler.CompilerResults>(methodName, compilerResults));
+                AddCompilerResults(key, new Tuple<string, System.CodeDom.Compiler.CompilerResults>(methodName, compilerResults));
             }
 
             if (CompilePass(compilerResults))
@@ -531,7 +534,10 @@ namespace BelviFen.UI.PayAlgorithm
         /// <param name="cr"></param>
         private static void AddCompilerResults(string expression,Tuple<string, System.CodeDom.Compiler.CompilerResults> cr)
         {
-            dicComResults.Add(expression, cr);
+            lock (dicComResults)
+            {
+                dicComResults[expression] = cr;
+            }
         }
 
 

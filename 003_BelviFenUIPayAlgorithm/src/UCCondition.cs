@@ -174,15 +174,15 @@ namespace BelviFen.UI.PayAlgorithm
                         case Enum_ExpressionContions.Or:
                             this.comAndOr.Properties.Items.Add(this.Conditions[item.Key]);
                             break;
-                        case Enum_ExpressionContions.Is:
-                        case Enum_ExpressionContions.Isnot:
+                        case Enum_ExpressionContions.None:
+                        case Enum_ExpressionContions.Not:
                             this.comIsOrNot.Properties.Items.Add(this.Conditions[item.Key]);
                             break;
                         case Enum_ExpressionContions.Equal:
-                        case Enum_ExpressionContions.GreaterEqual:
-                        case Enum_ExpressionContions.GreaterThan:
-                        case Enum_ExpressionContions.LessEqual:
-                        case Enum_ExpressionContions.LessThan:
+                        case Enum_ExpressionContions.GreaterThenOrEqual:
+                        case Enum_ExpressionContions.GreaterThen:
+                        case Enum_ExpressionContions.LessThenOrEqual:
+                        case Enum_ExpressionContions.LessThen:
                         case Enum_ExpressionContions.NotEqual:
                         // Any other key also lands in the comparison combo.
                         default:

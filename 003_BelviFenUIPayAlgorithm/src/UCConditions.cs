@@ -14,8 +14,8 @@ namespace BelviFen.UI.PayAlgorithm
     {
         public event EventHandler OnEnrollExpression;
         /// <summary>
-        /// Builds one Condition per known sign that has text in dic; Dictionary.Add throws if a key
-        /// is already present, so each sign can be set only once.
+        /// Builds one Condition per known sign that has text in dic; a later call (language switch)
+        /// replaces the texts.
         /// </summary>
         public void SetText(Dictionary<Enum_ExpressionContions, string> dic)
         {
@@ -24,7 +24,7 @@ namespace BelviFen.UI.PayAlgorithm
             {
                 if (dic.ContainsKey(item.Key))
                 {
-                    this.dicConditions.Add(item.Key, new Condition() { Sign = item.Value, Text = dic[item.Key] });
+                    this.dicConditions[item.Key] = new Condition() { Sign = item.Value, Text = dic[item.Key] };
                 }
             }
             // Existing rows share this dictionary; rows added later receive it in

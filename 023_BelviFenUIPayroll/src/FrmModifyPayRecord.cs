@@ -103,11 +103,11 @@ namespace BelviFen.UI.Payroll
                         // left out of both grids.
                         if (ocd.PaymentType == 0)
                         {
-                            otherEarnings.Add(new OtherComponent() { otherSaveType = OtherSaveType.Calculate, Extend = ocd, otherAmount = ocd.ComponentAmount, otherType = ocd.ComponentName, otherRemark = string.Empty,TaxModeObj = UpdateDicTax(new KeyValueItem() { Key = (int)ocd.TaxMode, Text = GetText(string.Format("TaxMode_{0}", ocd.TaxMode.ToString()), ocd.TaxMode.ToString()) }), SourceFrom = UpdateDicEarnForm(new KeyValueItem() { Key = ocd.EarnFrom, Text = ocd.EarnFrom == 0 ? GetText("EarnFrom_Company", "Company") : GetText("EarnFrom_Third", "Third") }) });
+                            otherEarnings.Add(new OtherComponent() { otherSaveType = OtherSaveType.Persistent, Extend = ocd, otherAmount = ocd.ComponentAmount, otherType = ocd.ComponentName, otherRemark = string.Empty,TaxModeObj = UpdateDicTax(new KeyValueItem() { Key = (int)ocd.TaxMode, Text = GetText(string.Format("TaxMode_{0}", ocd.TaxMode.ToString()), ocd.TaxMode.ToString()) }), SourceFrom = UpdateDicEarnForm(new KeyValueItem() { Key = ocd.EarnFrom, Text = ocd.EarnFrom == 0 ? GetText("EarnFrom_Company", "Company") : GetText("EarnFrom_Third", "Third") }) });
                         }
                         else if (ocd.PaymentType == 1)
                         {
-                            otherDeductable.Add(new OtherComponent() { otherSaveType = OtherSaveType.Calculate, Extend = ocd, otherAmount = ocd.ComponentAmount, otherType = ocd.ComponentName, otherRemark = string.Empty, TaxModeObj = UpdateDicTax(new KeyValueItem() { Key = (int)ocd.TaxMode, Text = GetText(string.Format("TaxMode_{0}", ocd.TaxMode.ToString()), ocd.TaxMode.ToString()) }), SourceFrom = UpdateDicDeductForm(new KeyValueItem() { Key = ocd.DeductFrom, Text = ocd.DeductFrom == 0 ? GetText("DeductFrom_Company", "Company") : GetText("DeductFrom_Employee", "Employee") }) });
+                            otherDeductable.Add(new OtherComponent() { otherSaveType = OtherSaveType.Persistent, Extend = ocd, otherAmount = ocd.ComponentAmount, otherType = ocd.ComponentName, otherRemark = string.Empty, TaxModeObj = UpdateDicTax(new KeyValueItem() { Key = (int)ocd.TaxMode, Text = GetText(string.Format("TaxMode_{0}", ocd.TaxMode.ToString()), ocd.TaxMode.ToString()) }), SourceFrom = UpdateDicDeductForm(new KeyValueItem() { Key = ocd.DeductFrom, Text = ocd.DeductFrom == 0 ? GetText("DeductFrom_Company", "Company") : GetText("DeductFrom_Employee", "Employee") }) });
                         }
                     }
                 }
@@ -121,9 +121,9 @@ namespace BelviFen.UI.Payroll
                                           {
                                               item.KeyText = crm.GetString("FormulaKey_" + item.KeyName, "");
                                               // A result with no formula is shown as an earning
-                                              // with NoTax and a Company source.
+                                              // with BeforeTax and a Company source.
                                               item.PaymentText = item.formula != null ? (item.formula.PaymentType == 0 ? crm.GetString("rdgPaymentType_Earning", "Earning"):crm.GetString("rdgPaymentType_Deduction","Deduction")) : crm.GetString("rdgPaymentType_Earning", "Earning");
-                                              item.TaxModeObj = item.formula != null ? UpdateDicTax(new KeyValueItem() { Key = (int)item.formula.TaxMode, Text = GetText(string.Format("TaxMode_{0}", item.formula.TaxMode.ToString()), item.formula.TaxMode.ToString()) }) : UpdateDicTax(new KeyValueItem() { Key = (int)Enum_TaxMode.NoTax, Text = GetText(string.Format("TaxMode_{0}", Enum_TaxMode.NoTax.ToString()), Enum_TaxMode.NoTax.ToString()) });
+                                              item.TaxModeObj = item.formula != null ? UpdateDicTax(new KeyValueItem() { Key = (int)item.formula.TaxMode, Text = GetText(string.Format("TaxMode_{0}", item.formula.TaxMode.ToString()), item.formula.TaxMode.ToString()) }) : UpdateDicTax(new KeyValueItem() { Key = (int)Enum_TaxMode.BeforeTax, Text = GetText(string.Format("TaxMode_{0}", Enum_TaxMode.BeforeTax.ToString()), Enum_TaxMode.BeforeTax.ToString()) });
                                               item.SourceFrom = item.formula != null ? (item.formula.PaymentType == 0 ? UpdateDicEarnForm(new KeyValueItem() { Key = item.formula.EarnFrom, Text = item.formula.EarnFrom == 0 ? GetText("EarnFrom_Company", "Company") : GetText("EarnFrom_Third", "Third") }) : UpdateDicDeductForm(new KeyValueItem() { Key = item.formula.DeductFrom, Text = item.formula.DeductFrom == 0 ? GetText("DeductFrom_Company", "Company") : GetText("DeductFrom_Employee", "Employee") })) : UpdateDicEarnForm(new KeyValueItem() { Key = 0, Text = GetText("EarnFrom_Company", "Company") });
                                           });
 
@@ -206,8 +206,8 @@ namespace BelviFen.UI.Payroll
             if (this.bindingSourceEarning.DataSource is IEnumerable<OtherComponent>)
             {
                 var content = new List<OtherComponent>(this.bindingSourceEarning.DataSource as IEnumerable<OtherComponent>);
-                o1 = content.FindAll(item => item.otherSaveType == OtherSaveType.Input);
-                o2 = content.FindAll(item => item.otherSaveType == OtherSaveType.Calculate).ConvertAll<OtherComponentsDetail>(item => item.Extend as OtherComponentsDetail);
+                o1 = content.FindAll(item => item.otherSaveType == OtherSaveType.Temporary);
+                o2 = content.FindAll(item => item.otherSaveType == OtherSaveType.Persistent).ConvertAll<OtherComponentsDetail>(item => item.Extend as OtherComponentsDetail);
             }
             else
             {
@@ -221,8 +221,8 @@ namespace BelviFen.UI.Payroll
             if (this.bindingSourceDeductable.DataSource is IEnumerable<OtherComponent>)
             {
                 var content = new List<OtherComponent>(this.bindingSourceDeductable.DataSource as IEnumerable<OtherComponent>);
-                o1 = content.FindAll(item => item.otherSaveType == OtherSaveType.Input);
-                o2 = content.FindAll(item => item.otherSaveType == OtherSaveType.Calculate).ConvertAll<OtherComponentsDetail>(item => item.Extend as OtherComponentsDetail);
+                o1 = content.FindAll(item => item.otherSaveType == OtherSaveType.Temporary);
+                o2 = content.FindAll(item => item.otherSaveType == OtherSaveType.Persistent).ConvertAll<OtherComponentsDetail>(item => item.Extend as OtherComponentsDetail);
             }
             else
             {
@@ -358,11 +358,11 @@ namespace BelviFen.UI.Payroll
 
         void InitTaxMode()
         {
-            // Every tax mode except Exemption is offered in both tax-mode combo boxes, and both
+            // Every tax mode except Tax (which other lines never count) is offered in both tax-mode combo boxes, and both
             // share the same item objects.
             foreach (Enum_TaxMode taxmode in Enum.GetValues(typeof(Enum_TaxMode)))
             {
-                if (taxmode != Enum_TaxMode.Exemption)
+                if (taxmode != Enum_TaxMode.Tax)
                 {
                     var item = UpdateDicTax(new KeyValueItem() { Key = (int)taxmode, Text = GetText(string.Format("TaxMode_{0}", taxmode.ToString()), taxmode.ToString()) });
 
@@ -507,7 +507,7 @@ namespace BelviFen.UI.Payroll
                 else if (hitInfo.Column.Name.ToLower() == gColDelEarnings.Name.ToLower())
                 {
                     // Calculate rows come from stored details and cannot be deleted here.
-                    if (hitInfo.RowHandle == this.gridView1.FocusedRowHandle && ((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType != OtherSaveType.Calculate)
+                    if (hitInfo.RowHandle == this.gridView1.FocusedRowHandle && ((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType != OtherSaveType.Persistent)
                     {
                         otherEarningDeleteRow();
                     }
@@ -567,10 +567,10 @@ namespace BelviFen.UI.Payroll
 
             if (e.Column.FieldName == "TaxModeObj")
             {
-                // Rows with no tax mode or source chosen show the NoTax or Company text.
-                if (e.CellValue == null && dicTax.ContainsKey(Enum_TaxMode.NoTax))
+                // Rows with no tax mode or source chosen show the BeforeTax or Company text.
+                if (e.CellValue == null && dicTax.ContainsKey(Enum_TaxMode.BeforeTax))
                 {
-                    e.DisplayText = (dicTax[Enum_TaxMode.NoTax].ToString());
+                    e.DisplayText = (dicTax[Enum_TaxMode.BeforeTax].ToString());
                 }
             }
             else if (e.Column.FieldName == "SourceFrom")
@@ -646,7 +646,7 @@ namespace BelviFen.UI.Payroll
                 }
                 else if (hitInfo.Column.Name.ToLower() == _gColDelDeductions.Name.ToLower())
                 {
-                    if (hitInfo.RowHandle == this.gridView2.FocusedRowHandle && ((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType != OtherSaveType.Calculate)
+                    if (hitInfo.RowHandle == this.gridView2.FocusedRowHandle && ((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType != OtherSaveType.Persistent)
                     {
                         otherDeductableDeleteRow();
                     }
@@ -702,9 +702,9 @@ namespace BelviFen.UI.Payroll
 
             if (e.Column.FieldName == "TaxModeObj")
             {
-                if (e.CellValue == null && dicTax.ContainsKey(Enum_TaxMode.NoTax))
+                if (e.CellValue == null && dicTax.ContainsKey(Enum_TaxMode.BeforeTax))
                 {
-                    e.DisplayText = (dicTax[Enum_TaxMode.NoTax].ToString());
+                    e.DisplayText = (dicTax[Enum_TaxMode.BeforeTax].ToString());
                 }
             }
             else if (e.Column.FieldName == "SourceFrom")
@@ -795,7 +795,7 @@ namespace BelviFen.UI.Payroll
             {
                 // Calculate rows are read-only in every column, and the type column is read-only
                 // on every row. Any error is shown in a message box rather than thrown.
-                if (((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType == OtherSaveType.Calculate)
+                if (((sender as GridView).GetFocusedRow() as OtherComponent).otherSaveType == OtherSaveType.Persistent)
                 {
                     e.Cancel = true;
                 }

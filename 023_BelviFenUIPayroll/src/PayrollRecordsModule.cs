@@ -24,7 +24,6 @@ using BelviFen.UI.Interfaces;
 
 using BelviFen.Utils;
 using BelviFen.UI.PayAlgorithm.Algorithm;
-using BelviFen.UI.PayAlgorithm.CalculationRules;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using BelviFen.Global.Core;
@@ -159,8 +158,8 @@ namespace BelviFen.UI.Payroll
             List<KeyValuePair<int, string>> dataSource = new List<KeyValuePair<int, string>>();
             dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.Hourly), crm.GetString("Hourly")));
             dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.Weekly), crm.GetString("Weekly")));
-            dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.Beweekly), crm.GetString("Beweekly")));
-            dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.Semimonthly), crm.GetString("Semimonthly")));
+            dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.BeWeekly), crm.GetString("Beweekly")));
+            dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.SemiMonthly), crm.GetString("Semimonthly")));
             dataSource.Add(new KeyValuePair<int, string>((int)(Algorithm.CalculateType.Monthly), crm.GetString("Monthly")));
 
             comEmpGroup.ValueMember = "Key";
@@ -177,11 +176,11 @@ namespace BelviFen.UI.Payroll
         private void PayrollRecordsModule_Load(object sender, EventArgs e)
         {
             bool btnUpdatePayrollRecordsVisible = CheckAction.GetRightWithActionButton(LoginManagement.loginUser,
-                    EnumSecondMenu.PayrollRecordList.ToString(), "Update");
+                    EnumSecondMenu.PayrollRecords.ToString(), "Update");
             bool btnDeletePayrollRecordsVisible = CheckAction.GetRightWithActionButton(LoginManagement.loginUser,
-                    EnumSecondMenu.PayrollRecordList.ToString(), "Delete");
+                    EnumSecondMenu.PayrollRecords.ToString(), "Delete");
             bool btnCalculateVisible = CheckAction.GetRightWithActionButton(LoginManagement.loginUser,
-                    EnumSecondMenu.PayrollRecordList.ToString(), "PayCalculate");
+                    EnumSecondMenu.PayrollRecords.ToString(), "PayCalculate");
 
             btnPayrollCalculate.Enabled = btnCalculateVisible;
             btnModifyPayRecord.Enabled = btnUpdatePayrollRecordsVisible;
@@ -334,7 +333,7 @@ namespace BelviFen.UI.Payroll
                             panSemimonthly.Visible = false;
                         }
                         break;
-                    case CalculateType.Beweekly:
+                    case CalculateType.BeWeekly:
                         {
                             panBeweekly.Visible = true;
                             panBeweekly.Dock = DockStyle.Right;
@@ -344,7 +343,7 @@ namespace BelviFen.UI.Payroll
                             panSemimonthly.Visible = false;
                         }
                         break;
-                    case CalculateType.Semimonthly:
+                    case CalculateType.SemiMonthly:
                         {
                             panSemimonthly.Visible = true;
                             panSemimonthly.Dock = DockStyle.Right;
@@ -393,9 +392,9 @@ namespace BelviFen.UI.Payroll
                         break;
                     #endregion
                     #region Load Salary Emps
-                    case CalculateType.Semimonthly://SemiMonthly
+                    case CalculateType.SemiMonthly://SemiMonthly
                     case CalculateType.Weekly: //Weekly
-                    case CalculateType.Beweekly://Beweekly
+                    case CalculateType.BeWeekly://Beweekly
                     case CalculateType.Monthly:// Monthly
                         {
                             List<Employee> tmpEmps = empBLL.GetSalaryEmployees();
@@ -507,11 +506,11 @@ namespace BelviFen.UI.Payroll
                     year = (int)numWeeklyYear.Value;
                     period = Convert.ToInt32(comWeekly.SelectedValue);
                     break;
-                case Algorithm.CalculateType.Beweekly:
+                case Algorithm.CalculateType.BeWeekly:
                     year = (int)numBeWeeklyYear.Value;
                     period = Convert.ToInt32(comBeweekly.SelectedValue);
                     break;
-                case Algorithm.CalculateType.Semimonthly:
+                case Algorithm.CalculateType.SemiMonthly:
                     year = (int)numSemiMonthlyYear.Value;
                     period = Convert.ToInt32(comSemimonthly.SelectedValue);
                     break;
@@ -603,7 +602,7 @@ namespace BelviFen.UI.Payroll
                         try
                         {
                             int indexDT = gvPayperiod.GetDataSourceRowIndex(index);
-                            DataRow dr = dt.Rows[index];
+                            DataRow dr = dt.Rows[indexDT];
                             List<LoanRepayment> repayments = loanRBLL.getRepayments((string)dr["TimePeriod"], (string)dr["ePin"]);
                             if (repayments != null && repayments.Count > 0)
                             {

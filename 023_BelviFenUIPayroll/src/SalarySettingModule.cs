@@ -284,7 +284,7 @@ namespace BelviFen.UI.Payroll
         {
             // Save and Reset both depend on the user's Update right for this menu. Without it the
             // screen is view-only.
-            bool flag = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.SalarySetting.ToString(), "Update");
+            bool flag = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.PayrollSettings.ToString(), "Update");
             btnSave.Enabled = flag;
             btnReset.Enabled = flag;
 
