@@ -71,18 +71,22 @@ namespace BelviFen.BLL.HR
         }
 
         /// <summary>
-        /// The fetch joins repeat each company once per holiday, pay class and rule combination;
-        /// distinct collapses those rows back to one company.
+        /// NHibernate fetches only one bag per query, so the holidays come with the company and
+        /// the pay classes and rules are loaded by their own queries.
         /// </summary>
         public Company GetFirstCompany()
         {
-            string nh = @"select distinct c from Company c left join fetch c.holidayList hoList 
-                          left join fetch c.payclassList pcList 
-                          left join fetch c.attendanceRuleList attRuleList ";
+            string nh = @"select distinct c from Company c left join fetch c.holidayList hoList order by c.id ";
             var results = this.companyDAL.GetEntities(nh, null);
             if (results!=null)
             {
-                return results.ToList().FirstOrDefault();
+                Company company = results.ToList().FirstOrDefault();
+                if (company != null)
+                {
+                    company.payclassList = GetCompanyOTSetting(company.id);
+                    company.attendanceRuleList = GetCompanyAttendanceRule(company.id);
+                }
+                return company;
             }
             return null;
         }

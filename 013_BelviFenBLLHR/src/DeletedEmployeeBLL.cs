@@ -7,6 +7,7 @@ using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
 using System.Collections;
 using BelviFen.DAL.Terminal;
+using Terminal = BelviFen.Entities.Terminals.Terminal;
 #endregion
 namespace BelviFen.BLL.HR
 {
