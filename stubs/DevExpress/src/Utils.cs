@@ -95,7 +95,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images, held in a WinForms ImageList.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         readonly ImageList list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
 
@@ -123,6 +123,9 @@ namespace DevExpress.Utils
             var l = ToImageList(images);
             return l != null && index >= 0 && index < l.Images.Count ? l.Images[index] : null;
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         protected override void Dispose(bool disposing) { if (disposing) list.Dispose(); base.Dispose(disposing); }
     }

@@ -27,7 +27,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
         BorderStyles borderStyle;
 
@@ -42,9 +42,12 @@ namespace DevExpress.XtraEditors
             get { return borderStyle; }
             set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
         string caption = "";
         bool showCaption = true;
@@ -55,6 +58,9 @@ namespace DevExpress.XtraEditors
 
         public override string Text { get { return caption; } set { caption = value ?? ""; base.Text = showCaption ? caption : ""; } }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; base.Text = value ? caption : ""; } }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class XtraScrollableControl : ScrollableControl

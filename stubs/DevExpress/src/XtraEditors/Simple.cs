@@ -89,7 +89,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A list of check boxes whose items keep their check state, over a CheckedListBox.</summary>
-    public class CheckedListBoxControl : Control
+    public class CheckedListBoxControl : Control, System.ComponentModel.ISupportInitialize
     {
         readonly CheckedListBox box = new CheckedListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         BorderStyles borderStyle;
@@ -130,6 +130,9 @@ namespace DevExpress.XtraEditors
         public bool GetItemChecked(int index) { return Items[index].CheckState == CheckState.Checked; }
         public void SetItemChecked(int index, bool value) { Items[index].CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         public void SetItemCheckState(int index, CheckState value) { Items[index].CheckState = value; }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         void Fill()
         {

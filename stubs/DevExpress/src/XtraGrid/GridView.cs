@@ -40,7 +40,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
-    public class GridOptionsBehavior { public bool AllowAddRows { get; set; } public bool AllowDeleteRows { get; set; } public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } }
+    public class GridOptionsBehavior { public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default; public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default; public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } }
     public class GridOptionsCustomization { public bool AllowColumnMoving { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowGroup { get; set; } = true; public bool AllowQuickHideColumns { get; set; } = true; public bool AllowSort { get; set; } = true; }
     public class GridOptionsDetail { public bool ShowDetailTabs { get; set; } = true; }
     public class GridOptionsFilter { public bool AllowColumnMRUFilterList { get; set; } = true; public bool AllowFilterEditor { get; set; } = true; }
@@ -48,7 +48,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsMenu { public bool EnableColumnMenu { get; set; } = true; }
     public class GridOptionsNavigation { public bool AutoMoveRowFocus { get; set; } = true; }
     public class GridOptionsSelection { public int CheckBoxSelectorColumnWidth { get; set; } public bool EnableAppearanceFocusedCell { get; set; } = true; public bool EnableAppearanceHideSelection { get; set; } = true; public bool MultiSelect { get; set; } public GridMultiSelectMode MultiSelectMode { get; set; } public bool ResetSelectionClickOutsideCheckboxSelector { get; set; } }
-    public class GridOptionsView { public bool ColumnAutoWidth { get; set; } = true; public bool ColumnHeaderAutoHeight { get; set; } public bool EnableAppearanceEvenRow { get; set; } public bool EnableAppearanceOddRow { get; set; } public bool ShowGroupPanel { get; set; } = true; public bool ShowIndicator { get; set; } = true; }
+    public class GridOptionsView { public bool ColumnAutoWidth { get; set; } = true; public DefaultBoolean ColumnHeaderAutoHeight { get; set; } = DefaultBoolean.Default; public bool EnableAppearanceEvenRow { get; set; } public bool EnableAppearanceOddRow { get; set; } public bool ShowGroupPanel { get; set; } = true; public bool ShowIndicator { get; set; } = true; }
 
     public class RowClickEventArgs : MouseEventArgs
     {
@@ -195,7 +195,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var g = grid;
             g.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             g.AllowUserToAddRows = false;
-            g.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows && !g.ReadOnly;
+            g.AllowUserToDeleteRows = OptionsBehavior.AllowDeleteRows == DefaultBoolean.True && !g.ReadOnly;
             g.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             g.MultiSelect = OptionsSelection.MultiSelect;
             g.RowHeadersVisible = OptionsView.ShowIndicator;
