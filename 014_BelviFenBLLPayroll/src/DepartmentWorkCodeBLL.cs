@@ -29,8 +29,8 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// Returns NotFound when no row has obj.id, UNKNOWN when the DAL delete reports failure,
-        /// otherwise SUCCESS.
+        /// Returns DataNotExist when no row has obj.id, SAVEFAILED when the DAL delete reports failure,
+        /// otherwise SAVESUCCEED.
         /// </summary>
         public ErrorCode DeleteDWorckCode(DepartmentWorkCode obj)
         {
@@ -73,7 +73,7 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// A null result from Create and a thrown exception both map to UNKNOWN.
+        /// A null result from Create and a thrown exception both map to SAVEFAILED.
         /// </summary>
         public ErrorCode CreateDWorckCode(DepartmentWorkCode salarySet)
         {
@@ -95,7 +95,7 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// Checks existence first, so updating an entity whose id has no row gives NotFound rather
+        /// Checks existence first, so updating an entity whose id has no row gives DataNotExist rather
         /// than an insert.
         /// </summary>
         public ErrorCode UpdateDWorckCode(DepartmentWorkCode obj)

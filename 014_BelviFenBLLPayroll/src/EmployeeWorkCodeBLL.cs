@@ -30,8 +30,8 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// Existence is checked first so a missing row reports Success_Delete_Fail_NotFound rather
-        /// than Failed.
+        /// Existence is checked first so a missing row reports DataNotExist rather
+        /// than SAVEFAILED.
         /// </summary>
         public ErrorCode DeleteEWorckCode(EmployeeWorkCode obj)
         {
@@ -74,7 +74,7 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// A null id from Create and a thrown exception both map to Failed.
+        /// A null id from Create and a thrown exception both map to SAVEFAILED.
         /// </summary>
         public ErrorCode CreateEWorckCode(EmployeeWorkCode salarySet)
         {
@@ -93,7 +93,7 @@ namespace BelviFen.BLL.Payroll
         }
 
         /// <summary>
-        /// Update of a row that no longer exists returns Success_Update_Fail_NotFound instead of
+        /// Update of a row that no longer exists returns DataNotExist instead of
         /// inserting it.
         /// </summary>
         public ErrorCode UpdateEWorckCode(EmployeeWorkCode obj)

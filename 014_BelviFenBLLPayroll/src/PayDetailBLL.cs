@@ -69,7 +69,7 @@ namespace BelviFen.BLL.Payroll
         /// <returns></returns>
         public ErrorCode UpdatePayDetail(PayDetail paydetail)
         {
-            // Reading the row first lets a missing id return NotFound instead of the update's
+            // Reading the row first lets a missing id return DataNotExist instead of the update's
             // failure code.
             if (GetPayDetail(paydetail.id) == null)
             {

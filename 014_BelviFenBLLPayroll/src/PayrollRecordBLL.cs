@@ -77,17 +77,17 @@ namespace BelviFen.BLL.Payroll
                             {
                                 // One delete per formula result; ids are integers, so formatting
                                 // them into the SQL cannot change the statement.
-                                DAL.CreateResultSQLQuery(string.Format("delete from pay_FRHourlyDetail where FR_id={0}", t.Id));
+                                DAL.CreateSQLQuery(string.Format("delete from pay_FRHourlyDetail where FR_id={0}", t.Id), null);
                             }
                         }
-                        DAL.CreateResultSQLQuery(string.Format("delete from pay_OtherComponentsDetail where pr_id={0}", modelResult.Id));
-                        DAL.CreateResultSQLQuery(string.Format("delete from pay_formulaResult where salaryRecord_Id={0}", modelResult.Id));
+                        DAL.CreateSQLQuery(string.Format("delete from pay_OtherComponentsDetail where pr_id={0}", modelResult.Id), null);
+                        DAL.CreateSQLQuery(string.Format("delete from pay_formulaResult where salaryRecord_Id={0}", modelResult.Id), null);
                         Hashtable delHt = new Hashtable();
                         delHt.Add("epin", epin);
                         delHt.Add("period", periodString);
                         // Only this delete's row count decides the result, so with no matching
-                        // record or any exception the method returns UnkownError.
-                        rowCount = DAL.CreateResultSQLQuery("delete from pay_salaryRecord where ePin=:epin and TimePeriod=:period", delHt);
+                        // record or any exception the method returns SAVEFAILED.
+                        rowCount = DAL.CreateSQLQuery("delete from pay_salaryRecord where ePin=:epin and TimePeriod=:period", delHt);
                         #endregion
                     }
                 }

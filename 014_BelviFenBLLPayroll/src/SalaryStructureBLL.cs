@@ -28,18 +28,18 @@ namespace BelviFen.BLL.Payroll
         public List<SalaryStructure> GetMainFields()
         {
             string sql = "select distinct s from SalaryStructure s order by s.Id ";
-            return new List<SalaryStructure>(_dal.GetEntities(sql));
+            return new List<SalaryStructure>(_dal.GetEntities(sql, null));
         }
 
         public List<SalaryStructure> GetAllSalaryStructure()
         {
             // All formula links are loaded once with their structure and formula fetched, then
             // matched in memory to each structure by Id, avoiding one query per structure.
-            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ").ToListExt();
+            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ", null).ToListExt();
 
             string sql = "select distinct s from SalaryStructure s order by s.Id ";
 
-            var salarys = _dal.GetEntities(sql).ToListExt();
+            var salarys = _dal.GetEntities(sql, null).ToListExt();
 
             salarys.ForEach(item =>
             {
@@ -81,11 +81,11 @@ namespace BelviFen.BLL.Payroll
         {
             try
             {
-                // Any exception from the data layer is turned into OPERATION_FAILURE, so the cause
+                // Any exception from the data layer is turned into SAVEFAILED, so the cause
                 // is not passed to the caller.
                 return _dal.Create(oSalary) != null ? ErrorCode.SAVESUCCEED : ErrorCode.SAVEFAILED;
             }
-            catch (System.Exception)
+            catch (global::System.Exception)
             {
                 return ErrorCode.SAVEFAILED;
             }
@@ -93,7 +93,7 @@ namespace BelviFen.BLL.Payroll
 
         public ErrorCode UpdateSalaryStructure(SalaryStructure oSalary)
         {
-            // Checks existence first so a missing id reports OBJECT_NOT_EXIST instead of a failed
+            // Checks existence first so a missing id reports DataNotExist instead of a failed
             // update.
             if (GetSalaryStructure(oSalary.Id) == null)
             {
@@ -122,12 +122,12 @@ namespace BelviFen.BLL.Payroll
         public SalaryStructure GetSalaryStructureWithFormulas(int id)
         {
             // Loads every formula link in the table even though only one structure is wanted.
-            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ").ToListExt();
+            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ", null).ToListExt();
 
             // The id is an int, so appending it into the query text cannot inject query syntax.
             string sql = "select distinct s from SalaryStructure s where s.Id=" + id;
 
-            List<SalaryStructure> salarys = _dal.GetEntities(sql).ToListExt();
+            List<SalaryStructure> salarys = _dal.GetEntities(sql, null).ToListExt();
             salarys.ForEach(item =>
                 {
                     var formulas = ssfs.FindAll(temp =>
@@ -184,11 +184,11 @@ namespace BelviFen.BLL.Payroll
         /// <returns></returns>
         public List<SalaryStructure> GetAllDepartmentSalaryStructure()
         {
-            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ").ToListExt();
+            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ", null).ToListExt();
 
             string sql = "select distinct s from SalaryStructure s where s.forDepartment=true";
 
-            var salarys= _dal.GetEntities(sql).ToListExt();
+            var salarys= _dal.GetEntities(sql, null).ToListExt();
 
             salarys.ForEach(item =>
             {
@@ -275,11 +275,11 @@ namespace BelviFen.BLL.Payroll
 
         public List<SalaryStructure> GetAllEmpSalaryStructures()
         {
-            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ").ToListExt();
+            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ", null).ToListExt();
 
             string sql = "select distinct s from SalaryStructure s where s.forDepartment=false";
 
-            var salarys= _dal.GetEntities(sql).ToListExt();
+            var salarys= _dal.GetEntities(sql, null).ToListExt();
 
             salarys.ForEach(item =>
             {
@@ -315,7 +315,7 @@ namespace BelviFen.BLL.Payroll
         /// </summary>
         public List<SalaryStructure> GetSalaryStructuresByEmpPin(string pin)
         {
-            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ").ToListExt();
+            var ssfs = new BelviFen.DAL.Base.BaseDAL<SalaryStructure_Formula>().GetEntities("select ssf from SalaryStructure_Formula ssf left join fetch ssf.salaryStructure left join fetch ssf.formula ", null).ToListExt();
 
             Hashtable ht = new Hashtable();
             // The pin is passed as a named parameter rather than appended to the query text.
