@@ -54,7 +54,7 @@ namespace DevExpress.XtraWizard
     {
         readonly WizardControl owner;
         internal WizardPageCollection(WizardControl owner) { this.owner = owner; }
-        public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) Add(p); }
+        public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) if (!Contains(p)) Add(p); }
         protected override void InsertItem(int index, BaseWizardPage item)
         {
             base.InsertItem(index, item);
@@ -176,7 +176,6 @@ namespace DevExpress.XtraWizard
             if (e.Control is BaseWizardPage page)
             {
                 page.BringToFront();
-                if (!Pages.Contains(page)) Pages.Add(page);
                 UpdateView();
             }
         }

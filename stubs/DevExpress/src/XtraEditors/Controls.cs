@@ -83,8 +83,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItemCollection : NotifyingCollection<CheckedListBoxItem>
     {
-        public void Add(object value) { Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
-        public void Add(object value, bool isChecked) { Add(new CheckedListBoxItem(value, isChecked)); }
+        public void Add(object value) { base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
+        public void Add(object value, bool isChecked) { base.Add(new CheckedListBoxItem(value, isChecked)); }
         public void AddRange(CheckedListBoxItem[] items) { base.AddRange(items); }
         protected override void InsertItem(int index, CheckedListBoxItem item) { item.Changed += ItemChanged; base.InsertItem(index, item); }
         protected override void SetItem(int index, CheckedListBoxItem item) { item.Changed += ItemChanged; base.SetItem(index, item); }
