@@ -219,6 +219,20 @@ namespace BelviFen.UI.Payroll
         /// <param name="cancel">是否取消新增操作</param>
         public bool DeleteData(bool cancel = false)
         {
+            // Without cancel the shown formula is deleted, with its structure links and results;
+            // system presets are kept.
+            if (!cancel && this._formula != null && this._formula.Id > 0 && !this._formula.IsSystem)
+            {
+                if (formulaBLL.DeleteFormula(this._formula) != ErrorCode.SAVESUCCEED)
+                {
+                    return false;
+                }
+                LogBLL.CreateLog("Formula", "Delete", string.Format(crm.GetString("logDeleteFormula", ""), _formula.Name));
+                this._formula = null;
+                CCurrentRecord.AllowDelete = false;
+                this.CleanTextEditValue();
+                return true;
+            }
             this.CleanTextEditValue();
 
             if (cancel)
@@ -236,7 +250,6 @@ namespace BelviFen.UI.Payroll
                 }
             }
 
-            // Always returns false, with or without cancel.
             return false;
         }
         /// <summary>
