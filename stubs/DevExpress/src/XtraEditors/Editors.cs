@@ -71,6 +71,7 @@ namespace DevExpress.XtraEditors
                 Box.Items.Clear();
                 foreach (var item in Properties.Items) Box.Items.Add(item ?? "");
                 int i = selected == null ? -1 : Properties.Items.IndexOf(selected);
+                if (i < 0 && selected == null && EditValue != null) i = Properties.Items.ToList().FindIndex(x => Equals(x, EditValue) || x?.ToString() == EditValue.ToString());
                 Box.SelectedIndex = i >= 0 ? i : index < Box.Items.Count ? index : -1;
             }
             finally { syncing = wasSyncing; }

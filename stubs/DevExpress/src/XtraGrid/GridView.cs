@@ -60,7 +60,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : ColumnView
     {
+        const string SelectorColumn = "DX$CheckboxSelectorColumn";
         DataGridView grid;
+        int[] selectionBeforeClick;
         int focusedRowHandle = GridControl.InvalidRowHandle;
         bool binding;
 
@@ -94,15 +96,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         // ---- binding ----
 
         /// <summary>The rows' list behind the DataSource (a DataView for a DataTable).</summary>
-        IList List
-        {
-            get
-            {
-                object ds = DataSource;
-                if (ds is IListSource ls) ds = ls.GetList();
-                return ds as IList;
-            }
-        }
+        IList List { get { return DataSource as IList; } }
 
         internal override void Bind()
         {
@@ -119,6 +113,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DataSource = list;
             }
             finally { binding = false; }
+            ShowSelection();
             int prev = focusedRowHandle;
             focusedRowHandle = RowCount > 0 ? Math.Max(0, Math.Min(grid.CurrentCell?.RowIndex ?? 0, RowCount - 1)) : GridControl.InvalidRowHandle;
             if (prev != focusedRowHandle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, focusedRowHandle));
@@ -146,19 +141,46 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.CurrentCellChanged += (s, e) => { if (!binding && g.CurrentCell != null) SetFocusedRow(g.CurrentCell.RowIndex, false); };
             g.SelectionChanged += (s, e) => { if (!binding) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); };
             g.CellBeginEdit += (s, e) => { var c = new CancelEventArgs(); ShowingEditor?.Invoke(this, c); e.Cancel = c.Cancel; };
-            g.CellValueChanged += (s, e) => { if (!binding && e.RowIndex >= 0 && e.ColumnIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(e.ColumnIndex), g[e.ColumnIndex, e.RowIndex].Value)); };
+            g.CellValueChanged += (s, e) => { if (!binding && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !IsSelector(e.ColumnIndex)) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(e.ColumnIndex), g[e.ColumnIndex, e.RowIndex].Value)); };
             g.CurrentCellDirtyStateChanged += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             g.CellMouseClick += (s, e) => { if (e.RowIndex >= 0) RowClick?.Invoke(this, new RowClickEventArgs(e, e.RowIndex)); };
+            // The check box column shows and toggles each row's selection, keeping the others.
+            g.CellMouseDown += (s, e) => selectionBeforeClick = IsSelector(e.ColumnIndex) && e.RowIndex >= 0 ? GetSelectedRows() : null;
+            g.CellMouseUp += (s, e) =>
+            {
+                if (selectionBeforeClick == null || e.RowIndex < 0) return;
+                bool wasSelected = selectionBeforeClick.Contains(e.RowIndex);
+                foreach (DataGridViewRow r in g.Rows) r.Selected = r.Index == e.RowIndex ? !wasSelected : selectionBeforeClick.Contains(r.Index);
+                selectionBeforeClick = null;
+            };
+            g.SelectionChanged += (s, e) => ShowSelection();
             g.Click += (s, e) => Click?.Invoke(this, e);
             g.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
         }
 
+        void ShowSelection()
+        {
+            if (!grid.Columns.Contains(SelectorColumn)) return;
+            int index = grid.Columns[SelectorColumn].Index;
+            foreach (DataGridViewRow r in grid.Rows)
+                if (!Equals(r.Cells[index].Value, r.Selected)) r.Cells[index].Value = r.Selected;
+        }
+
+        bool IsSelector(int gridColumnIndex) { return gridColumnIndex >= 0 && grid.Columns[gridColumnIndex].Name == SelectorColumn; }
+
         GridColumn ColumnOf(int gridColumnIndex) { return gridColumnIndex >= 0 ? grid.Columns[gridColumnIndex].Tag as GridColumn : null; }
+
+        bool CheckBoxSelector { get { return OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CheckBoxRowSelect; } }
 
         void BuildColumns()
         {
             var g = grid;
             g.Columns.Clear();
+            if (CheckBoxSelector)
+            {
+                int width = OptionsSelection.CheckBoxSelectorColumnWidth > 0 ? OptionsSelection.CheckBoxSelectorColumnWidth : 30;
+                g.Columns.Add(new DataGridViewCheckBoxColumn { Name = SelectorColumn, HeaderText = "", Width = width, ReadOnly = true, Frozen = true, AutoSizeMode = DataGridViewAutoSizeColumnMode.None });
+            }
             foreach (var col in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList())
             {
                 bool check = col.ColumnEdit is RepositoryItemCheckEdit || FieldType(col) == typeof(bool);
@@ -237,7 +259,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!IsValidRowHandle(rowHandle)) rowHandle = RowCount > 0 && rowHandle >= RowCount ? RowCount - 1 : rowHandle < 0 ? rowHandle : GridControl.InvalidRowHandle;
             if (moveCell && IsValidRowHandle(rowHandle) && grid.CurrentCell?.RowIndex != rowHandle)
             {
-                var cell = grid.Rows[rowHandle].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                var cell = grid.Rows[rowHandle].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible && !IsSelector(c.ColumnIndex));
                 try { if (cell != null) grid.CurrentCell = cell; } catch (InvalidOperationException) { }
             }
             if (focusedRowHandle == rowHandle) return;
@@ -352,7 +374,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0 || IsSelector(e.ColumnIndex)) return;
             var column = ColumnOf(e.ColumnIndex);
             var style = e.CellStyle;
             var appearance = new AppearanceObject { ForeColor = style.ForeColor, BackColor = style.BackColor, Font = style.Font };

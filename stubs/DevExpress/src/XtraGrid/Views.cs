@@ -33,7 +33,11 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public object DataSource { get { return gridControl?.DataSource; } }
+        /// <summary>The bound list (a DataView for a DataTable).</summary>
+        public object DataSource
+        {
+            get { return gridControl?.DataSource == null ? null : ListBindingHelper.GetList(gridControl.DataSource, gridControl.DataMember); }
+        }
 
         internal abstract void Bind();
         public abstract void RefreshData();
