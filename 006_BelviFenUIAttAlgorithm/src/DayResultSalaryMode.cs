@@ -4,11 +4,9 @@ using System.Linq;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
-using BelviFen.Utils;
-using BelviFen.Entities.Senior;
 using BelviFen.BLL.Attendance;
 using BelviFen.BLL.Terminal;
-using BelviFen.Utils.Domains;
+using BelviFen.UI.AttAlgorithm.Algorithm.Tools;
 using BelviFen.UI.AttAlgorithm.EmailNotify;
 
 namespace BelviFen.UI.AttAlgorithm
@@ -46,7 +44,7 @@ namespace BelviFen.UI.AttAlgorithm
 
             List<Punches> records = new List<Punches>();
             OTLevelEntity OTentity = new OTLevelEntity() { OTL1 = 0, OTL2 = 0, OTL3 = 0 };
-            StatisticItemEnum statisticItemEnum = StatisticItemEnum.Statistic_4;
+            StatisticItemEnum statisticItemEnum = StatisticItemEnum.OverTime1;
 
             ExceptionAssign exception = null;
             List<ExceptionAssign> exceptionList = new List<ExceptionAssign>();
@@ -65,7 +63,7 @@ namespace BelviFen.UI.AttAlgorithm
             SmartShiftHelper.Result smartShiftHelperResult = null;
             if (scheduleDetail is HolidayDetails)
             {
-                dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_Holiday).ToString()];
+                dayType = basicData.dicDayTypes[((int)DayTypeEnum.Holiday).ToString()];
                 timetable = null;
                 HolidayDetails tempHolidayDetails = scheduleDetail as HolidayDetails;
                 if (tempHolidayDetails.HolidaysOTEnabled)
@@ -102,7 +100,7 @@ namespace BelviFen.UI.AttAlgorithm
                 {
                     if (exception != null)
                     {
-                        dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_Leave).ToString()];
+                        dayType = basicData.dicDayTypes[((int)DayTypeEnum.Leave).ToString()];
                     }
 
                     timetable = GetTimetable(basicData.dicTimetable, tmpShift.timetable);                  
@@ -177,7 +175,7 @@ namespace BelviFen.UI.AttAlgorithm
                 // when weekend OT is enabled.
                 if (timetable == null)
                 {
-                    dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_Weekends).ToString()];
+                    dayType = basicData.dicDayTypes[((int)DayTypeEnum.Weekend).ToString()];
                     if (payClass.WeekendsOTEnabled)
                     {
                         records = punches.FindAll(delegate(Punches itemPun)
@@ -200,11 +198,11 @@ namespace BelviFen.UI.AttAlgorithm
                     // employee and date, whatever its type.
                     if (exception == null)
                     {
-                        dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_General).ToString()];
+                        dayType = basicData.dicDayTypes[((int)DayTypeEnum.NormalWork).ToString()];
                     }
                     else
                     {
-                        dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_Leave).ToString()];
+                        dayType = basicData.dicDayTypes[((int)DayTypeEnum.Leave).ToString()];
                     }
                     
                     timetable = GetTimetable(basicData.dicTimetable, tmpShift.timetable);  
@@ -257,7 +255,7 @@ namespace BelviFen.UI.AttAlgorithm
                 smartType = true;
                 if (exception != null)
                 {
-                    dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_Leave).ToString()];
+                    dayType = basicData.dicDayTypes[((int)DayTypeEnum.Leave).ToString()];
                     if (exception.timetable != null && exception.timetable.id > 0)
                     {
                         timetable = GetTimetable(basicData.dicTimetable, exception.timetable);
@@ -269,7 +267,7 @@ namespace BelviFen.UI.AttAlgorithm
                 }
                 else
                 {
-                    dayType = basicData.dicDayTypes[((int)DayTypeCodeEnum.DayType_General).ToString()];
+                    dayType = basicData.dicDayTypes[((int)DayTypeEnum.NormalWork).ToString()];
                     timetable = null;
                 }
 
@@ -355,8 +353,8 @@ namespace BelviFen.UI.AttAlgorithm
                     {
                         switch (punchItem.workstate)
                         {
-                            case (int)PunchWorkState.WorkState1ByGoOut:
-                            case (int)PunchWorkState.WorkState5ByWorkDown:
+                            case (int)PunchStatus.CheckOut:
+                            case (int)PunchStatus.OTOut:
                                 #region 1 5
 
                                 // With first-in/last-out, a later out overwrites the value of the
@@ -387,7 +385,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState2ByLeaveDown:
+                            case (int)PunchStatus.BreakOut:
                                 #region 2
 
                                 // Two break-leave punches in a row leave the earlier one as an
@@ -401,7 +399,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState3ByLeaveUp:
+                            case (int)PunchStatus.BreakIn:
                                 #region 3
 
                                 if (prev_after != null)
@@ -422,8 +420,8 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState0ByCheckIn:
-                            case (int)PunchWorkState.WorkState4ByWorkUp:
+                            case (int)PunchStatus.CheckIn:
+                            case (int)PunchStatus.OTIn:
                             default:
                                 #region 0 4
 
@@ -461,8 +459,8 @@ namespace BelviFen.UI.AttAlgorithm
                     {
                         switch (punchItem.workstate)
                         {
-                            case (int)PunchWorkState.WorkState1ByGoOut:
-                            case (int)PunchWorkState.WorkState5ByWorkDown:
+                            case (int)PunchStatus.CheckOut:
+                            case (int)PunchStatus.OTOut:
                                 #region 1 5
 
                                 if (prev != null)
@@ -483,7 +481,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState2ByLeaveDown:
+                            case (int)PunchStatus.BreakOut:
                                 #region 2
 
                                 if (prev_after != null && !dicBOI2.ContainsKey(prev_after.Value))
@@ -495,7 +493,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState3ByLeaveUp:
+                            case (int)PunchStatus.BreakIn:
                                 #region 3
 
                                 if (prev_after != null)
@@ -516,8 +514,8 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 break;
                                 #endregion
-                            case (int)PunchWorkState.WorkState0ByCheckIn:
-                            case (int)PunchWorkState.WorkState4ByWorkUp:
+                            case (int)PunchStatus.CheckIn:
+                            case (int)PunchStatus.OTIn:
                             default:
                                 #region 0 4
 
@@ -1191,7 +1189,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_1),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.RequireWork),
                 item_results = requireMins,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1202,7 +1200,7 @@ namespace BelviFen.UI.AttAlgorithm
                 remark = string.Empty
             };
             // A day off never requires work.
-            if (dayType.dt_code == (int)DayTypeCodeEnum.DayType_DayOff)
+            if (dayType.dt_code == (int)DayTypeEnum.OffDuty)
             {
                 daySummaryReqD.item_results = 0;
             }
@@ -1215,7 +1213,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_2),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.ActualWork),
                 item_results = result.list_daydetails.Sum(itemd => itemd.workedMinutes),
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1234,7 +1232,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_3),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.RoundWork),
                 item_results = result.list_daydetails.Sum(itemd => itemd.rworkedMinutes),
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1256,7 +1254,7 @@ namespace BelviFen.UI.AttAlgorithm
                     recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                     recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
                     statisticItem = exception.statisticItem,
-                    item_results = exception.GetExceptionMinutes(),
+                    item_results = (decimal)exception.GetExceptionMinutes(),
                     cuser1 = string.Empty,
                     cuser2 = string.Empty,
                     cuser3 = string.Empty,
@@ -1276,7 +1274,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_7),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.LateCome),
                 item_results = lateMinutes + late,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1344,7 +1342,7 @@ namespace BelviFen.UI.AttAlgorithm
                 }
             }
 
-            if (dayType.dt_code == (int)DayTypeCodeEnum.DayType_DayOff)
+            if (dayType.dt_code == (int)DayTypeEnum.OffDuty)
             {
                 daySummaryAbsence.item_results = 0;
             }
@@ -1357,7 +1355,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_8),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.EarlyOut),
                 item_results = earlyMinutes + early,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1422,7 +1420,7 @@ namespace BelviFen.UI.AttAlgorithm
                 }
             }
 
-            if (dayType.dt_code == (int)DayTypeCodeEnum.DayType_DayOff)
+            if (dayType.dt_code == (int)DayTypeEnum.OffDuty)
             {
                 daySummaryEarly.item_results = 0;
             }
@@ -1435,7 +1433,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_9),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Absence),
                 item_results = 0,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1474,7 +1472,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                                 if (exception != null)
                                 {
-                                    absentMinutes = absentMinutes > exception.GetExceptionMinutes() ? absentMinutes - exception.GetExceptionMinutes() : 0;
+                                    absentMinutes = absentMinutes > (decimal)exception.GetExceptionMinutes() ? absentMinutes - (decimal)exception.GetExceptionMinutes() : 0;
                                 }
 
                                 daySummaryAttT.item_results = absentMinutes;
@@ -1563,9 +1561,9 @@ namespace BelviFen.UI.AttAlgorithm
                             {
                                 if (!(timetable.countAbsentLateExceed) && !(timetable.withoutInAsLateAllDay))
                                 {
-                                    if (exception != null && daySummaryReqD.item_results > exception.GetExceptionMinutes())
+                                    if (exception != null && daySummaryReqD.item_results > (decimal)exception.GetExceptionMinutes())
                                     {
-                                        daySummaryAttT.item_results = daySummaryReqD.item_results - exception.GetExceptionMinutes();
+                                        daySummaryAttT.item_results = daySummaryReqD.item_results - (decimal)exception.GetExceptionMinutes();
                                     }
                                     else
                                     {
@@ -1582,9 +1580,9 @@ namespace BelviFen.UI.AttAlgorithm
                             {
                                 if (!(timetable.countAbsentEarlyExceed) && !(timetable.withoutOutAsEarlyAllDay))
                                 {
-                                    if (exception != null && daySummaryReqD.item_results > exception.GetExceptionMinutes())
+                                    if (exception != null && daySummaryReqD.item_results > (decimal)exception.GetExceptionMinutes())
                                     {
-                                        daySummaryAttT.item_results = daySummaryReqD.item_results - exception.GetExceptionMinutes();
+                                        daySummaryAttT.item_results = daySummaryReqD.item_results - (decimal)exception.GetExceptionMinutes();
                                     }
                                     else
                                     {
@@ -1599,9 +1597,9 @@ namespace BelviFen.UI.AttAlgorithm
                             }
                             else if (flag && flag2)
                             {
-                                if (exception != null && daySummaryReqD.item_results > exception.GetExceptionMinutes())
+                                if (exception != null && daySummaryReqD.item_results > (decimal)exception.GetExceptionMinutes())
                                 {
-                                    daySummaryAttT.item_results = daySummaryReqD.item_results - exception.GetExceptionMinutes();
+                                    daySummaryAttT.item_results = daySummaryReqD.item_results - (decimal)exception.GetExceptionMinutes();
                                 }
                                 else
                                 {
@@ -1622,7 +1620,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                             if (exception != null)
                             {
-                                absentMinutes = absentMinutes > exception.GetExceptionMinutes() ? absentMinutes - exception.GetExceptionMinutes() : 0;
+                                absentMinutes = absentMinutes > (decimal)exception.GetExceptionMinutes() ? absentMinutes - (decimal)exception.GetExceptionMinutes() : 0;
                             }
 
                             if (absentMinutes > daySummaryAbsence.item_results + daySummaryEarly.item_results)
@@ -1660,7 +1658,7 @@ namespace BelviFen.UI.AttAlgorithm
             OTLevelEntity OTLevel = new OTLevelEntity() { OTL1 = 0, OTL2 = 0, OTL3 = 0 };
             switch (dayType.dt_code)
             {
-                case (int)DayTypeCodeEnum.DayType_Holiday:
+                case (int)DayTypeEnum.Holiday:
                     #region Entitlement for Holiday OT
                     // Holiday tiers use the limits copied from the holiday details. Those limits
                     // stay 0 unless holiday OT is enabled, and in that case all rounded worked
@@ -1687,27 +1685,27 @@ namespace BelviFen.UI.AttAlgorithm
                     }
                     #endregion
                     break;
-                case (int)DayTypeCodeEnum.DayType_DayOff:
+                case (int)DayTypeEnum.OffDuty:
                     #region Entitlement for Weekoff OT
                     // On a day off, all rounded worked minutes go into the single tier named by
                     // the temporary shift's statistic item. That item defaults to tier 1, as set
                     // where statisticItemEnum is assigned.
                     switch (statisticItemEnum)
                     {
-                        case StatisticItemEnum.Statistic_6:
+                        case StatisticItemEnum.OverTime3:
                             OTLevel3 = daySummaryRWotD.item_results;
                             break;
-                        case StatisticItemEnum.Statistic_5:
+                        case StatisticItemEnum.OverTime2:
                             OTLevel2 = daySummaryRWotD.item_results;
                             break;
-                        case StatisticItemEnum.Statistic_4:
+                        case StatisticItemEnum.OverTime1:
                             OTLevel1 = daySummaryRWotD.item_results;
                             break;
                     }
                     #endregion
                     break;
-                case (int)DayTypeCodeEnum.DayType_General:
-                case (int)DayTypeCodeEnum.DayType_Leave:
+                case (int)DayTypeEnum.NormalWork:
+                case (int)DayTypeEnum.Leave:
                     #region Entitlement for Working OT
                     if (timetable != null)
                     {
@@ -1782,7 +1780,7 @@ namespace BelviFen.UI.AttAlgorithm
                     }
                     #endregion
                     break;
-                case (int)DayTypeCodeEnum.DayType_Weekends:
+                case (int)DayTypeEnum.Weekend:
                     #region Entitlement for Weekend OT
                     if (payClass.WeekendsOTEnabled)
                     {
@@ -1825,7 +1823,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_4),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.OverTime1),
                 item_results = OTLevel1,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1844,7 +1842,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_5),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.OverTime2),
                 item_results = OTLevel2,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1863,7 +1861,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_6),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.OverTime3),
                 item_results = OTLevel3,
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -1887,7 +1885,7 @@ namespace BelviFen.UI.AttAlgorithm
                 timetable = timetable,
                 recordsFrom = recordsFrom == null ? currentDate.Date : recordsFrom.Value,
                 recordsTo = recordsTo == null ? currentDate.Date.AddDays(1).AddSeconds(-1) : recordsTo.Value,
-                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Statistic_10),
+                statisticItem = basicData.GetStatisticItemByCode((int)StatisticItemEnum.Break),
                 item_results = result.list_daydetails.Sum(itemd => itemd.breakRealMinutes),
                 cuser1 = string.Empty,
                 cuser2 = string.Empty,
@@ -2100,11 +2098,11 @@ namespace BelviFen.UI.AttAlgorithm
                                                 {
                                                     switch (itemBre.break_overcount_paycode)
                                                     {
-                                                        case (int)PayCodeEnum.PayCode_UnusualLeave:
+                                                        case (int)StatisticItemEnum.Absence:
                                                             _absence += (breakDetail.minutes - itemBre.break_deductminute); break;
-                                                        case (int)PayCodeEnum.PayCode_Leave_EarlyLeaving:
+                                                        case (int)StatisticItemEnum.EarlyOut:
                                                             _early += (breakDetail.minutes - itemBre.break_deductminute); break;
-                                                        case (int)PayCodeEnum.PayCode_Leave_1stShiftLate:
+                                                        case (int)StatisticItemEnum.LateCome:
                                                             _late += (breakDetail.minutes - itemBre.break_deductminute); break;
                                                         default:
                                                             break;
@@ -2175,9 +2173,9 @@ namespace BelviFen.UI.AttAlgorithm
                         operator_time = DateTime.Now,
                         operators = "SystemAutoPunch",
                         workcode = 0,
-                        workstate = (int)PunchWorkState.WorkState1ByGoOut,
+                        workstate = (int)PunchStatus.CheckOut,
                         punch_type = "1"
-                    }, ref o1);
+                    }, out o1);
                 }
                 else if (exception.endtime < std_co)
                 {
@@ -2189,9 +2187,9 @@ namespace BelviFen.UI.AttAlgorithm
                         operator_time = DateTime.Now,
                         operators = "SystemAutoPunch",
                         workcode = 0,
-                        workstate = (int)PunchWorkState.WorkState0ByCheckIn,
+                        workstate = (int)PunchStatus.CheckIn,
                         punch_type = "1"
-                    }, ref o2);
+                    }, out o2);
                 }
 
                 if (o1 != null)

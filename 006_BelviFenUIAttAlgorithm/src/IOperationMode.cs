@@ -4,7 +4,7 @@ using BelviFen.Entities.HR;
 using BelviFen.Global.Core;
 using BelviFen.BLL.Terminal;
 using BelviFen.BLL.Attendance;
-using BelviFen.Entities.Terminal;
+using BelviFen.Entities.Terminals;
 using BelviFen.Entities.Attendance;
 using BelviFen.BLL.System;
 using BelviFen.Log;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.Terminals;
-using BelviFen.Entities.Core;
 using BelviFen.BLL.HR;
 using BelviFen.BLL.Attendance;
 using BelviFen.BLL.Terminal;

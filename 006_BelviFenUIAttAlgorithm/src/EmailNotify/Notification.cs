@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BelviFen.Global.Core;
 using BelviFen.Global.Utilities;
 using BelviFen.BLL.Terminal;
-using BelviFen.Entities.Terminal;
+using BelviFen.Entities.Terminals;
 using BelviFen.Entities.Attendance;
 using BelviFen.BLL.Attendance;
 using BelviFen.Entities.HR;
@@ -12,6 +12,8 @@ using BelviFen.Log;
 using System.Windows.Forms;
 using System.Threading;
 using BelviFen.BLL.System;
+using Sharplib.Mail;
+using MailKit.Security;
 
 
 namespace BelviFen.UI.AttAlgorithm.EmailNotify
@@ -136,7 +138,7 @@ namespace BelviFen.UI.AttAlgorithm.EmailNotify
                 MailServerPort = ese.smtpPort, 
                 Password = ese.password, 
                 Sender = ese.Alias, 
-                SSOption = ese.SSLFlag ? SecureSocketOptions.Implicit : GlobaVaribles.MailKind == 1 ? SecureSocketOptions.Explicit : SecureSocketOptions.Alway
+                SSOption = ese.SSLFlag ? SecureSocketOptions.SslOnConnect : GlobaVaribles.MailKind == 1 ? SecureSocketOptions.StartTls : SecureSocketOptions.Auto
             },
                 (MailKind)(GlobaVaribles.MailKind));
 

@@ -13,7 +13,7 @@ namespace BelviFen.UI.AttAlgorithm.Algorithm.Tools
         /// </summary>
         public static DayTypeEnum GetDayType(List<Payclass> payclasses, List<HolidayDetails> holidays, DateTime currentDate, out HolidayDetails isHoliday)
         {
-            DayTypeEnum type = DayTypeEnum.WorkDay;
+            DayTypeEnum type = DayTypeEnum.NormalWork;
 
             bool continueFlag = true;
 
@@ -30,11 +30,11 @@ namespace BelviFen.UI.AttAlgorithm.Algorithm.Tools
             }
             if (IsWeekend(payclasses, currentDate))
             {
-                type = DayTypeEnum.WeekEnd;
+                type = DayTypeEnum.Weekend;
             }
             else
             {
-                type = DayTypeEnum.WorkDay;
+                type = DayTypeEnum.NormalWork;
             }
 
             return type;
@@ -64,7 +64,7 @@ namespace BelviFen.UI.AttAlgorithm.Algorithm.Tools
             DateTime cycleDate;
             foreach (HolidayDetails hor in holidays)
             {
-                if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.NORMAL_DATE))
+                if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.FixedDate))
                 {
                     // A fixed-date holiday spans hor_days days from hor_date, so 3 days from the
                     // 1st covers the 1st to the 3rd.
@@ -76,7 +76,7 @@ namespace BelviFen.UI.AttAlgorithm.Algorithm.Tools
                     isHoliday = hor;
                     break;
                 }
-                else if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.CYCLE_YEAR_DATE))
+                else if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.CycleYear))
                 {
                     // Built in the current year, so a span that runs past the end of the year is
                     // not matched in January.
@@ -87,7 +87,7 @@ namespace BelviFen.UI.AttAlgorithm.Algorithm.Tools
                     isHoliday = hor;
                     break;
                 }
-                else if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.CYCLE_MONTH_DATE))
+                else if (hor.hor_cycleType == Convert.ToInt32(HolidayCycleType.CycleDate))
                 {
                     if (IsCycleDateHoliday(hor, currentDate))
                     {
