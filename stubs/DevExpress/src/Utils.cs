@@ -139,8 +139,6 @@ namespace DevExpress.Utils.Drawing
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
-
     /// <summary>Skin settings; here they only keep their values.</summary>
     public class UserLookAndFeel
     {
@@ -149,7 +147,6 @@ namespace DevExpress.LookAndFeel
         public bool UseWindowsXPTheme { get; set; }
         public Color SkinMaskColor { get; set; } = Color.Empty;
         public Color SkinMaskColor2 { get; set; } = Color.Empty;
-        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
     }
 }
 

@@ -29,20 +29,16 @@ namespace DevExpress.XtraBars
         public string Caption { get; set; } = "";
         public int Id { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public Image Glyph { get; set; }
         public bool Enabled { get; set; } = true;
         public BarItemVisibility Visibility { get; set; }
-        public object Tag { get; set; }
         public BarManager Manager { get; set; }
         public event ItemClickEventHandler ItemClick;
-
-        public void PerformClick() { ItemClick?.Invoke(this, new ItemClickEventArgs(this, null)); }
 
         /// <summary>A menu entry for this item, or null where it is hidden.</summary>
         internal virtual ToolStripItem CreateMenuItem(LinkPersistInfo link, object images)
         {
             if (Visibility == BarItemVisibility.Never || Visibility == BarItemVisibility.OnlyInCustomizing) return null;
-            var mi = new ToolStripMenuItem(Caption) { Enabled = Enabled, Image = Glyph ?? ImageCollection.GetImage(images, ImageIndex) };
+            var mi = new ToolStripMenuItem(Caption) { Enabled = Enabled, Image = ImageCollection.GetImage(images, ImageIndex) };
             mi.Click += (s, e) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
             return mi;
         }
@@ -126,8 +122,6 @@ namespace DevExpress.XtraBars
             AddLinks(menu.Items, LinksPersistInfo, Manager?.Images);
             menu.Show(screenPoint);
         }
-
-        public void HidePopup() { menu.Close(); }
 
         internal static void AddLinks(ToolStripItemCollection target, IEnumerable<LinkPersistInfo> links, object images)
         {

@@ -22,7 +22,6 @@ namespace DevExpress.XtraTab
         public XtraTabPage() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool PageEnabled { get { return pageEnabled; } set { pageEnabled = value; foreach (Control c in Controls) c.Enabled = value; } }
-        public bool PageVisible { get; set; } = true;
     }
 
     public class XtraTabControl : TabControl, ISupportInitialize

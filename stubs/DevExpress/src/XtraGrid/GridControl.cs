@@ -24,7 +24,6 @@ namespace DevExpress.XtraGrid
     public class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        public const int NewItemRowHandle = int.MinValue + 1;
 
         object dataSource;
         BaseView mainView;
@@ -70,7 +69,6 @@ namespace DevExpress.XtraGrid
         }
 
         public BaseView DefaultView { get { return MainView; } }
-        public BaseView FocusedView { get { return MainView; } }
 
         public object DataSource
         {
@@ -109,7 +107,6 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; } = "";
         public string FieldName { get { return fieldName; } set { fieldName = value ?? ""; Changed(); } }
         public string Caption { get { return caption; } set { caption = value ?? ""; Changed(); } }
-        public string CustomizationCaption { get; set; } = "";
         public int Width { get { return width; } set { width = value; Changed(); } }
         public RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -119,9 +116,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortMode SortMode { get; set; }
         public int ImageIndex { get; set; } = -1;
         public StringAlignment ImageAlignment { get; set; }
-        public Type UnboundType { get; set; }
-        public object Tag { get; set; }
-        public int AbsoluteIndex { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
 
         public int VisibleIndex
         {
@@ -151,12 +145,8 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumnCollection(ColumnView view) { this.view = view; }
 
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Items.Add(Own(c)); view.LayoutChanged(); }
-        public GridColumn Add() { var c = new GridColumn(); Add(c); return c; }
-        public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
-        public GridColumn AddVisible(string fieldName, string caption) { var c = new GridColumn { FieldName = fieldName, Caption = caption }; Add(c); c.Visible = true; return c; }
         public GridColumn ColumnByName(string name) { return this.FirstOrDefault(c => c.Name == name); }
         public GridColumn ColumnByFieldName(string fieldName) { return this.FirstOrDefault(c => c.FieldName == fieldName); }
-        public GridColumn this[string fieldName] { get { return ColumnByFieldName(fieldName); } }
 
         GridColumn Own(GridColumn c) { c.View = view; return c; }
         protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, Own(item)); view.LayoutChanged(); }
