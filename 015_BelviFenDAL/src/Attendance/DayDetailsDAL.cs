@@ -96,9 +96,8 @@ namespace BelviFen.DAL.Attendance
                             ids.Add(id.ToString());
                         }
                     }
-                    // If no entry parses, the list is empty and the IN clause is left with nothing
-                    // inside.
-                    sql += " and e.id in(" + string.Join(",", ids) + ")";
+                    // If no entry parses, "1=0" makes the result empty.
+                    sql += ids.Count == 0 ? " and 1=0" : " and e.id in(" + string.Join(",", ids) + ")";
                 }
             }
             // Ordered by employee id so each person's days come out together.

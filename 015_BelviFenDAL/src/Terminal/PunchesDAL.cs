@@ -85,7 +85,8 @@ namespace BelviFen.DAL.Terminal
                     parts.Add(id.ToString());
                 }
             }
-            return string.Join(",", parts);
+            // NULL when no entry parses, so "in(NULL)" matches nothing.
+            return parts.Count > 0 ? string.Join(",", parts) : "NULL";
         }
 
         /// <summary>

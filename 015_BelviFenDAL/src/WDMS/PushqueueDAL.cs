@@ -58,7 +58,8 @@ namespace BelviFen.DAL.WDMS
                     parts.Add(id.ToString());
                 }
             }
-            return string.Join(",", parts);
+            // NULL when no entry parses, so "in(NULL)" matches nothing.
+            return parts.Count > 0 ? string.Join(",", parts) : "NULL";
         }
 
         public bool AddBatchEntities(List<object> listpushqueue)

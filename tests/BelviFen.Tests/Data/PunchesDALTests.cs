@@ -45,6 +45,8 @@ namespace BelviFen.Tests.Data
             Assert.Equal(p2.punch_time, last[0].punch_time);
 
             Assert.Equal(2, dal.GetAllPunchesADay(day, ids).Count);
+            Assert.Empty(dal.GetPunches(day, day.AddDays(1), "x"));
+            Assert.Empty(dal.GetLastPunchesADay(day, "x"));
         }
     }
 }
