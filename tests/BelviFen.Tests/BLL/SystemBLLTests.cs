@@ -1,0 +1,39 @@
+using System.Linq;
+using BelviFen.BLL.System;
+using BelviFen.DAL.System;
+using BelviFen.Entities.System;
+using BelviFen.Global.Core;
+using BelviFen.Global.Utilities;
+using Xunit;
+
+namespace BelviFen.Tests.BLL
+{
+    [Collection("Database")]
+    public class SystemBLLTests
+    {
+        [Fact]
+        public void OperatorLogIsWritten()
+        {
+            LogBLL.CreateLog("Employee", "Create", "added E1");
+            BelviFen.Entities.System.Log row = new LogDAL().FindAll().Last();
+            Assert.Equal("Employee", row.TableName);
+            Assert.Equal("Create", row.OperateType);
+            Assert.Equal("added E1", row.message);
+        }
+
+        [Fact]
+        public void EmailSettingsComeBackFromTheirConfigBlob()
+        {
+            var bll = new ConfigBLL();
+            var set = new EmailSetEntity { smtpServer = "127.0.0.1", smtpPort = 2525, sendEmail = "hr@example.org" };
+            new ConfigDAL().Create(new Config { ConfigType = (short)ConfigType.EmailSet, Data = SerializationHelper.SerializeToBytes(set) });
+
+            Assert.NotNull(bll.GetFirstConfig(ConfigType.EmailSet));
+            Assert.Null(bll.GetFirstConfig(ConfigType.SystemOption));
+            EmailSetEntity read = bll.GetEmailSet();
+            Assert.Equal("127.0.0.1", read.smtpServer);
+            Assert.Equal(2525, read.smtpPort);
+            Assert.Equal("hr@example.org", read.sendEmail);
+        }
+    }
+}
