@@ -32,20 +32,25 @@ namespace DevExpress.XtraTab
         {
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
             Selecting += (s, e) => { if (e.TabPage is XtraTabPage p && !p.PageEnabled) e.Cancel = true; };
-            SelectedIndexChanged += (s, e) =>
-            {
-                var prev = current;
-                current = SelectedTab as XtraTabPage;
-                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, current));
-            };
+            SelectedIndexChanged += (s, e) => PageChanged();
         }
 
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public event TabPageChangedEventHandler SelectedPageChanged;
 
-        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
-        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; PageChanged(); } }
+        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; PageChanged(); } }
+
+        /// <summary>Raises SelectedPageChanged once per change, with or without a window handle.</summary>
+        void PageChanged()
+        {
+            var page = SelectedTab as XtraTabPage;
+            if (page == current) return;
+            var prev = current;
+            current = page;
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, current));
+        }
 
         public void BeginInit() { }
         public void EndInit() { current = SelectedTab as XtraTabPage; }
