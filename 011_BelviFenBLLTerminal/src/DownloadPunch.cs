@@ -130,7 +130,7 @@ namespace BelviFen.BLL.Terminal
                         {
                             SendMessage(string.Format(unSupportedPlatform, ter.ToString()));
                         }
-                        else if (sdk.LastConnectError == ErrorCodes.UnMatchedTerminalSerialNumber)
+                        else if (sdk.LastConnectError == ConnectResult.MismatchedSN)
                         {
                             SendMessage(string.Format(mismatchedSN, ter.ToString()));
                         }

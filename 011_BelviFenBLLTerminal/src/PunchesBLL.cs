@@ -6,7 +6,6 @@ using System.Data;
 using System.Collections;
 using NHibernate.Criterion;
 
-using BelviFen.Entities.Base;
 using BelviFen.Entities.Terminals;
 using BelviFen.Entities.HR;
 using BelviFen.DAL.Base;
@@ -386,7 +385,7 @@ namespace BelviFen.BLL.Terminal
 			DateTime start = time.Date;
 			DateTime end = time.Date.AddDays(1);
 			// Groups by employee and keeps only those whose punch count for the day is odd.
-			string sql = "SELECT DISTINCT id,max(punch_time),count(id) FROM Punches WHERE punch_time>=:start and punch_time<:end GROUP BY employee_id ORDER BY punch_time";
+			string sql = "SELECT max(a.id),max(a.punch_time),count(a.id) FROM Punches a WHERE a.punch_time>=:start and a.punch_time<:end GROUP BY a.employee.id ORDER BY max(a.punch_time)";
 
 			Hashtable ht = new Hashtable();
 			ht.Add("start", start);
@@ -480,7 +479,7 @@ namespace BelviFen.BLL.Terminal
 		/// <param name="punches">考勤数据</param>
 		/// <returns>大于0：新增考勤数，-1：新增考勤失败</returns>
 		[Obsolete("替换为CheckPunches进行数据检查", true)]
-		public int AddNewPunches(System.Collections.IEnumerable punches)
+		public int AddNewPunches(global::System.Collections.IEnumerable punches)
 		{
 			List<object> addList = new List<object>();
 			if (punches != null)

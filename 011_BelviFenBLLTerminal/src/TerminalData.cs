@@ -226,8 +226,8 @@ namespace BelviFen.BLL.Terminal
                     // New employees get defaults: active, hired today, attendance mode, and the
                     // default department, position and zone.
                     tuser.emp_active = 1;
-                    tuser.emp_hiredate = System.DateTime.Now.Date;
-                    tuser.emp_operationmode = Convert.ToInt32(OperationMode.Attendance);
+                    tuser.emp_hiredate = global::System.DateTime.Now.Date;
+                    tuser.emp_operationmode = Convert.ToInt32(OperationMode.Salary);
                     tuser.department = defaultDepartment;
                     tuser.position = defaultPosition;
                     tuser.zoneList = new List<Zone>() { defaultZone };
@@ -239,7 +239,7 @@ namespace BelviFen.BLL.Terminal
             #region validate license
             // The check counts database employees plus new ones only. Updated employees are
             // already included in list_DBEmps. When over the limit, nothing is written.
-            if ((list_DBEmps.Count + list_NewDbEmps.Count) > VelleRo.ZKLicense.limitUsers)
+            if ((list_DBEmps.Count + list_NewDbEmps.Count) > VelleRo.GalneLix.limitUsers)
             {
                 limited = true;
                 return false;

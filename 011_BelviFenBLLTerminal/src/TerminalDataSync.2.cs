@@ -232,7 +232,7 @@ namespace BelviFen.BLL.Terminal
             // Returns -1 without saving anything when the current count plus the new employees
             // would exceed the licensed user limit. For example, with 990 stored, 20 new and a
             // limit of 1000, none of the 20 are saved.
-            if (employeeBll.GetEmployeeCount() + newEmployees.Count > VelleRo.ZKLicense.limitUsers)
+            if (employeeBll.GetEmployeeCount() + newEmployees.Count > VelleRo.GalneLix.limitUsers)
             {
                 return -1;
             }
@@ -245,7 +245,7 @@ namespace BelviFen.BLL.Terminal
             {
                 result = employeeBll.BatchCreateEmployee(list_obj);
             }
-            catch (System.Exception ex)
+            catch (global::System.Exception ex)
             {
                 message = ex.Message;
             }
@@ -270,7 +270,7 @@ namespace BelviFen.BLL.Terminal
 
                 employeeBll.BatchUpdateEmployee(list_obj, true);
             }
-            catch (System.Exception ex)
+            catch (global::System.Exception ex)
             {
                 message = ex.Message;
             }
@@ -294,7 +294,7 @@ namespace BelviFen.BLL.Terminal
 
                 result = bioTemplateBll.BatchCreateTemplate(list_obj, true);
             }
-            catch (System.Exception ex)
+            catch (global::System.Exception ex)
             {
                 message = ex.Message;
             }
@@ -320,7 +320,7 @@ namespace BelviFen.BLL.Terminal
 
                 bioTemplateBll.BatchUpdateTemplate(list_obj, true);
             }
-            catch (System.Exception ex)
+            catch (global::System.Exception ex)
             {
                 message = ex.Message;
             }
@@ -347,18 +347,19 @@ namespace BelviFen.BLL.Terminal
             }
 
             string message = string.Empty;
-            List<string> delErrorPins = new List<string>();
-            // The PINs that failed to delete are handed to DeleteDeletedEmployee.
-            baseSDK.DelEmps(deleteEmpList, out message, out delErrorPins);
+            List<string> deletedPins = new List<string>();
+            // The PINs the terminal deleted leave the pending-deletion list; failed ones stay and
+            // are retried on the next sync.
+            baseSDK.DelEmps(deleteEmpList, out message, out deletedPins);
 
-            if (delErrorPins.Count > 0)
+            if (deletedPins.Count > 0)
             {
                 DeletedEmployeeBLL deletedEmployeeBll = new DeletedEmployeeBLL();
                 // The IN list begins with the placeholder '-1' so it is never empty. Each PIN has
                 // its single quotes doubled before being quoted. For example, PINs 5 and O'B give
                 // '-1','5','O''B'.
                 string deleteIds = "'-1'";
-                foreach (string pin in delErrorPins)
+                foreach (string pin in deletedPins)
                 {
                     deleteIds = string.Format("{0},'{1}'", deleteIds, pin == null ? pin : pin.Replace("'", "''"));
                 }
@@ -423,7 +424,7 @@ namespace BelviFen.BLL.Terminal
                         // New employees from a terminal get 1970-01-01 as their hire date, and are
                         // active in normal mode with the default department and position.
                         emp.emp_hiredate = new DateTime(1970, 1, 1);
-                        emp.emp_operationmode = Convert.ToInt32(OperationMode.NORMAL);
+                        emp.emp_operationmode = Convert.ToInt32(OperationMode.Salary);
                         emp.department = this.defaultDepartment;
                         emp.position = this.defaultPosition;
                         emp.zoneList = new List<Zone>() { zone == null || zone.id < 1 ? DefaultZone : zone };
@@ -447,7 +448,7 @@ namespace BelviFen.BLL.Terminal
                         {
                             employeeBll.AddEmployeeZone(employee.id, zone.id);
                         }
-                        catch (System.Exception ex)
+                        catch (global::System.Exception ex)
                         {
                             LogHelper.Error(ex.Message);
                         }
@@ -569,7 +570,7 @@ namespace BelviFen.BLL.Terminal
                         else
                         {
                             string errorMsg = string.Empty;
-                            if (GlobaVaribles.IsNewSDK && one_terminal.terminal_category != (int)TerminalCategory.WDMS)
+                            if (GlobaVaribles.IsNewSDK && one_terminal.terminal_category != (int)TerminalCategory.MT100)
                             {
                                 // 上传人员数据
                                 SendMessage(string.Format(this.BeginUploadEmployee, one_terminal.ToString()) + ":" + string.Format("{0}/{1}", zoneEmployeeList.Count, one_terminal.user_capacity));
@@ -593,10 +594,7 @@ namespace BelviFen.BLL.Terminal
                                         SendMessage("Reconnect to " + one_terminal.ToString() + " succeed ");
                                         LogHelper.Error("Reconnect to " + one_terminal.ToString() + " succeed ");
 
-                                        // The retry's return value is discarded, so the count
-                                        // reported below still comes from the first, failed
-                                        // attempt and is clamped to 0.
-                                        baseSDK.SetEmps(zoneEmployeeList, syncOption.highRateMode, syncOption.syncPhoto,
+                                        retValue = baseSDK.SetEmps(zoneEmployeeList, syncOption.highRateMode, syncOption.syncPhoto,
                                          out errorMsg);
                                     }
                                     else
@@ -673,7 +671,7 @@ namespace BelviFen.BLL.Terminal
                                 // uploads, otherwise the data it holds is not applied.
                                 bool flag = syncOption.highRateMode && !baseSDK.para.IsNewFirmware ? baseSDK.BeginBatchUpdate() : false;
 
-                                if (one_terminal.terminal_category == (int)TerminalCategory.WDMS)
+                                if (one_terminal.terminal_category == (int)TerminalCategory.MT100)
                                 {
                                     string tError = string.Empty;
                                     successEmployees = baseSDK.SetEmps(zoneEmployeeList, false, false, out tError);
@@ -753,12 +751,12 @@ namespace BelviFen.BLL.Terminal
                     {
                         SendMessage(string.Format(this.unSupportedPlatform, one_terminal.ToString()));
                     }
-                    else if (baseSDK.LastConnectError == ReturnValue.MISSMATCHED_COMSERVER_SN)
+                    else if (baseSDK.LastConnectError == ConnectResult.MismatchedSN)
                     {
                         SendMessage(string.Format(this.mismatchedSN, one_terminal.ToString()));
                     }
                 }
-                catch (System.Exception ex)
+                catch (global::System.Exception ex)
                 {
                     SendMessage(ex.Message);
                     LogHelper.Error(ex.Message,ex);
@@ -790,7 +788,7 @@ namespace BelviFen.BLL.Terminal
             }
             else if (result == -1)
             {
-                SendMessage(string.Format(licenseUsersLimit, VelleRo.ZKLicense.limitUsers));
+                SendMessage(string.Format(licenseUsersLimit, VelleRo.GalneLix.limitUsers));
             }
             else if (result == -2)
             {
@@ -876,7 +874,7 @@ namespace BelviFen.BLL.Terminal
                     }
                     else
                     {
-                        terminalList = new List<Terminal>(zone.terminalList).FindAll(ter => ter.terminal_status == (int)TerminalStatus.SYNCHRO && ter.terminal_category != (int)TerminalCategory.ColudTerminal && ter.isfromWDMS != 1);
+                        terminalList = new List<Terminal>(zone.terminalList).FindAll(ter => ter.terminal_status == 1 && ter.terminal_category != (int)TerminalCategory.ZPad && ter.isfromWDMS != 1);
                     }
 
                     if (terminalList.Count < 1) continue;
@@ -911,7 +909,7 @@ namespace BelviFen.BLL.Terminal
                                 }
                                 else
                                 {
-                                    if (terminal.first_connect && terminal.policy == (int)SyncPolicy.SOFTWARE)
+                                    if (terminal.first_connect && terminal.policy == 0)
                                     {
                                         HandleFirstConnectTerminal(baseSDK, terminal);
                                     }
@@ -938,31 +936,31 @@ namespace BelviFen.BLL.Terminal
                                     updatedEmployees.Clear();
 
                                     /*获取考勤机上的员工模板数据*/
-                                    if (GlobaVaribles.IsNewSDK && terminal.terminal_category != (int)TerminalCategory.WDMS)
+                                    if (GlobaVaribles.IsNewSDK && terminal.terminal_category != (int)TerminalCategory.MT100)
                                     {
                                         int retValue = 0;
                                         if (syncOption.syncFingerPrinter && baseSDK.para.fp_available)
                                         {
                                             SendMessage(string.Format(this.BeginDownloadTemplate, terminal.ToString()));
-                                            templatesInTerminal.AddRange(baseSDK.BatchGetBioTemplates(employeesInTerminal, BiometricTypes.FINGERPRINT, out retValue));
+                                            templatesInTerminal.AddRange(baseSDK.BatchGetBioTemplates(employeesInTerminal, BiometricTypes.Fingerprint, out retValue));
                                             SendMessage(string.Format(this.DownloadTemplate, retValue, terminal.ToString()));
                                         }
                                         if (syncOption.syncFace && baseSDK.para.face_available)
                                         {
                                             SendMessage(string.Format(this.BeginDownloadFace, terminal.ToString()));
-                                            templatesInTerminal.AddRange(baseSDK.GetBioTemplates(employeesInTerminal, BiometricTypes.FACE, out retValue));
+                                            templatesInTerminal.AddRange(baseSDK.GetBioTemplates(employeesInTerminal, BiometricTypes.Face, out retValue));
                                             SendMessage(string.Format(this.DownloadFaces, retValue, terminal.ToString()));
                                         }
                                         if (syncOption.syncPalm && baseSDK.para.palm_available)
                                         {
                                             SendMessage(string.Format(this.BeginDownloadPalm, terminal.ToString()));
-                                            templatesInTerminal.AddRange(baseSDK.BatchGetBioTemplates(employeesInTerminal, BiometricTypes.PALM, out retValue));
+                                            templatesInTerminal.AddRange(baseSDK.BatchGetBioTemplates(employeesInTerminal, BiometricTypes.Palm, out retValue));
                                             SendMessage(string.Format(this.DownloadPalms, retValue, terminal.ToString()));
                                         }
                                         if (syncOption.syncFingerVein && baseSDK.para.fingerVein_available)
                                         {
                                             SendMessage(string.Format(this.BeginDownloadFingerVein, terminal.ToString()));
-                                            templatesInTerminal.AddRange(baseSDK.GetBioTemplates(employeesInTerminal, BiometricTypes.FINGERVEIN, out retValue));
+                                            templatesInTerminal.AddRange(baseSDK.GetBioTemplates(employeesInTerminal, BiometricTypes.FingerVein, out retValue));
                                             SendMessage(string.Format(this.DownloadFingerVein, retValue, terminal.ToString()));
                                         }
                                     }
@@ -1005,7 +1003,7 @@ namespace BelviFen.BLL.Terminal
                             {
                                 SendMessage(string.Format(this.unSupportedPlatform, terminal.ToString()));
                             }
-                            else if (baseSDK.LastConnectError == ReturnValue.MISSMATCHED_COMSERVER_SN)
+                            else if (baseSDK.LastConnectError == ConnectResult.MismatchedSN)
                             {
                                 SendMessage(string.Format(this.mismatchedSN, terminal.ToString()));
                             }
@@ -1014,7 +1012,7 @@ namespace BelviFen.BLL.Terminal
                                 SendMessage(string.Format(this.connectFailedStr, terminal.ToString()));
                             }
                         }
-                        catch (System.Exception ex)
+                        catch (global::System.Exception ex)
                         {
                             SendMessage(ex.Message);
                             LogHelper.Error(ex.Message, ex);
@@ -1030,7 +1028,7 @@ namespace BelviFen.BLL.Terminal
                     UploadBioTemplate(zoneEmployeeList, terminalList, zoneTemplateList);
                     Thread.Sleep(100);
                 }
-                catch (System.Exception ex)
+                catch (global::System.Exception ex)
                 {
                     SendMessage(ex.Message);
                     LogHelper.Error(ex.Message, ex);

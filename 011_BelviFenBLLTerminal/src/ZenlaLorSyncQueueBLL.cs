@@ -7,7 +7,6 @@ using NHibernate.Criterion;
 using BelviFen.Global.Core;
 
 using BelviFen.Entities.Terminals;
-using BelviFen.Entities.Base;
 using BelviFen.DAL.Base;
 using BelviFen.DAL.Terminal;
 

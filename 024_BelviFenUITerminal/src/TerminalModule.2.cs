@@ -141,7 +141,7 @@ namespace BelviFen.UI.Terminal
                     entity.terminal_status = terminal.terminal_status;
                     updated.Add(entity);
                 }
-                else if (count < ZKLicense.limitDevices)
+                else if (count < GalneLix.limitDevices)
                 {
                     count++;
                     if (!GlobaVaribles.IsAndroid && zone != null)

@@ -220,7 +220,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                     Cursor = Cursors.Arrow;
 
                     XtraMessageBoxHelper.Information(string.Format("LicenseUsersLimit"
-                        , VelleRo.ZKLicense.limitUsers));
+                        , VelleRo.GalneLix.limitUsers));
                     return new List<UserInfo>();
                 }
                 else if (flag)
