@@ -46,8 +46,7 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>The WinForms grid that shows the rows.</summary>
-        [Browsable(false)]
-        public DataGridView Grid { get; }
+        internal DataGridView Grid { get; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
