@@ -16,7 +16,6 @@ using BelviFen.BLL.System;
 using BelviFen.BLL.Terminal;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Payroll;
-using BelviFen.Entities.Terminal;
 using BelviFen.Language;
 using BelviFen.Log;
 using BelviFen.UI.Base;

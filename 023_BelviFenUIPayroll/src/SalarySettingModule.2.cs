@@ -6,14 +6,10 @@ using BelviFen.Language;
 using BelviFen.UI.Base;
 using BelviFen.BLL.HR;
 using BelviFen.Entities.HR;
-using BelviFen.Controls;
 using BelviFen.Entities.Payroll;
 using BelviFen.BLL.Payroll;
 using BelviFen.Entities.Terminals;
-using BelviFen.Global.Drawing.LayoutSkins;
 using BelviFen.Global.Utilities;
-using BelviFen.UI.FormZh.HR.Department;
-using BelviFen.UI.FormZh.HR.Employee;
 using BelviFen.BLL.System;
 using BelviFen.UI.Interfaces;
 

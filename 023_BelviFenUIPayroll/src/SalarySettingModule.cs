@@ -25,14 +25,9 @@ using BelviFen.BLL.Attendance;
 
 using DevExpress.XtraGrid.Columns;
 using BelviFen.UI.PayAlgorithm;
-using BelviFen.LanguageRes;
 using BelviFen.LorriNo;
-using BelviFen.UI.Main;
 using BelviFen.Global.Utilities;
 using DevExpress.XtraEditors.Repository;
-using BelviFen.BLL.BasicData;
-using BelviFen.Global.Interface;
-using BelviFen.Global.Manager;
 
 namespace BelviFen.UI.Payroll
 {
