@@ -59,7 +59,8 @@ namespace DevExpress.XtraEditors
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
-            Box.DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            var style = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            if (Box.DropDownStyle != style) Box.DropDownStyle = style;
             Box.Enabled = !Properties.ReadOnly;
             if (Properties.Items.SequenceEqual(Box.Items.Cast<object>())) return;
             object selected = Box.SelectedItem;
@@ -68,11 +69,11 @@ namespace DevExpress.XtraEditors
             syncing = true;
             try
             {
-                Box.Items.Clear();
-                foreach (var item in Properties.Items) Box.Items.Add(item ?? "");
-                int i = selected == null ? -1 : Properties.Items.IndexOf(selected);
-                if (i < 0 && selected == null && EditValue != null) i = Properties.Items.ToList().FindIndex(x => Equals(x, EditValue) || x?.ToString() == EditValue.ToString());
-                Box.SelectedIndex = i >= 0 ? i : index < Box.Items.Count ? index : -1;
+                    Box.Items.Clear();
+                    foreach (var item in Properties.Items) Box.Items.Add(item ?? "");
+                    int i = selected == null ? -1 : Properties.Items.IndexOf(selected);
+                    if (i < 0 && selected == null && EditValue != null) i = Properties.Items.ToList().FindIndex(x => Equals(x, EditValue) || x?.ToString() == EditValue.ToString());
+                    Box.SelectedIndex = i >= 0 ? i : index < Box.Items.Count ? index : -1;
             }
             finally { syncing = wasSyncing; }
         }
@@ -149,11 +150,17 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             var p = Properties;
-            Picker.MinDate = p.MinValue > DateTimePicker.MinimumDateTime ? p.MinValue : DateTimePicker.MinimumDateTime;
-            Picker.MaxDate = p.MaxValue > p.MinValue && p.MaxValue < DateTimePicker.MaximumDateTime ? p.MaxValue : DateTimePicker.MaximumDateTime;
-            string format = p.DisplayFormat.FormatString;
-            if (!string.IsNullOrEmpty(format) && format.Length > 1) { Picker.Format = DateTimePickerFormat.Custom; Picker.CustomFormat = format; }
-            Picker.Enabled = !p.ReadOnly;
+            bool wasSyncing = syncing;
+            syncing = true;
+            try
+            {
+                Picker.MinDate = p.MinValue > DateTimePicker.MinimumDateTime ? p.MinValue : DateTimePicker.MinimumDateTime;
+                Picker.MaxDate = p.MaxValue > p.MinValue && p.MaxValue < DateTimePicker.MaximumDateTime ? p.MaxValue : DateTimePicker.MaximumDateTime;
+                string format = p.DisplayFormat.FormatString;
+                if (!string.IsNullOrEmpty(format) && format.Length > 1) { Picker.Format = DateTimePickerFormat.Custom; Picker.CustomFormat = format; }
+                Picker.Enabled = !p.ReadOnly;
+            }
+            finally { syncing = wasSyncing; }
         }
     }
 
@@ -186,12 +193,18 @@ namespace DevExpress.XtraEditors
         {
             base.ApplyProperties();
             var p = Properties;
-            bool limited = p.MinValue != 0 || p.MaxValue != 0;
-            Spin.Minimum = limited ? p.MinValue : -999999999m;
-            Spin.Maximum = limited ? Math.Max(p.MinValue, p.MaxValue) : 999999999m;
-            Spin.DecimalPlaces = p.IsFloatValue ? 2 : 0;
-            Spin.Increment = p.Increment;
-            Spin.ReadOnly = p.ReadOnly;
+            bool wasSyncing = syncing;
+            syncing = true;
+            try
+            {
+                bool limited = p.MinValue != 0 || p.MaxValue != 0;
+                Spin.Minimum = limited ? p.MinValue : -999999999m;
+                Spin.Maximum = limited ? Math.Max(p.MinValue, p.MaxValue) : 999999999m;
+                Spin.DecimalPlaces = p.IsFloatValue ? 2 : 0;
+                Spin.Increment = p.Increment;
+                Spin.ReadOnly = p.ReadOnly;
+            }
+            finally { syncing = wasSyncing; }
         }
     }
 
