@@ -1006,15 +1006,13 @@ namespace BelviFen.DataSync
             Employee emp = empDAL.GetEmpByMiddlewareID(Convert.ToInt64(employeePin));
             if (emp != null)
             {
-                sql += " and emp_id=" + emp.id;
+                sql += " and employee_id=" + emp.id;
                 // With a date, only punches strictly earlier than that time are removed. Without
                 // one, every punch of the employee is removed.
                 if (datetime != null)
                 {
                     DateTime time = ZenlaLorCommon.StampToDate(datetime);
-                    // The time is embedded through DateTime.ToString, so its text follows the
-                    // current culture's date format.
-                    sql += " and punch_time<'" + time + "'";
+                    sql += " and punch_time<'" + time.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
                 return sql;
             }
