@@ -178,9 +178,9 @@ namespace BelviFen.UI.AttAlgorithm.EmailNotify
         static List<NotificationInfo> ConvertToNotificationInfo(List<NotificationBody> msgs, string file)
         {
 
-            // The template is read from Resources\MsgTemplate under the application folder; a
-            // missing or empty file yields null.
-            string templates = TextReader.GetText(Application.StartupPath + "\\Resources\\MsgTemplate\\" + file);
+            // The template is read from Resources\MsgTemplate under the application's base folder
+            // (the program's folder; a test's output folder); a missing or empty file yields null.
+            string templates = TextReader.GetText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "MsgTemplate", file));
 
             string punchTime = "&nbsp";
 
