@@ -9,13 +9,11 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using Sharplib.Mail;
-using Language;
 
 using BelviFen.BLL.System;
 using BelviFen.Entities.System;
 using BelviFen.Global.Core;
 using BelviFen.UI.Base;
-using BelviFen.UI.Controls;
 using BelviFen.Global.Utilities;
 using BelviFen.Properties;
 using BelviFen.LorriNo;
@@ -393,11 +391,12 @@ namespace BelviFen
                 {
                     Address = sendmail,
                     Authenticate = true,
-                    MailServer = host,
-                    MailServerPort = port,
+                    MailServer = ServiceSetting.MailServer ?? host,
+                    MailServerPort = ServiceSetting.MailServerPort ?? port,
                     Password = password,
                     Sender = name,
-                    SSOption = MailKit.Security.SecureSocketOptions.SslOnConnect
+                    // Port 587 takes STARTTLS, not a TLS connection from the start.
+                    SSOption = ServiceSetting.MailSecurity ?? MailKit.Security.SecureSocketOptions.StartTls
                 }, (MailKind)GlobaVaribles.MailKind);
                 // A send failure is logged and its message is shown to the user. The delegate
                 // returns true in both cases, so FormWaiter gets the same result whether or not
@@ -580,7 +579,7 @@ namespace BelviFen
             this.cmbSubject2.DataSource = dic2;
 
             ConfigBLL confBLL = new ConfigBLL();
-            currentEmailSet = confBLL.GetFirstConfig(ConfigType.EmailSetting);
+            currentEmailSet = confBLL.GetFirstConfig(ConfigType.EmailSet);
 
             List<KeyValuePair<int, string>> dics = new List<KeyValuePair<int, string>>();
             // Enum.GetValues returns the members in value order. No_Select is 0, so it always
