@@ -462,6 +462,51 @@ namespace BelviFen.Global.Core
     }
     #endregion
 
+    #region Employee and enrolment
+    /// <summary>hr_employee.emp_active</summary>
+    public enum EmployeeState
+    {
+        Disactived = 0,
+        Actived = 1
+    }
+
+    /// <summary>Where fingerprints are enrolled: on a terminal or on the desktop USB sensor.</summary>
+    public enum EnrollMode
+    {
+        Sensor = 0,
+        Terminal = 1
+    }
+
+    /// <summary>BioTemplate.valid_flag</summary>
+    public enum Emp_Tmp_status
+    {
+        Tmp_Invalid = 0,
+        Tmp_Valid = 1
+    }
+
+    /// <summary>BioTemplate.is_duress</summary>
+    public enum TmplLevel
+    {
+        General = 0,
+        Duress = 1
+    }
+
+    /// <summary>BioTemplate.data_format</summary>
+    public enum DataFormat
+    {
+        ZK = 0
+    }
+
+    /// <summary>What the employee editor clears on the terminals of the employees' zones.</summary>
+    public enum OperateType
+    {
+        DeleteFingerprint = 0,
+        ClearCardNumber = 1,
+        ClearPassword = 2,
+        DeleteFaceTemplate = 3
+    }
+    #endregion
+
     #region Operation Mode
     public enum OperationMode
     { 
