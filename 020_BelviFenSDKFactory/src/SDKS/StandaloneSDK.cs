@@ -67,6 +67,10 @@ namespace BelviFen.SDKFactory.SDKS
             {
                 conn.Punched -= OnPunched;
                 conn.Punched += OnPunched;
+                conn.FingerPressed -= OnFingerPressed;
+                conn.FingerPressed += OnFingerPressed;
+                conn.Enrolled -= OnEnrolled;
+                conn.Enrolled += OnEnrolled;
             }
             LastConnectError = ConnectResult.Succeed;
             return LastConnectError;
@@ -120,10 +124,18 @@ namespace BelviFen.SDKFactory.SDKS
             });
         }
 
+        void OnFingerPressed(int score) { OnFingerFeature?.Invoke(score); }
+
+        void OnEnrolled(string pin, int finger, int result, int length) { OnEnrollFinger?.Invoke(pin, finger, result, length); }
+
         public override void Disconnect()
         {
             if (conn != null)
+            {
                 conn.Punched -= OnPunched;
+                conn.FingerPressed -= OnFingerPressed;
+                conn.Enrolled -= OnEnrolled;
+            }
             conn = null;
             para.connected = false;
         }
@@ -426,7 +438,7 @@ namespace BelviFen.SDKFactory.SDKS
         /// <summary>The terminal's enrolment is done by a person on the device; this only starts it.</summary>
         public bool StartEnroll(string pin, int fingerIndex, int flag)
         {
-            return IsConnected && conn.FindUser(pin) != null;
+            return IsConnected && conn.BeginEnroll(pin, fingerIndex);
         }
 
         public bool StartIdentify()
@@ -436,7 +448,9 @@ namespace BelviFen.SDKFactory.SDKS
 
         public bool CancelOperation()
         {
-            return IsConnected;
+            if (!IsConnected) return false;
+            conn.CancelEnroll();
+            return true;
         }
 
         #endregion

@@ -126,6 +126,48 @@ namespace TerminalDevice
             return log;
         }
 
+        /// <summary>Raised for each finger pressed during an enrolment (score 0: press refused).</summary>
+        public event Action<int> FingerPressed;
+        /// <summary>Raised when an enrolment ends: pin, finger, result (0 enrolled), template length.</summary>
+        public event Action<string, int, int, int> Enrolled;
+        string enrollPin;
+        int enrollFinger, enrollPresses;
+
+        /// <summary>The terminal waits for three presses of the user's finger; false when no such user.</summary>
+        public bool BeginEnroll(string pin, int finger)
+        {
+            lock (this)
+            {
+                if (!Users.Any(u => u.Pin == pin)) return false;
+                enrollPin = pin;
+                enrollFinger = finger;
+                enrollPresses = 0;
+                return true;
+            }
+        }
+
+        public void CancelEnroll()
+        {
+            lock (this) enrollPin = null;
+        }
+
+        /// <summary>Someone presses a finger on the terminal while it enrolls; the third press stores the template.</summary>
+        public void PressFinger(string features)
+        {
+            string pin;
+            lock (this)
+            {
+                if (enrollPin == null) return;
+                if (!string.IsNullOrEmpty(features) && ++enrollPresses < 3) pin = null;
+                else pin = enrollPin;
+            }
+            FingerPressed?.Invoke(string.IsNullOrEmpty(features) ? 0 : 100);
+            if (pin == null || string.IsNullOrEmpty(features)) return;
+            lock (this) enrollPin = null;
+            SetTemplate(new TemplateRecord { Pin = pin, BioType = 1, No = enrollFinger, Data = features });
+            Enrolled?.Invoke(pin, enrollFinger, 0, features.Length);
+        }
+
         public UserRecord FindUser(string pin)
         {
             lock (this) return Users.FirstOrDefault(u => u.Pin == pin);
