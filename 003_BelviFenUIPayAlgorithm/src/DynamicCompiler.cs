@@ -98,7 +98,8 @@ namespace BelviFen.UI.PayAlgorithm
         private static bool CompilePass(System.CodeDom.Compiler.CompilerResults compileRet)
         {
             bool isPass = true;
-            if (compileRet.Errors.Count > 0)
+            // Warnings (mcs reports unused variables) do not fail the compile, only errors do.
+            if (compileRet.Errors.HasErrors)
             {
                 isPass = false;
             }
