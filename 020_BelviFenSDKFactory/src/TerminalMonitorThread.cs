@@ -55,8 +55,8 @@ namespace BelviFen.SDKFactory
         Thread monitorThread;
 
         /// <summary>
-        /// Every read fetches the instance again and subscribes again. A cached driver therefore
-        /// collects duplicate handlers and raises each punch several times.
+        /// Every read fetches the instance again and subscribes again; the earlier subscription is
+        /// dropped first, so a cached driver raises each punch once.
         /// </summary>
         BaseSDK SDK
         {
@@ -65,7 +65,9 @@ namespace BelviFen.SDKFactory
                 try
                 {
                     BaseSDK sdk = GetSDK.GetInstance(Terminal_Device.Item1);
+                    sdk.NewPunch -= monitor_NewPunch;
                     sdk.NewPunch += monitor_NewPunch;
+                    sdk.NewPunchPhoto -= SDK_NewPunchPhoto;
                     sdk.NewPunchPhoto += SDK_NewPunchPhoto;
                     return sdk;
                 }

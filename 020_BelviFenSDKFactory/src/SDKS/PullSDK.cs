@@ -290,13 +290,14 @@ namespace BelviFen.SDKFactory.SDKS
             string sdata = string.Empty;
             foreach (Employee emp in emps)
             {
-                // Deletion is keyed on emp_pin, which Buffer2Emps fills from the device PIN2
-                // column.
-                sdata += string.Format(field,emp.emp_pin);
+                // The device PIN is emp_pin2 (or the database id), as SetEmps writes it.
+                sdata += string.Format(field, (string.IsNullOrEmpty(emp.emp_pin2)) ? emp.id.ToString() : emp.emp_pin2);
             }
             // An empty list makes no device call and returns -1.
             if (!string.IsNullOrEmpty(sdata)) 
                 retCount = BelviFen.PullSDK.PullSDK.DeleteDeviceData(CONNECT_DEVICE_HANDLE, "user", sdata, options);
+            if (retCount >= 0)
+                deletedEmpPins = emps.ConvertAll(e => e.emp_pin);
             return retCount;
         }
 
