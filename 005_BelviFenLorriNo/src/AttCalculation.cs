@@ -44,7 +44,7 @@ namespace BelviFen.LorriNo
         /// LoadText compares it with entity Ids, so both schemes must give the same string.
         /// </summary>
         private string onClickAttCalculationCard_Id = string.Empty;
-        private InitState initState = InitState.WaitInit;
+        private InitState initState = InitState.Normal;
         private string calculationNote = string.Empty;
 
         private const int btnWidth = 200;
@@ -106,7 +106,7 @@ namespace BelviFen.LorriNo
             // It polls every 500 ms until LoadDeparmentData has built the cards (InitFinish) or
             // loading was stopped (NoInit), so punches are never applied before department entries
             // exist.
-            while (!(initState == InitState.NoInit || initState == InitState.InitFinish))
+            while (!(initState == InitState.NoInit || initState == InitState.ControlsInit))
             {
                 Thread.Sleep(500);
             }
@@ -205,7 +205,7 @@ namespace BelviFen.LorriNo
             {
                 return;
             }
-            initState = InitState.Initing;
+            initState = InitState.MainInit;
             deptAndAttCalculateList.Clear();
             pan_department.Controls.Clear();
             attCalculationCardList.Clear();
@@ -223,7 +223,7 @@ namespace BelviFen.LorriNo
                 AddDepartment(department);
                 AddDepartmentControl(deptAndAttCalculateList[department.id.ToString()], cloumnNum);
             }
-            initState = InitState.InitFinish;
+            initState = InitState.ControlsInit;
         }
 
         private void AddDepartment(Department department)
@@ -380,7 +380,7 @@ namespace BelviFen.LorriNo
             {
                 if (initState != InitState.NoInit)
                 {
-                    initState = InitState.InitDBDataFinish;
+                    initState = InitState.ControlsDataInit;
                     // The refresh runs on its own thread and marshals back with Invoke, so it
                     // executes only after this UI call has returned. When loading was stopped it
                     // is skipped, which leaves the cards at their initial counts and the buttons

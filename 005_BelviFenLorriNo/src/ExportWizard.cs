@@ -195,7 +195,7 @@ namespace BelviFen.LorriNo
 
             // Each menu sets the XML node for its fields, the success message and which option
             // panels are visible. The node name must match a child of root in CustomField.xml.
-            if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.A011.ToString())
+            if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employees.ToString())
             {
                 //Export information
                 panel3.Visible = false;
@@ -205,7 +205,7 @@ namespace BelviFen.LorriNo
                 message = crm.GetString("SucceedExportEmployees");
                 LoadFields();
             }
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.E012.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Punches.ToString())
             {
                 panel3.Visible = true;
                 //Export punch records
@@ -213,7 +213,7 @@ namespace BelviFen.LorriNo
                 message = crm.GetString("SucceedExportPunches");
                 LoadFields();
             }
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.G001.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.OperatorLog.ToString())
             {
                 // For G001 the fields page is hidden and LoadFields is not called, so no field
                 // settings are loaded or saved. The header is always on, and the path gets a
@@ -222,9 +222,9 @@ namespace BelviFen.LorriNo
                 chkShowHeader.Checked = true;
                 //Export OpLog
                 message = crm.GetString("SucceedExportLogs");
-                SetDefaultExportFile(EnumSecondMenu.G001.ToString());
+                SetDefaultExportFile(EnumSecondMenu.OperatorLog.ToString());
             }
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.C005.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Calculate.ToString())
             {
                 panel3.Visible = true;
                 //Export calculate result
@@ -235,7 +235,7 @@ namespace BelviFen.LorriNo
                 lblTimeFormat.Visible = false;
                 LoadFields();
             }
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.R043.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.AttCalculation.ToString())
             {
                 wizardPage2.Visible = true;
                 nodeName = "AttCalculation";
@@ -245,7 +245,7 @@ namespace BelviFen.LorriNo
                 LoadDepartmentFields();
                 LoadFields(BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag);
             }
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.R054.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Dashboard.ToString())
             {
                 // The dashboard export applies no date or time formatting, so the format panel is
                 // hidden.
@@ -476,11 +476,11 @@ namespace BelviFen.LorriNo
 
             // The initial value is only required by the out parameter; only R043 gets default
             // fields.
-            EnumSecondMenu menu = EnumSecondMenu.A001;
+            EnumSecondMenu menu = EnumSecondMenu.Guide;
             //re-view fields
             if (Enum.TryParse(_me, out menu))
             {
-                if (menu == EnumSecondMenu.R043)
+                if (menu == EnumSecondMenu.AttCalculation)
                 {
                     InitSecondMenuField1(ref xmlDoc, ref type);
                     return true;
@@ -1472,32 +1472,32 @@ namespace BelviFen.LorriNo
         private DataSet GetExportDT()
         {
             //Export Employees
-            if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.A011.ToString())
+            if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employees.ToString())
             {
                 return this.GetExportEmployeeData();
             }
             //Export punch records
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.E012.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Punches.ToString())
             {
                 return this.GetExportPunchesData();
             }
             //Export OpLog
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.G001.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.OperatorLog.ToString())
             {
                 return this.GetExportOpLogData();
             }
             //Export calculate result
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.C005.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Calculate.ToString())
             {
                 return this.GetExportCalculateData();
             }
             //export Attendance Calculation
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.R043.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.AttCalculation.ToString())
             {
                 return this.GetExportAttCalculationData();
             }
             //export Dashboard
-            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.R054.ToString())
+            else if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Dashboard.ToString())
             {
                 return this.GetExportDashBoardData();
             }
@@ -1627,6 +1627,7 @@ namespace BelviFen.LorriNo
                                     // before the file is saved.
                                     MemoryStream stream = new MemoryStream();
                                     this.gv1.ExportToXlsx(stream, exportOptions);
+                                    stream.Position = 0;
                                     using (Workbook wb = new Workbook())
                                     {
                                         wb.LoadFromStream(stream);
@@ -1640,7 +1641,7 @@ namespace BelviFen.LorriNo
                                 }
                                 else
                                 {
-                                    if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.G001.ToString())
+                                    if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.OperatorLog.ToString())
                                     {
                                         RemoveExtraColumns(tmpRecord);
                                     }
@@ -1693,7 +1694,7 @@ namespace BelviFen.LorriNo
                                         break;
                                 }
 
-                                if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.G001.ToString())
+                                if (BelviFen.Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.OperatorLog.ToString())
                                 {
                                     RemoveExtraColumns(tmpRecord);
                                 }

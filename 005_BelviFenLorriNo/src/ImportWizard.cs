@@ -135,7 +135,7 @@ namespace BelviFen.LorriNo
                     if (columnName.Equals("emp_customInfo1"))
                     {
                         ConfigBLL bll = new ConfigBLL();
-                        BelviFen.Entities.System.Config config = bll.GetFirstConfig(ConfigType.CustomData);
+                        BelviFen.Entities.System.Config config = bll.GetFirstConfig(ConfigType.EmployeeOption);
                         if (config == null)
                             continue;
                         var entity = SerializationHelper.DeserializeFromBytes(config.Data);
@@ -213,7 +213,7 @@ namespace BelviFen.LorriNo
 
                 if (rgFileType.SelectedIndex == 0)
                 {
-                    importDt = ImportBase.ImportFromExcel(filename, ref errorInfo);
+                    importDt = ImportBase.ImportFromExcel(filename, out errorInfo);
                 }
                 else
                 {
@@ -239,7 +239,7 @@ namespace BelviFen.LorriNo
 
                     try
                     {
-                        importDt = ImportBase.ImportText(filename, importseparator, ref errorInfo, GetSelectedEncoding());
+                        importDt = ImportBase.ImportText(filename, importseparator, out errorInfo, GetSelectedEncoding());
                     }
                     catch (System.Exception exp)
                     {
@@ -540,11 +540,11 @@ namespace BelviFen.LorriNo
                 emp.emp_Name = new Entities.HR.EmployeeName();
                 emp.emp_active = 1;
                 emp.emp_hiredate = DateTime.Now.Date;
-                emp.emp_operationmode = Convert.ToInt32(OperationMode.UserAdd);
+                emp.emp_operationmode = Convert.ToInt32(OperationMode.Salary);
                 emp.department = depTmp;
                 emp.position = posTmp;
                 emp.zoneList = new List<Zone> { defautlZone };
-                emp.middleware_id = SoltaVel.Getlong(long.MinValue, long.MaxValue);
+                emp.middleware_id = ZenlaLorCommon.Getlong(long.MinValue, long.MaxValue);
                 try
                 {
                     if (iEmpPin >= 0)
@@ -924,7 +924,7 @@ namespace BelviFen.LorriNo
             {
                 XtraMessageBoxHelper.Error(crm.GetString("NoData", ""));
             }
-            else if (Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employee.ToString())
+            else if (Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employees.ToString())
             {
                 bImportSucceed = ImportEmployeeData();
             }
@@ -968,7 +968,7 @@ namespace BelviFen.LorriNo
         {
             // This choice also selects which XML section LoadFields reads, so it must run before
             // LoadFields.
-            if (Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employee.ToString())
+            if (Entities.System.Menu.CurrentMenu.MenuFlag == EnumSecondMenu.Employees.ToString())
             {
                 importType = "employee";
             }

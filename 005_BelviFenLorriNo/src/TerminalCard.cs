@@ -130,10 +130,10 @@ namespace BelviFen.LorriNo
         /// </summary>
         private void InitPrivilege()
         {
-            bool bSycn = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.TerminalList.ToString(), "DataSync");
-            bool bDownData = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.TerminalList.ToString(), "DownloadPunches");
-            bool bDownPhote = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.TerminalList.ToString(), "DownloadPhotos");
-            bool bUpdate = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.TerminalList.ToString(), "Update");
+            bool bSycn = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.RealTime.ToString(), "DataSync");
+            bool bDownData = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.RealTime.ToString(), "DownloadPunches");
+            bool bDownPhote = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.RealTime.ToString(), "DownloadPhotos");
+            bool bUpdate = CheckAction.GetRightWithActionButton(LoginManagement.loginUser, EnumSecondMenu.RealTime.ToString(), "Update");
 
             // Disable, Open Door, Power Off, Reboot, Sync Time and Enable all depend on the single
             // "Update" right.
@@ -173,7 +173,7 @@ namespace BelviFen.LorriNo
             switch (_terminalCard.status)
             {
                 // Every item except Enable is switched off.
-                case Global.Core.TerminalStatus.Disable:
+                case Global.Core.TerminalStatus.Disabled:
                     pictureEdit1.EditValue = BelviFen.LorriNo.Properties.Resources.Disabled;
                     barBtnConnect.Enabled = false;
                     barBtnDisable.Enabled = false;
@@ -189,7 +189,7 @@ namespace BelviFen.LorriNo
                 // Connecting is handled exactly like Disconnect, so only Connect and Disable stay
                 // usable.
                 case Global.Core.TerminalStatus.Connecting:
-                case Global.Core.TerminalStatus.Disconnect:
+                case Global.Core.TerminalStatus.Disconnected:
                     pictureEdit1.EditValue = BelviFen.LorriNo.Properties.Resources.Disconnect;
                     barBtnEnable.Enabled = false;
                     barBtnDisconnect.Enabled = false;
@@ -211,7 +211,7 @@ namespace BelviFen.LorriNo
                     barBtnConnect.Enabled = false;
                     barBtnEnable.Enabled = false;
                     break;
-                case Global.Core.TerminalStatus.Alarm:
+                case Global.Core.TerminalStatus.Alarming:
                     pictureEdit1.EditValue = BelviFen.LorriNo.Properties.Resources.Alarming;
                     barBtnConnect.Enabled = false;
                     barBtnEnable.Enabled = false;
@@ -477,7 +477,7 @@ namespace BelviFen.LorriNo
         {
             if (null != sendOrder)
             {
-                sendOrder(TerminalOrder.DownloadLogData, _terminalCard);
+                sendOrder(TerminalOrder.DownloadLogs, _terminalCard);
             }
         }
 
@@ -485,7 +485,7 @@ namespace BelviFen.LorriNo
         {
             if (null != sendOrder)
             {
-                sendOrder(TerminalOrder.DownloadLogPhotos, _terminalCard);
+                sendOrder(TerminalOrder.DownloadAttPhoto, _terminalCard);
             }
         }
 
@@ -574,11 +574,11 @@ namespace BelviFen.LorriNo
             // A terminal_status of 0 gives Disable. Any other value gives Disconnect.
             if (0 == terminal.terminal_status)
             {
-                card.status = TerminalStatus.Disable;
+                card.status = TerminalStatus.Disabled;
             }
             else
             {
-                card.status = TerminalStatus.Disconnect;
+                card.status = TerminalStatus.Disconnected;
             }
 
             // Keeps a reference to the source Terminal on the card.

@@ -17,6 +17,7 @@ using BelviFen.Global.Utilities;
 using BelviFen.Log;
 using BelviFen.SDKFactory;
 using BelviFen.UI.Base;
+using BelviFen.UI.Base.PopMessage;
 
 namespace BelviFen.LorriNo
 {
@@ -849,23 +850,23 @@ namespace BelviFen.LorriNo
             // together so they stay equal.
             switch (actionName)
             {
-                case TerminalAction.AddUser:
+                case TerminalAction.NewUser:
                     terminal.terminal_users++;
                     card.UpdateUsers(1);
                     break;
-                case TerminalAction.AddFP:
+                case TerminalAction.EnrollFinger:
                     terminal.terminal_fingerprints++;
                     card.UpdateFP(1);
                     break;
-                case TerminalAction.AddFace:
+                case TerminalAction.EnrollFace:
                     terminal.terminal_faces++;
                     card.UpdateFaces(1);
                     break;
-                case TerminalAction.AddLog:
+                case TerminalAction.Identify:
                     terminal.terminal_punches++;
                     card.UpdateAttLogs(1);
                     break;
-                case TerminalAction.DeleteFP:
+                case TerminalAction.DeleteFinger:
                     terminal.terminal_fingerprints--;
                     card.UpdateFP(-1);
                     break;
@@ -1044,7 +1045,7 @@ namespace BelviFen.LorriNo
                 }
 
                 // Encrypt photo
-                File.WriteAllBytes(photoPath, Utils.ImageHelper.GetEncrypedImageFromJpeg(photoData));
+                File.WriteAllBytes(photoPath, global::Utils.ImageHelper.GetEncrypedImageFromJpeg(photoData));
             }
         }
 
@@ -1060,7 +1061,7 @@ namespace BelviFen.LorriNo
                             }
                             else
                             {
-                                picAttPhoto.Image = Utils.ImageHelper.ToImage(photoData ?? new byte[0]);
+                                picAttPhoto.Image = global::Utils.ImageHelper.ToImage(photoData ?? new byte[0]);
                             }
 
                             picAttPhoto.Properties.NullText = picAttPhoto.Image == null ? noImage : string.Empty;
@@ -1134,7 +1135,7 @@ namespace BelviFen.LorriNo
                     lblNameData.Text = employee.emp_Name.Fullname;
 
                     Image image = null;
-                    ImageConvertor.GetImageViaPin(employee.emp_pin, ref image, employee.emp_photo);
+                    ImageConvertor.GetImageViaPin(employee.emp_pin, out image, employee.emp_photo);
 
                     picUserPhoto.Image = image;
                     picUserPhoto.Properties.NullText = picUserPhoto.Image == null ? noImage : string.Empty;
@@ -1329,16 +1330,16 @@ namespace BelviFen.LorriNo
                 }
                 switch (order)
                 {
-                    case TerminalOrder.ConnectTerminal:
+                    case TerminalOrder.Connect:
                         ConnectTerimnal(terminal);
                         break;
-                    case TerminalOrder.DisconnectTerminal:
+                    case TerminalOrder.Disconnect:
                         DisconnectTerminal(terminal);
                         break;
-                    case TerminalOrder.DownloadPhoto:
+                    case TerminalOrder.DownloadAttPhoto:
                         DownloadAttPhotos(terminal);
                         break;
-                    case TerminalOrder.DownloadPunches:
+                    case TerminalOrder.DownloadLogs:
                         DownloadLogs(terminal, false);
                         break;
                     case TerminalOrder.OpenDoor:
@@ -1350,7 +1351,7 @@ namespace BelviFen.LorriNo
                     case TerminalOrder.SyncTime:
                         SyncTime(terminal);
                         break;
-                    case TerminalOrder.PowerOFF:
+                    case TerminalOrder.PowerOff:
                         PowerOFF(terminal);
                         break;
                     case TerminalOrder.Reboot:
@@ -1871,7 +1872,7 @@ namespace BelviFen.LorriNo
                         if (File.Exists(photoPath))
                         {
                             //// Decrypt att photo
-                            Image image = Image.FromStream(new MemoryStream(Utils.ImageHelper.GetDecryptImageAsJpeg(Utils.ImageHelper.GetImageDataFromPath(photoPath))));
+                            Image image = Image.FromStream(new MemoryStream(global::Utils.ImageHelper.GetDecryptImageAsJpeg(global::Utils.ImageHelper.GetImageDataFromPath(photoPath))));
                             picAttPhoto.Image = image;
                         }
                         else

@@ -697,7 +697,7 @@ namespace BelviFen.LorriNo
             node.Tag = nodeValue;
             node.Checked = isChecked;
             // Sets both the plain Checked flag and the tri-state value so the two start equal.
-            node.SetCheckedState(isChecked ? TriCheckedState.Checked : TriCheckedState.Unchecked);
+            node.SetCheckedState(isChecked ? TriCheckedState.Checked : TriCheckedState.UnChecked);
             AddNode(parentNode, node);
             return node;
         }
@@ -716,7 +716,7 @@ namespace BelviFen.LorriNo
             node.Name = nodeName;
             node.Tag = nodeValue;
             node.Checked = isChecked;
-            node.SetCheckedState(isChecked ? TriCheckedState.Checked : TriCheckedState.Unchecked);
+            node.SetCheckedState(isChecked ? TriCheckedState.Checked : TriCheckedState.UnChecked);
             return node;
         }
 

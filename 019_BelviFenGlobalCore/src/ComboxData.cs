@@ -6,7 +6,7 @@ namespace BelviFen.Global.Core
     public class ComboxData
     {
         public string Text { get; set; }
-        public object Value { get; set; }
+        public string Value { get; set; }
         public bool NotImport { get; set; }
 
         public override string ToString()

@@ -549,7 +549,10 @@ namespace BelviFen.Global.Core
         Downloading = 5,
         Alarming = 6,
         DoorOpen=7,
-        DoorClose=8
+        DoorClose=8,
+        Connecting=9,
+        Synchronizing=10,
+        Uploading=11
     }
     /// <summary>
     /// 设备指令
@@ -629,6 +632,7 @@ namespace BelviFen.Global.Core
        MainInit=1,
        ControlsInit=2,
        ControlsDataInit=3,
-       OtherInit=4
+       OtherInit=4,
+       NoInit=5
     }
 }

@@ -69,6 +69,61 @@ namespace BelviFen.Global.Utilities
             return flag;
         }
 
+        ///<summary>
+        /// 导出Excel 97-2003 (.xls), 每页最多 config.PageRowNum 行, 有密码时加密
+        ///</summary>
+        public static Tuple<bool, string> ExportExcelXls(DataTable table, string FilePath, ExcelConfig config, string password)
+        {
+            config = config ?? new ExcelConfig();
+            try
+            {
+                NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+                config.CalculatePages(table.Rows.Count);
+                int pages = Math.Max(config.PageCount, 1);
+                for (int p = 0; p < pages; p++)
+                {
+                    NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("Sheet" + (p + 1));
+                    NPOI.SS.UserModel.IRow title = sheet.CreateRow(0);
+                    for (int c = 0; c < table.Columns.Count; c++)
+                    {
+                        title.CreateCell(c).SetCellValue(table.Columns[c].Caption);
+                    }
+                    int first = p * config.PageRowNum;
+                    for (int r = first; r < table.Rows.Count && r < first + config.PageRowNum; r++)
+                    {
+                        NPOI.SS.UserModel.IRow row = sheet.CreateRow(r - first + 1);
+                        for (int c = 0; c < table.Columns.Count; c++)
+                        {
+                            object value = table.Rows[r][c];
+                            row.CreateCell(c).SetCellValue(CheckDataRangeIsNull(value) ? string.Empty : value.ToString());
+                        }
+                    }
+                }
+                if (File.Exists(FilePath))
+                {
+                    File.Delete(FilePath);
+                }
+                NPOI.HSSF.Record.Crypto.Biff8EncryptionKey.CurrentUserPassword = string.IsNullOrEmpty(password) ? null : password;
+                try
+                {
+                    using (FileStream fs = File.Create(FilePath))
+                    {
+                        book.Write(fs);
+                    }
+                }
+                finally
+                {
+                    NPOI.HSSF.Record.Crypto.Biff8EncryptionKey.CurrentUserPassword = null;
+                }
+                return new Tuple<bool, string>(true, string.Empty);
+            }
+            catch (Exception ex)
+            {
+                LogHelper.Error(ex.Message, ex);
+                return new Tuple<bool, string>(false, ex.Message);
+            }
+        }
+
         private static bool CheckDataRangeIsNull(object value)
         {
             return (value is DBNull) || (value == null);

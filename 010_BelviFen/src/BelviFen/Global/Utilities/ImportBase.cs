@@ -161,6 +161,11 @@ namespace BelviFen.Global.Utilities
             lstTryConnectionString.Add("Provider = Microsoft.Jet.OLEDB.4.0; Data Source = " + fileName + @";Extended Properties=""Excel 8.0;HDR=No;IMEX=1;""");
             lstTryConnectionString.Add("Provider = Microsoft.ACE.OLEDB.12.0 ; Data Source = " + fileName + @";Extended Properties=""Excel 12.0;HDR=No;IMEX=1;""");
 
+            // Mono does not implement OleDb (even a created OleDbConnection throws when finalized).
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                lstTryConnectionString.Clear();
+            }
             foreach (string tryConnectionStr in lstTryConnectionString)
             {
                 dtResult = GetDataSet(tryConnectionStr, out errormessage);
@@ -173,7 +178,52 @@ namespace BelviFen.Global.Utilities
                     break;
                 }
             }
+            // Mono has no Jet/ACE OLE DB providers: read the first sheet with ExcelDataReader instead.
+            if (dtResult == null)
+            {
+                dtResult = GetDataSetByReader(fileName, out errormessage);
+                if (dtResult != null && dtResult.Rows.Count > 0)
+                {
+                    RemoveNullRows(ref dtResult);
+                }
+            }
             return dtResult;
+        }
+
+        /// <summary>
+        /// 读取Excel(.xls/.xlsx)第一个工作表, 同 HDR=No;IMEX=1: 所有行, 文本值
+        /// </summary>
+        protected static DataTable GetDataSetByReader(string fileName, out string errormessage)
+        {
+            errormessage = string.Empty;
+            try
+            {
+                using (FileStream fs = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (ExcelDataReader.IExcelDataReader reader = ExcelDataReader.ExcelReaderFactory.CreateReader(fs))
+                {
+                    DataTable dt = new DataTable();
+                    while (reader.Read())
+                    {
+                        while (dt.Columns.Count < reader.FieldCount)
+                        {
+                            dt.Columns.Add("F" + (dt.Columns.Count + 1));
+                        }
+                        DataRow dr = dt.NewRow();
+                        for (int i = 0; i < reader.FieldCount; i++)
+                        {
+                            object value = reader.GetValue(i);
+                            dr[i] = value == null ? (object)DBNull.Value : value.ToString();
+                        }
+                        dt.Rows.Add(dr);
+                    }
+                    return dt;
+                }
+            }
+            catch
+            {
+                errormessage = string.Format(Language.Language.GetLanguageRes().GetString("OperFileError", ""), fileName);
+                return null;
+            }
         }
 
         /// <summary>
