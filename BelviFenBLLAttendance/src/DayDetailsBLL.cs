@@ -27,8 +27,12 @@ namespace BelviFen.BLL.Attendance
             return dayDetailsDAL.CreateSQLQuery("delete from att_day_details" + where, ht);
         }
 
+        /// <summary>
+        /// 保存明细; 休息明细随明细保存(指向所属明细)
+        /// </summary>
         public bool BatchAddDayDetails(List<DayDetails> dayDetails)
         {
+            dayDetails.ForEach(d => (d.breakDetailList ?? new List<BreakDetails>()).ToList().ForEach(b => b.daydetails = d));
             return dayDetails.Count == 0 || dayDetailsDAL.BatchAddEntity(dayDetails.Cast<object>().ToList());
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using BelviFen.BLL.Attendance;
 using BelviFen.BLL.HR;
 using BelviFen.DAL.Attendance;
@@ -24,8 +25,8 @@ using Xunit;
 namespace BelviFen.Tests.Attendance
 {
     /// <summary>
-    /// The Calculate module's run (CalculateModule.Calculate) over the seed rows of an empty database,
-    /// for employees with a 09:00-17:00 shift and punches made here.
+    /// The Calculate module's run over the seed rows of an empty database, for employees with a
+    /// 09:00-17:00 shift and punches made here.
     /// </summary>
     [Collection("Database")]
     public class CalculateTests
@@ -104,7 +105,15 @@ namespace BelviFen.Tests.Attendance
                 hor_date = Mon.AddDays(5), hor_days = 1, company = new CompanyBLL().GetDefaultCompany(), HolidaysOTEnabled = true,
                 HolidaysOTMode = 1, HolidaysOT1Limit = 0, HolidaysOT2Limit = 600, HolidaysOT3Limit = 900 });
 
-            CalculateModule.Calculate(new List<Employee> { emp, hourly }, Mon, Mon.AddDays(5));
+            // The program's way: the remembered dates, the Calculate menu row's module in the main window, its button.
+            AppSettingHelper.SetCalculateDate(Mon.ToString("yyyy-MM-dd"), Mon.AddDays(5).ToString("yyyy-MM-dd"));
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Control module = main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.Calculate.ToString()));
+                Assert.IsType<CalculateModule>(module);
+                module.Controls.OfType<Button>().Single().PerformClick();
+            }
 
             var s = Summaries(emp, Mon, Mon.AddDays(5));
             Assert.Equal(new decimal[] { 480, 460, 20, 0, 0 }, new[] { s["03-02/1"], s["03-02/2"], s["03-02/7"], s["03-02/8"], s["03-02/9"] });
