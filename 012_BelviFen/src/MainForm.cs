@@ -77,6 +77,15 @@ namespace BelviFen
                 try
                 {
                     module = (Control)Activator.CreateInstance(type);
+                    if (module is Form)
+                    {
+                        // A dialog (the import and export wizards) opens over the window.
+                        using (module)
+                        {
+                            ((Form)module).ShowDialog(this);
+                        }
+                        return null;
+                    }
                 }
                 catch (Exception ex)
                 {
