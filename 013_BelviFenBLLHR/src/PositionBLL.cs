@@ -25,6 +25,11 @@ namespace BelviFen.BLL.HR
             return positionDAL.GetEntities(" from Position p where p.defaultPosition=1 order by p.id ", null).FirstOrDefault();
         }
 
+        public List<Position> GetAllPosition()
+        {
+            return positionDAL.GetEntities(" from Position p order by p.posi_code ", null).ToList();
+        }
+
         public Position GetPositionByName(string name)
         {
             Hashtable ht = new Hashtable();

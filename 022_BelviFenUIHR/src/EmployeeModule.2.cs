@@ -289,13 +289,13 @@ namespace BelviFen.UI.HR
                     XtraMessageBoxHelper.Error(string.Format(this.crm.GetString("MsgLargePhoto"), "256KB"), null);
                     return;
                 }
-                this.LoadEmployeePhoto(EmpPhotoType.Upload, this.openFileDialog1.FileName, null);
+                this.LoadEmployeePhoto(EmpPhotoType.Import, this.openFileDialog1.FileName, null);
             }
         }
 
         private void btnEmpClearPhoto_Click(object sender, EventArgs e)
         {
-            this.LoadEmployeePhoto(EmpPhotoType.Clear, "", null);
+            this.LoadEmployeePhoto(EmpPhotoType.ClearPhoto, "", null);
         }
 
         private void cmbEmpDepartment_SelectedIndexChanged(object sender, EventArgs e)
@@ -482,7 +482,7 @@ namespace BelviFen.UI.HR
                         {
                             // The enroll count is set only after a successful start, and the cache
                             // is created only then.
-                            this.aZKFPEngX.EnrollCount = this.EmEnrollCount;
+                            this.aZKFPEngX.EnrollCount = EmEnrollCount;
                             this.fpcHandle = this.aZKFPEngX.CreateFPCacheDB();
                             this.SensorOK = true;
                         }

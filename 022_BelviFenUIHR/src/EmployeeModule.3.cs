@@ -7,12 +7,10 @@ using System.Text;
 using BelviFen.BLL.HR;
 using BelviFen.Entities;
 using BelviFen.Entities.HR;
-using BelviFen.Entities.Machine;
 using BelviFen.Global.Core;
 using BelviFen.Global.Utilities;
 using BelviFen.UI.Base;
 using BelviFen.UI.Interfaces;
-using BelviFen.UI.Resource;
 using BelviFen.BLL.System;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
@@ -248,7 +246,7 @@ namespace BelviFen.UI.HR
             // The other slot's value is passed in, probably so the dialog can reject a duplicate
             // between the two passwords.
             if (pwd2 != null) input = pwd2.template_str;
-            ModifyVerification frm = new ModifyVerification((int)TemplateGroup.Password, input, _employee);
+            ModifyVerification frm = new ModifyVerification((int)TemplateType.Password, input, _employee);
             frm.StartPosition = FormStartPosition.CenterScreen;
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -260,7 +258,7 @@ namespace BelviFen.UI.HR
                     pwd1 = new Template();
                     pwd1.template_str = frm.GetInputStr();
                     pwd1.template_index = 0;
-                    pwd1.flag = (int)TemplateGroup.Password;
+                    pwd1.flag = (int)TemplateType.Password;
                     pwd1.employee = _employee;
                     // Password slot 1 uses template_index 0 and slot 2 uses index 1. Cards follow
                     // the same scheme, and flag separates passwords from cards.
@@ -303,7 +301,7 @@ namespace BelviFen.UI.HR
         {
             string input = string.Empty;
             if (pwd1 != null) input = pwd1.template_str;
-            ModifyVerification frm = new ModifyVerification((int)TemplateGroup.Password, input, _employee);
+            ModifyVerification frm = new ModifyVerification((int)TemplateType.Password, input, _employee);
             frm.StartPosition = FormStartPosition.CenterScreen;
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -312,7 +310,7 @@ namespace BelviFen.UI.HR
                     pwd2 = new Template();
                     pwd2.template_str = frm.GetInputStr();
                     pwd2.template_index = 1;
-                    pwd2.flag = (int)TemplateGroup.Password;
+                    pwd2.flag = (int)TemplateType.Password;
                     pwd2.employee = _employee;
                     pwd2.action_group = 1;
 
@@ -353,7 +351,7 @@ namespace BelviFen.UI.HR
         {
             string input = string.Empty;
             if (card2 != null) input = card2.template_str;
-            ModifyVerification frm = new ModifyVerification((int)TemplateGroup.Card, input, _employee);
+            ModifyVerification frm = new ModifyVerification((int)TemplateType.Card, input, _employee);
             frm.StartPosition = FormStartPosition.CenterScreen;
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -362,7 +360,7 @@ namespace BelviFen.UI.HR
                     card1 = new Template();
                     card1.template_str = frm.GetInputStr();
                     card1.template_index = 0;
-                    card1.flag = (int)TemplateGroup.Card;
+                    card1.flag = (int)TemplateType.Card;
                     card1.employee = _employee;
                     card1.action_group = 1;
 
@@ -402,7 +400,7 @@ namespace BelviFen.UI.HR
         {
             string input = string.Empty;
             if (card1 != null) input = card1.template_str;
-            ModifyVerification frm = new ModifyVerification((int)TemplateGroup.Card, input, _employee);
+            ModifyVerification frm = new ModifyVerification((int)TemplateType.Card, input, _employee);
             frm.StartPosition = FormStartPosition.CenterScreen;
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -411,7 +409,7 @@ namespace BelviFen.UI.HR
                     card2 = new Template();
                     card2.template_str = frm.GetInputStr();
                     card2.template_index = 1;
-                    card2.flag = (int)TemplateGroup.Card;
+                    card2.flag = (int)TemplateType.Card;
                     card2.employee = _employee;
                     card2.action_group = 1;
 
@@ -606,7 +604,7 @@ namespace BelviFen.UI.HR
                         for (int i = 0; i < 10; i++)
                         {
                             ChangeFingerPic(i, 0);
-                            this._employee.templateList.Clear();
+                            FingersStatus[i] = 0;
                         }
                     }
                     break;
@@ -728,7 +726,7 @@ namespace BelviFen.UI.HR
 
                     if (!ValidateEmployeePhoto(true))
                     {
-                        LoadEmployeePhoto(EmpPhotoType.None);
+                        LoadEmployeePhoto(EmpPhotoType.Load);
                     }
 
                     // Pay details are saved only after the employee row exists, because they need
@@ -771,7 +769,7 @@ namespace BelviFen.UI.HR
                     //如果照片不存在
                     if (!ValidateEmployeePhoto(false))
                     {
-                        LoadEmployeePhoto(EmpPhotoType.None);
+                        LoadEmployeePhoto(EmpPhotoType.Load);
                     }
 
                     this.payDetailModule1.SaveData(_employee);
@@ -811,11 +809,18 @@ namespace BelviFen.UI.HR
 
         private void btnFPEnroll_Click(object sender, EventArgs e)
         {
-            FPEnrollForm frm = new FPEnrollForm();
+            FPEnroll frm = new FPEnroll();
             if (_employee != null)
             {
-                frm.StartPosition = FormStartPosition.CenterScreen;
-                frm.ShowDialog(_employee);
+                // FPEnroll is a module, so a dialog of its size hosts it.
+                frm.emp = _employee;
+                using (FrmBase dlg = new FrmBase() { ClientSize = frm.Size, FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, ShowInTaskbar = false })
+                {
+                    dlg.FormCaption = btnFPEnroll.Text;
+                    dlg.StartPosition = FormStartPosition.CenterScreen;
+                    dlg.Controls.Add(frm);
+                    dlg.ShowDialog(this);
+                }
             }
         }
 

@@ -11,7 +11,6 @@ using BelviFen.Entities.Terminals;
 using BelviFen.Entities.HR;
 using BelviFen.Global.Core;
 
-using BelviFen.Controls;
 using BelviFen.UI.Base;
 using BelviFen.UI.Interfaces;
 using BelviFen.BLL.HR;
@@ -102,7 +101,7 @@ namespace BelviFen.UI.HR
                 }
             }
 
-            LoadEmployeePhoto(EmpPhotoType.FileHistory);
+            LoadEmployeePhoto(EmpPhotoType.Load);
             // The operation mode is stored as the combo index itself, so the stored value must be
             // a valid index.
             this.cmbOperationMode.SelectedIndex = _employee.emp_operationmode;
@@ -129,10 +128,10 @@ namespace BelviFen.UI.HR
                 pnlFaceNum.Visible = false;
                 // Slot 0 fills the first box and slot 1 the second. Find returns null when a slot
                 // is empty, and that box then stays blank.
-                pwd1 = _employee.templateList.ToList().Find(a => a.flag == (int)Template.templateFlag.Cab_Password && a.template_index == 0);
-                pwd2 = _employee.templateList.ToList().Find(a => a.flag == (int)Template.templateFlag.Cab_Password && a.template_index == 1);
-                card1 = _employee.templateList.ToList().Find(a => a.flag == (int)Template.templateFlag.Cab_RFIDCode && a.template_index == 0);
-                card2 = _employee.templateList.ToList().Find(a => a.flag == (int)Template.templateFlag.Cab_RFIDCode && a.template_index == 1);
+                pwd1 = _employee.templateList.ToList().Find(a => a.flag == (int)TemplateType.Password && a.template_index == 0);
+                pwd2 = _employee.templateList.ToList().Find(a => a.flag == (int)TemplateType.Password && a.template_index == 1);
+                card1 = _employee.templateList.ToList().Find(a => a.flag == (int)TemplateType.Card && a.template_index == 0);
+                card2 = _employee.templateList.ToList().Find(a => a.flag == (int)TemplateType.Card && a.template_index == 1);
                 if (pwd1 != null)
                 {
                     // A password is shown as pwd_str, not as the stored template value. Only cards
@@ -220,10 +219,15 @@ namespace BelviFen.UI.HR
             if (_employee.bioTemplateList != null)
             {
                 var dr = bioTemplateBll.GetTempNumDetail(_employee.bioTemplateList.ToListExt());
-                SetTxtValue(valFaceNum, getNumDetail(BiometricTypes.BIOMETRIC_FACE, dr));
-                SetTxtValue(valFPNum, getNumDetail(BiometricTypes.BIOMETRIC_FP, dr));
-                SetTxtValue(valPalmNum, getNumDetail(BiometricTypes.BIOMETRIC_PALM, dr));
-                SetTxtValue(valFVNum, getNumDetail(BiometricTypes.BIOMETRIC_FV, dr));
+                SetTxtValue(valFaceNum, getNumDetail(BiometricTypes.Face, dr));
+                SetTxtValue(valFPNum, getNumDetail(BiometricTypes.Fingerprint, dr));
+                SetTxtValue(valPalmNum, getNumDetail(BiometricTypes.Palm, dr));
+                SetTxtValue(valFVNum, getNumDetail(BiometricTypes.FingerVein, dr));
+                // Each stored fingerprint marks its finger as enrolled, so a click on it deletes.
+                foreach (BioTemplate tmp in _employee.bioTemplateList.Where(t => t.bio_type == (int)BioType.FP && t.template_no >= 0 && t.template_no < 10))
+                {
+                    FingersStatus[tmp.template_no] = 2;
+                }
                 LoadTemplatePic();
             }
         }
@@ -687,7 +691,7 @@ namespace BelviFen.UI.HR
             {
                 cmblTerminalZone.Properties.Items[i].CheckState = CheckState.Unchecked;
             }
-            LoadEmployeePhoto(EmpPhotoType.NoPhoto);
+            LoadEmployeePhoto(EmpPhotoType.ClearText);
 
             this.cmbOperationMode.SelectedIndex = -1;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using BelviFen.UI.Base;
-using BelviFen.Controls;
 using BelviFen.SDKFactory.SDKS;
 using BelviFen.Entities.Terminals;
 using ZKFPEngXControl;
@@ -44,7 +43,7 @@ namespace BelviFen.UI.HR
         private bool SensorOK;
         private ZKFPEngX aZKFPEngX = null;
         private int fpcHandle;
-        private Algorithm_FP DivisionFP = Algorithm_FP.ZK10;
+        private Algorithm_FP DivisionFP = Algorithm_FP.Alg10;
         private EnrollMode EnrollMode = EnrollMode.Terminal;//采集指纹模式
         private bool Connected;
         private StandaloneSDK SDK;
@@ -71,7 +70,7 @@ namespace BelviFen.UI.HR
         {
             foreach (var tmp in new TerminalBLL().GetAllActiveTerminals(false))
             {
-                if (tmp.terminal_category == (int)TerminalType.TERMINAL_TYPE_FP && tmp.IsTCPIPConnection)  //只提取设备类型为指纹终端的设备
+                if (tmp.terminal_category == (int)TerminalCategory.Linux && tmp.IsTCPIPConnection)  //只提取设备类型为指纹终端的设备
                 {
                     cmbMachines.Properties.Items.Add(tmp);
                 }
@@ -116,7 +115,7 @@ namespace BelviFen.UI.HR
         private void LoadFPVersions()
         {
             comFingerVer.Properties.Items.Clear();
-            comFingerVer.Properties.Items.Add(new FPV_KeyValue() { Algorithm_FP = Algorithm_FP.ZK10, Text = (int)Algorithm_FP.ZK10 + ".0" });
+            comFingerVer.Properties.Items.Add(new FPV_KeyValue() { Algorithm_FP = Algorithm_FP.Alg10, Text = (int)Algorithm_FP.Alg10 + ".0" });
             comFingerVer.SelectedIndex = 0;
         }
 
@@ -157,7 +156,7 @@ namespace BelviFen.UI.HR
             catch { SDK = null; }
             // If the constructor threw, SDK is null here and this call raises an exception instead
             // of returning false.
-            bool connected = SDK.Connect(autoRetry: true,autoCancel : true) > 0;
+            bool connected = SDK.Connect(true, true) > 0;
             if (connected)
             {
                 // A terminal that is busy communicating only produces a warning. The handlers are
@@ -886,6 +885,34 @@ namespace BelviFen.UI.HR
             else
                 ConnectTerminal();
             this.Cursor = Cursors.Arrow;
+        }
+
+        ///<summary> 采集设备：0 设备, 1 指纹仪</summary>
+        private void rdgEquipmentType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CancelEnroll();
+            if (rdgEquipmentType.SelectedIndex == 1)
+            {
+                if (Connected)
+                    DisconnectTerminal();
+                EnrollMode = EnrollMode.Sensor;
+                panel1.Enabled = false;
+                InitSensor();
+            }
+            else
+            {
+                EnrollMode = EnrollMode.Terminal;
+                panel1.Enabled = true;
+            }
+        }
+
+        /// <summary>Hooks the sensor's events once the engine runs.</summary>
+        private void InitRegister()
+        {
+            aZKFPEngX.OnEnroll -= aZKFPEngX_OnEnroll;
+            aZKFPEngX.OnEnroll += aZKFPEngX_OnEnroll;
+            aZKFPEngX.OnFeatureInfo -= aZKFPEngX_OnFeatureInfo;
+            aZKFPEngX.OnFeatureInfo += aZKFPEngX_OnFeatureInfo;
         }
 
         private void comFingerVer_SelectedValueChanged(object sender, EventArgs e)
