@@ -16,6 +16,10 @@ namespace BelviFen.BLL.Attendance
     public class ScheduleBLL
     {
         private Dictionary<int, Shift> shifts = new Dictionary<int, Shift>();
+        // 部门及部门排班, 每次计算读取一次
+        private List<Department> departments;
+        private List<DepartmentShift> deptShifts;
+        private List<DepartmentSmartShift> deptSmartShifts;
 
         public ScheduleBLL(object owner)
         {
@@ -34,7 +38,12 @@ namespace BelviFen.BLL.Attendance
         {
             List<ScheduleDetail> result = new List<ScheduleDetail>();
             List<Employee> emps = new List<Employee>() { emp };
-            List<Department> departments = new DepartmentDAL().FindAll().ToListExt();
+            if (departments == null)
+            {
+                departments = new DepartmentDAL().FindAll().ToListExt();
+                deptShifts = new DepartmentShiftDAL().GetEntities("from DepartmentShift s left join fetch s.department", null).ToListExt();
+                deptSmartShifts = new DepartmentSmartShiftDAL().GetEntities("from DepartmentSmartShift s left join fetch s.department", null).ToListExt();
+            }
 
             Hashtable ht = new Hashtable();
             ht.Add("empId", emp.id);
@@ -43,13 +52,11 @@ namespace BelviFen.BLL.Attendance
             List<EmployeeTempShift> tempShifts = new EmployeeTempShiftDAL().GetEntities("from EmployeeTempShift t left join fetch t.statisticItem where t.employee.id=:empId and t.schDate>=:start and t.schDate<=:end", ht).ToListExt();
             ht.Add("noEnd", true);
             List<EmployeeShift> empShifts = new EmployeeShiftDAL().GetEntities("from EmployeeShift s left join fetch s.employee where s.employee.id=:empId and s.startDate<=:end and (s.NoEndDate=:noEnd or s.endDate>=:start)", ht).ToListExt();
-            List<DepartmentShift> deptShifts = new DepartmentShiftDAL().GetEntities("from DepartmentShift s left join fetch s.department", null).ToListExt();
             List<AssignDetail> assigns = AssignDetail.Combine(departments, deptShifts, emps, empShifts).FindAll(a => a.type == 1);
 
             ht = new Hashtable();
             ht.Add("empId", emp.id);
             List<EmployeeSmartShift> empSmartShifts = new EmployeeSmartShiftDAL().GetEntities("from EmployeeSmartShift s left join fetch s.employee where s.employee.id=:empId", ht).ToListExt();
-            List<DepartmentSmartShift> deptSmartShifts = new DepartmentSmartShiftDAL().GetEntities("from DepartmentSmartShift s left join fetch s.department", null).ToListExt();
             SmartAssignDetail smart = null;
             if (empSmartShifts.Count > 0 || emp.department != null)
             {

@@ -41,9 +41,9 @@ namespace BelviFen.Tests.Attendance
             }
         }
 
-        private static Employee NewEmployee(string pin, int mode, string email = null)
+        private static Employee NewEmployee(string pin, int mode, string email = null, Department dept = null)
         {
-            Department dept = new DepartmentDAL().FindAll().FirstOrDefault();
+            dept = dept ?? new DepartmentDAL().FindAll().FirstOrDefault();
             if (dept == null)
             {
                 dept = new Department { dept_code = 1, dept_name = "D", company = new CompanyBLL().GetDefaultCompany() };
@@ -59,6 +59,11 @@ namespace BelviFen.Tests.Attendance
         /// early arrival not counted, late out counted as overtime).</summary>
         private static void GiveShift(Employee emp)
         {
+            new EmployeeShiftDAL().Create(new EmployeeShift { employee = emp, shift = NewShift(emp.emp_pin), startDate = Mon.AddDays(-1), NoEndDate = true });
+        }
+
+        private static Shift NewShift(string name)
+        {
             var tt = new Timetable
             {
                 timetable_info = new TimetableInfo { timetable_name = "Day", timetable_start = Mon.AddHours(9), timetable_end = Mon.AddHours(17),
@@ -67,10 +72,10 @@ namespace BelviFen.Tests.Attendance
                 enableOT = true, earlyComeAsWork = false, lateOutAsWork = true, countLateOutExceedMins = 0
             };
             new TimetableDAL().Create(tt);
-            var shift = new Shift { shift_name = "S" + emp.emp_pin, cycle_available = true, cycle_type = 0, cycle_parameter = 1, start_date = Mon.AddDays(-1) };
+            var shift = new Shift { shift_name = "S" + name, cycle_available = true, cycle_type = 0, cycle_parameter = 1, start_date = Mon.AddDays(-1) };
             new ShiftDAL().Create(shift);
             new BaseDAL<ShiftDetails>().Create(new ShiftDetails { shift = shift, timetable = tt, dayTypeCode = 3, shift_date = Mon.AddDays(-1) });
-            new EmployeeShiftDAL().Create(new EmployeeShift { employee = emp, shift = shift, startDate = Mon.AddDays(-1), NoEndDate = true });
+            return shift;
         }
 
         private static void Punch(Employee emp, params DateTime[] times)
@@ -125,6 +130,27 @@ namespace BelviFen.Tests.Attendance
             List<DayDetails> details = new DayDetailsDAL().GetDayDetails(Mon, Mon, emp.id.ToString());
             Assert.Equal(460, details.Single().workedMinutes);
             Assert.Equal(270, Summaries(hourly, Mon, Mon)["03-02/2"]);
+        }
+
+        /// <summary>A temporary shift wins over the department's shift, an own smart shift over an inherited shift.</summary>
+        [Fact]
+        public void ScheduleMergesDepartmentTemporaryAndSmartShifts()
+        {
+            var dept = new Department { dept_code = 77, dept_parentcode = 77, dept_name = "D77" };
+            new DepartmentDAL().Create(dept);
+            Shift shift = NewShift("D77");
+            new DepartmentShiftDAL().Create(new DepartmentShift { department = dept, shift = shift, startDate = Mon, NoEndDate = true });
+            Employee emp = NewEmployee("C4", 0, null, dept);
+            Employee smart = NewEmployee("C5", 0, null, dept);
+            new EmployeeTempShiftDAL().Create(new EmployeeTempShift { employee = emp, schDate = Mon.AddDays(1), dayTypeCode = 3 });
+            new EmployeeSmartShiftDAL().Create(new EmployeeSmartShift { employee = smart, shift = shift });
+
+            List<ScheduleDetail> days = new ScheduleBLL(null) { HoliayList = new List<HolidayDetails>() }.GetEmployeeSchedule(emp, Mon.AddDays(-1), Mon.AddDays(1));
+            Assert.Equal(new[] { Mon, Mon.AddDays(1) }, days.Select(d => d.date));
+            Assert.IsType<ShiftDetails>(days[0].detail);
+            Assert.IsType<EmployeeTempShift>(days[1].detail);
+            object smartDay = new ScheduleBLL(null).GetEmployeeSchedule(smart, Mon, Mon).Single().detail;
+            Assert.Equal(shift.id, ((List<SmartAssignDetail>)smartDay).Single().shifts.Single().shift.id);
         }
 
         [Fact]
