@@ -2,7 +2,7 @@ using BelviFen.DAL.Terminal;
 using BelviFen.Entities.Terminals;
 using TerminalDevice;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     /// <summary>Puts a terminal stand-in at 127.0.0.x and registers it as a category-1 TCP terminal.</summary>
     public static class Devices

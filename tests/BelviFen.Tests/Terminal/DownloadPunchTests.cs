@@ -5,7 +5,7 @@ using BelviFen.Tests.Data;
 using TerminalDevice;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class DownloadPunchTests

@@ -6,7 +6,7 @@ using BelviFen.DataSync;
 using BelviFen.Entities.Terminals;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class ExecuteOpeTests

@@ -7,7 +7,7 @@ using BelviFen.PullSDK;
 using BelviFen.SDKFactory;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class PullSDKTests

@@ -5,7 +5,7 @@ using BelviFen.Entities.Terminals;
 using BelviFen.Tests.Data;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class PunchesBLLTests

@@ -8,7 +8,7 @@ using BelviFen.Entities.Terminals;
 using TerminalDevice;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class TerminalDataSyncTests

@@ -6,7 +6,7 @@ using BelviFen.SDKFactory;
 using TerminalDevice;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class TerminalMonitorTests

@@ -8,7 +8,7 @@ using BelviFen.DAL.Terminal;
 using BelviFen.Entities.Terminals;
 using Xunit;
 
-namespace BelviFen.Tests.Terminal
+namespace BelviFen.Tests.Terminals
 {
     [Collection("Database")]
     public class UDiskTests
