@@ -316,9 +316,8 @@ namespace BelviFen.DAL.Base
                         }
                         catch (NonUniqueObjectException)
                         {
-                            // This path never commits, so the merged changes are lost when the
-                            // transaction is disposed, yet the method still returns true.
                             session.Merge(entity);
+                            transaction.Commit();
                         }
                         result = true;
                     }
