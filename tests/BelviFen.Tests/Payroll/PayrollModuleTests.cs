@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BelviFen.BLL.Payroll;
+using BelviFen.DAL.Base;
+using BelviFen.Entities.Attendance;
+using BelviFen.Entities.HR;
+using BelviFen.Entities.Payroll;
+using BelviFen.Entities.Terminals;
+using BelviFen.UI.PayAlgorithm;
+using BelviFen.UI.Payroll;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace BelviFen.Tests.Payroll
+{
+    /// <summary>
+    /// The payroll screens driven as the main window hosts them: salary settings, formulas, and
+    /// payroll records (calculate, modify and recalculate, delete).
+    /// </summary>
+    public class PayrollModuleTests
+    {
+        static T F<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        static Form Host(Control module)
+        {
+            Form form = new Form() { Width = 1200, Height = 800 };
+            module.Dock = DockStyle.Fill;
+            form.Controls.Add(module);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// Runs an action that ends with a modal message box, closing every modal form it opens.
+        /// </summary>
+        static void ClosingModals(Action action)
+        {
+            using (Timer timer = new Timer() { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.Modal)
+                        {
+                            f.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        static int SelectOnly(GridView view, Func<object, bool> match)
+        {
+            int found = -1;
+            for (int i = 0; i < view.RowCount; i++)
+            {
+                if (match(view.GetRow(i)))
+                {
+                    view.SelectRow(i);
+                    found = i;
+                }
+                else
+                {
+                    view.UnselectRow(i);
+                }
+            }
+            return found;
+        }
+
+        [Fact]
+        public void SalarySettings_DepartmentThenEmployee_SavedReloadedAndInherited()
+        {
+            int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
+            Department d = new Department() { dept_code = code, dept_name = "SetDept" + code, dept_parentcode = 0 };
+            new BaseDAL<Department>().Create(d);
+            Employee emp = PayrollCalculatorTests.NewEmployee(d, 1);
+            new BaseDAL<Workcode>().Create(new Workcode() { wc_code = code, wc_name = "WC" + code });
+
+            SalarySettingModule module = new SalarySettingModule();
+            using (Form form = Host(module))
+            {
+                FieldInfo selectedObj = typeof(SalarySettingModule).GetField("selectedObj", BindingFlags.Instance | BindingFlags.NonPublic);
+                FieldInfo selectedModel = typeof(SalarySettingModule).GetField("selectedModel", BindingFlags.Instance | BindingFlags.NonPublic);
+                GridView codes = F<GridView>(module, "gridView2");
+
+                // Department: monthly from the 5th, no day rounding, one work code at 12.5 an hour.
+                selectedObj.SetValue(module, d);
+                selectedModel.SetValue(module, Call(module, "LoadObject", d));
+                F<DevExpress.XtraEditors.RadioGroup>(module, "rgPaymentScope").SelectedIndex = 3;
+                F<DevExpress.XtraEditors.ComboBoxEdit>(module, "cmbM_StartFrom").SelectedIndex = 4;
+                F<CheckBox>(module, "chkBoxRoundDay").Checked = false;
+                int row = SelectOnly(codes, r => ((Workcode)r).wc_code == code);
+                ((Workcode)codes.GetRow(row)).hourly_payment = 12.5M;
+                ClosingModals(() => Call(module, "btnSave_Click", null, EventArgs.Empty));
+
+                SalarySetting ds = new SalarySettingBLL().GetAllDepartmentSalarySettings().Single(s => s.dCode == code);
+                Assert.Equal(3, ds.salaryMode);
+                Assert.Equal(5, ds.m_StartFrom);
+                Assert.False(ds.salaryDayRoundEnabled);
+                Assert.Equal(12.5M, new DepartmentWorkCodeBLL().GetAllDWorckCode().Single(w => w.department.id == d.id).hourly_payment);
+
+                // The employee has no setting of its own and shows the department's.
+                selectedObj.SetValue(module, emp);
+                object model = Call(module, "LoadObject", emp);
+                selectedModel.SetValue(module, model);
+                SalarySetting shown = (SalarySetting)model.GetType().GetProperty("SS").GetValue(model);
+                Assert.True(shown.forDepartment);
+                Assert.Equal(3, F<DevExpress.XtraEditors.RadioGroup>(module, "rgPaymentScope").SelectedIndex);
+                Assert.Equal(4, F<DevExpress.XtraEditors.ComboBoxEdit>(module, "cmbM_StartFrom").SelectedIndex);
+
+                // Its own: weekly from Tuesday, wage hours rounded, the work code at 20.
+                F<DevExpress.XtraEditors.RadioGroup>(module, "rgPaymentScope").SelectedIndex = 0;
+                F<DevExpress.XtraEditors.ComboBoxEdit>(module, "cmbW_StartFrom").SelectedIndex = 2;
+                F<CheckBox>(module, "chkBoxRoundHourly").Checked = true;
+                row = SelectOnly(codes, r => ((Workcode)r).wc_code == code);
+                ((Workcode)codes.GetRow(row)).hourly_payment = 20M;
+                ClosingModals(() => Call(module, "btnSave_Click", null, EventArgs.Empty));
+
+                SalarySetting own = Assert.Single(new SalarySettingBLL().GetSalarySettingsByEmpPin(emp.emp_pin));
+                Assert.Equal(0, own.salaryMode);
+                Assert.Equal(2, own.w_StartFrom);
+                Assert.True(own.wageHourRoundEnabled);
+                Assert.Equal(20M, Assert.Single(new EmployeeWorkCodeBLL().GetEWorckCodeByEmpId(emp.id)).hourly_payment);
+                Assert.Equal(3, new SalarySettingBLL().GetAllDepartmentSalarySettings().Single(s => s.dCode == code).salaryMode);
+
+                model = Call(module, "LoadObject", emp);
+                Assert.False(((SalarySetting)model.GetType().GetProperty("SS").GetValue(model)).forDepartment);
+                Assert.Equal(0, F<DevExpress.XtraEditors.RadioGroup>(module, "rgPaymentScope").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void Formula_AddEditDeleteWithConditions_RefusesBadExpression()
+        {
+            int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
+            FormulaModule module = new FormulaModule();
+            using (Form form = Host(module))
+            {
+                string name = "Formula" + code;
+                module.AppendNewData();
+                F<DevExpress.XtraEditors.TextEdit>(module, "txtName").Text = name;
+                F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "[" + code + "]*2";
+                F<CheckBox>(module, "chkBoxValidWhen").Checked = true;
+                F<UCConditions>(module, "ucConditions").SetExpressions(new List<ExpressionLogical>() { new ExpressionLogical() { LeftCondition1 = Enum_ExpressionContions.And, LeftCondition2 = Enum_ExpressionContions.None, ExpressionLeft = "[" + code + "]", MidCondition = Enum_ExpressionContions.GreaterThen, ExpressionRight = "1" } });
+                bool isNew = false;
+                object saved = null;
+                ClosingModals(() => saved = module.SaveData(out isNew));
+                Assert.True(isNew);
+                Formula f = new FormulaBLL().GetFormulaByName(name);
+                Assert.Equal("[" + code + "]*2", f.FormulaExpression);
+                Assert.True(f.ValidWhen);
+                ExpressionLogical condition = Assert.Single(f.GetExpressions());
+                Assert.Equal(Enum_ExpressionContions.GreaterThen, condition.MidCondition);
+                Assert.Equal("1", condition.ExpressionRight);
+
+                module.LoadData(f);
+                F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "[" + code + "]*3";
+                ClosingModals(() => saved = module.SaveData(out isNew));
+                Assert.False(isNew);
+                Assert.Equal("[" + code + "]*3", new FormulaBLL().GetFormula(f.Id).FormulaExpression);
+
+                F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "([" + code + "]*3";
+                Assert.Null(module.SaveData(out isNew));
+                Assert.Equal("[" + code + "]*3", new FormulaBLL().GetFormula(f.Id).FormulaExpression);
+
+                module.LoadData(f);
+                Assert.True(module.DeleteData(false));
+                Assert.Null(new FormulaBLL().GetFormula(f.Id));
+            }
+        }
+
+        [Fact]
+        public void PayrollRecords_CalculateModifyRecalculateDelete_ReopensLoanAndComponent()
+        {
+            int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
+            Department d = PayrollCalculatorTests.NewDepartment(3, code);
+            Employee emp = PayrollCalculatorTests.NewEmployee(d);
+            StatisticItem hours = new StatisticItem() { item_code = code, item_Text = "OT" + code, item_Mode = 0 };
+            new BaseDAL<StatisticItem>().Create(hours);
+            new BaseDAL<DaySummary>().Create(new DaySummary() { employee = emp, att_date = new DateTime(2026, 1, 5), statisticItem = hours, item_results = 12.5M });
+            Formula pay = PayrollCalculatorTests.NewFormula("[" + code + "]*10", "3;");
+            LoanDetail loan = new LoanDetail() { employee = emp, loanAmount = 40, totalAmount = 40, perPeriod = 40, repaymentPeriod = 1, repaymentStart = new DateTime(2025, 12, 1), containThisPeriod = true, loanDate = new DateTime(2025, 12, 1), hireDate = new DateTime(2020, 1, 1) };
+            new BaseDAL<LoanDetail>().Create(loan);
+            OtherComponents oc = new OtherComponents() { employee = emp, Name = "Meal", Amount = 20, PaymentType = 0, Enabled = true, Mode = 0, Times = 1, EarnFrom = 1, EffectiveDate = new DateTime(2026, 1, 1), CreateDate = DateTime.Now };
+            new BaseDAL<OtherComponents>().Create(oc);
+
+            PayrollRecordsModule module = new PayrollRecordsModule();
+            using (Form form = Host(module))
+            {
+                // Monthly is the group shown first; pick the employee and January 2026.
+                GridView emps = F<GridView>(module, "gViewEmps");
+                Assert.True(SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin) >= 0);
+                F<NumericUpDown>(module, "numMonthlyYear").Value = 2026;
+                F<ComboBox>(module, "comMonthly").SelectedIndex = 0;
+                Call(module, "btnCalculate_Click", null, EventArgs.Empty);
+
+                DataTable dt = (DataTable)F<DevExpress.XtraGrid.GridControl>(module, "gridMainControl").DataSource;
+                DataRow row = dt.Rows.Cast<DataRow>().Single(r => (string)r["ePin"] == emp.emp_pin);
+                Assert.Equal(125M, (decimal)row["f_" + pay.Id]);
+                Assert.Equal(40M, (decimal)row["RepaymentTotal"]);
+                Assert.True(new LoanDetailBLL().GetEntityByID(loan.id).settled);
+
+                // Modify: an extra earning of 30 typed in, then recalculate and save.
+                PayrollRecord record = F<List<PayrollRecord>>(module, "bindData").Single(r => r.ePin == emp.emp_pin);
+                using (FrmModifyPayRecord modify = new FrmModifyPayRecord(record))
+                {
+                    F<List<OtherComponent>>(modify, "otherEarnings").Add(new OtherComponent() { otherType = "Bonus", otherAmount = 30, otherSaveType = OtherSaveType.Temporary, EarnFrom = 1 });
+                    Call(modify, "btnCalaulateAndSave_Click", null, EventArgs.Empty);
+                }
+                PayrollRecord saved = Assert.Single(new PayrollRecordBLL().getPayrollRecords(new List<Employee>() { emp }));
+                Assert.Equal(50M, saved.TOE_BTax_1);
+                Assert.Equal(125M + 50M - 40M, saved.NetPay);
+                Assert.Single(new LoanRepaymentBLL().getRepayments(loan.id));
+
+                // Delete the record from the list: the loan and the component open again.
+                Call(module, "LoadPayRecords", (DateTime?)null, (DateTime?)null);
+                GridView records = F<GridView>(module, "gvPayperiod");
+                Assert.True(SelectOnly(records, r => (string)((DataRowView)r)["ePin"] == emp.emp_pin) >= 0);
+                Call(module, "btnDelete_Click", null, EventArgs.Empty);
+
+                Assert.Empty(new PayrollRecordBLL().getPayrollRecords(new List<Employee>() { emp }));
+                Assert.Empty(new LoanRepaymentBLL().getRepayments(loan.id));
+                Assert.False(new LoanDetailBLL().GetEntityByID(loan.id).settled);
+                Assert.Empty(new OtherComponentsDetailBLL().GetComponentsDetails(oc.Id));
+                Assert.False(new OtherComponentsBLL().GetEntityByID(oc.Id).Settled);
+            }
+        }
+    }
+}
