@@ -500,12 +500,4 @@ namespace BelviFen.BLL.HR
         }
         #endregion
     }
-
-    /// <summary>
-    /// The employee a card number belongs to (GetCardNumberDict).
-    /// </summary>
-    public class EmployeeCard
-    {
-        public string PIN { get; set; }
-    }
 }
