@@ -51,6 +51,8 @@ namespace DevExpress.XtraGrid
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
+        internal bool HasMainView { get { return mainView != null; } }
+
         public BaseView MainView
         {
             get

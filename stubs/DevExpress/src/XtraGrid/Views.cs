@@ -28,7 +28,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 gridControl = value;
-                if (value != null && value.MainView != this) value.MainView = this;
+                // As in DevExpress, a view set on a grid that has its main view already is only one more view.
+                if (value != null && !value.HasMainView) value.MainView = this;
                 Bind();
             }
         }
