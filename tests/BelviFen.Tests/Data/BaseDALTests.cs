@@ -28,7 +28,7 @@ namespace BelviFen.Tests.Data
             Assert.Equal("up", dal.GetEntities("from Workstate w where w.ws_code=902", null)[0].ws_alias);
             Assert.True(dal.Delete(a));
             Assert.Equal(1, dal.BatchDeleteEntity(new List<object> { b }));
-            Assert.Equal(0, dal.CreateResultSQLQuery("select count(*) from att_workstate where ws_code in (901,902)", null));
+            Assert.Equal(0, dal.CreateResultSQLQuery("select count(*) from att_workstate where id in (" + a.id + "," + b.id + ")", null));
         }
 
         [Fact]

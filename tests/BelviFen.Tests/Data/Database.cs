@@ -6,16 +6,14 @@ using Xunit;
 namespace BelviFen.Tests.Data
 {
     /// <summary>
-    /// Rebuilds the test database (App.config) from the mappings once, the way the program
-    /// recreates its tables; the tests that use it run one after another.
+    /// Opens the test database of App.config once; its hbm2ddl.auto (update) builds the missing
+    /// tables from the mappings. The tests that use it run one after another; each makes its own rows.
     /// </summary>
     public class DatabaseFixture
     {
         public DatabaseFixture()
         {
-            NHibernateDaoHelper.StartRecreateTable();
             NHibernateDaoHelper.TryConnect();
-            NHibernateDaoHelper.FinishRecreateTable();
         }
 
         public static Employee NewEmployee(string pin)

@@ -29,9 +29,9 @@ namespace BelviFen.Tests.Data
             Assert.Single(selected);
             Assert.Equal("Ann Lee", selected[0].emp_Name.Fullname);
             Assert.Equal(2, new TemplateDAL().GetEmployeesTemplate(new List<Employee> { emp }).Count);
-            Assert.Contains(new TemplateDAL().GetFaceByPage(1, 1000), t => t.id == face.id);
-            Assert.DoesNotContain(new TemplateDAL().GetTemplateByPage(1, 1000), t => t.id == face.id);
-            Assert.True(new TemplateDAL().GetFaceCount() >= 1);
+            int faces = new TemplateDAL().GetFaceCount();
+            Assert.Contains(new TemplateDAL().GetFaceByPage(1, faces), t => t.id == face.id);
+            Assert.DoesNotContain(new TemplateDAL().GetTemplateByPage(1, new TemplateDAL().GetTemplateCount()), t => t.id == face.id);
         }
 
         [Fact]
