@@ -228,8 +228,10 @@ namespace BelviFen.Tests.Payroll
                 Assert.Equal(125M + 50M - 40M, saved.NetPay);
                 Assert.Single(new LoanRepaymentBLL().getRepayments(loan.id));
 
-                // Delete the record from the list: the loan and the component open again.
-                Call(module, "LoadPayRecords", (DateTime?)null, (DateTime?)null);
+                // View January's records, then delete the record: the loan and the component open again.
+                F<DevExpress.XtraEditors.DateEdit>(module, "dateFrom").DateTime = new DateTime(2026, 1, 1);
+                F<DevExpress.XtraEditors.DateEdit>(module, "dateTo").DateTime = new DateTime(2026, 1, 31);
+                Call(module, "btnOK_Click", null, EventArgs.Empty);
                 GridView records = F<GridView>(module, "gvPayperiod");
                 Assert.True(SelectOnly(records, r => (string)((DataRowView)r)["ePin"] == emp.emp_pin) >= 0);
                 Call(module, "btnDelete_Click", null, EventArgs.Empty);
