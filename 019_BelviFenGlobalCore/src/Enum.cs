@@ -521,6 +521,11 @@ namespace BelviFen.Global.Core
         NotOpenZenlaLor = 1, // 没有打开zkem.dll
         ConnectZenlaLorFailed = 2 // 连接时zkem调用出错
     }
+    /// <summary>How a searched terminal is reached (Terminal.connection_model).</summary>
+    public enum ST_ConnectMode
+    {
+        TCP = 0
+    }
     #endregion
     #region Template类型
     public enum TemplateType

@@ -14,7 +14,6 @@ using BelviFen.Entities.Access;
 using BelviFen.Entities.HR;
 using BelviFen.BLL.HR;
 using BelviFen.SDKFactory.SDKS;
-using BelviFen.Language.Resources;
 using BelviFen.Global.Utilities;
 
 namespace BelviFen.UI.Access

@@ -215,7 +215,7 @@ namespace BelviFen.UI.Terminal
                         {
                             msg = string.Format(crm.GetString("UnSupportedPlatform", "UnSupported Platform"), terminal.ToString());
                         }
-                        else if (bizSDK.LastConnectError==ErrorCode.MismatchedSN)
+                        else if (bizSDK.LastConnectError==ConnectResult.MismatchedSN)
                         {
                             msg = string.Format(crm.GetString("MismatchedSN", "The target device is not the specified device"), terminal.ToString());
                         }
@@ -333,7 +333,7 @@ namespace BelviFen.UI.Terminal
             }
             mSdk = GetSDK.CreatSDK(_terminal) as StandaloneSDK;
             Cursor = Cursors.WaitCursor;
-            if (mSdk.Connect(false, true) == ConnectResult.ok)
+            if (mSdk.Connect(false, true) == ConnectResult.Succeed)
             {
                 try
                 {
@@ -557,7 +557,7 @@ namespace BelviFen.UI.Terminal
             }
             mSdk = GetSDK.CreatSDK(_terminal) as StandaloneSDK;
             Cursor = Cursors.WaitCursor;
-            if (mSdk.Connect(false, true) == ConnectResult.ok)
+            if (mSdk.Connect(false, true) == ConnectResult.Succeed)
             {
                 try
                 {

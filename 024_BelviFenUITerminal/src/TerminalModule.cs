@@ -630,7 +630,7 @@ namespace BelviFen.UI.Terminal
             ThreadPool.QueueUserWorkItem(new WaitCallback(delegate
             {
                 SetCursor(Cursors.WaitCursor);
-                int ret = sdk.Connect(false, false);
+                int ret = (int)sdk.Connect(false, false);
                 string strResult = string.Empty;
                 try
                 {
@@ -677,7 +677,7 @@ namespace BelviFen.UI.Terminal
                         {
                             strResult = string.Format(crm.GetString("UnSupportedPlatform", "UnSupported Platform"), ter.ToString());
                         }
-                        else if (sdk.LastConnectError == -24003)
+                        else if (sdk.LastConnectError == ConnectResult.MismatchedSN)
                         {
                             strResult = string.Format(crm.GetString("MismatchedSN", "The target device is not the specified device"), ter.ToString());
                         }
@@ -786,7 +786,7 @@ namespace BelviFen.UI.Terminal
                     {
                         XtraMessageBoxHelper.Error(string.Format(crm.GetString("UnSupportedPlatform", "UnSupported Platform"), _terminal.ToString()));
                     }
-                    else if (sdk.LastConnectError == -24003)
+                    else if (sdk.LastConnectError == ConnectResult.MismatchedSN)
                     {
                         XtraMessageBoxHelper.Error(string.Format(crm.GetString("MismatchedSN", "Mismatched SN"), _terminal.ToString()));
                     }

@@ -397,17 +397,17 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
             List<BioTemplate> templateList = new List<BioTemplate>();
             // For the 9 and 10 algorithms only the binary template files are read, and the
             // text-file fingerprints in fps are ignored. For the other algorithm only fps is used.
-            if (fpv == Algorithm_FP.VF_ZK9 || fpv == Algorithm_FP.VF_ZK10)
+            if (fpv == Algorithm_FP.Alg9 || fpv == Algorithm_FP.Alg10)
             {
                 // 导入旧的三代指纹
-                if (fpv == Algorithm_FP.VF_ZK9)
+                if (fpv == Algorithm_FP.Alg9)
                 {
                     foreach (DiskFileInfo diskFile in template9FileList)
                     {
                         list_fps.AddRange(LoadV9Templates(diskFile.FileName));
                     }
                 }
-                else if (fpv == Algorithm_FP.VF_ZK10 )
+                else if (fpv == Algorithm_FP.Alg10 )
                 {
                     foreach (DiskFileInfo diskFile in template10FileList)
                     {
@@ -434,7 +434,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                                 },
                                 valid_flag = tmp.Valid,
                                 is_duress = 0,
-                                bio_type = Convert.ToInt32(BiometricTypes.BIOMETRIC_FINGERPRINT),
+                                bio_type = Convert.ToInt32(BiometricTypes.Fingerprint),
                                 version = tmp.Version,
                                 data_format = 0,
                                 template_no = tmp.fingerID,
@@ -448,7 +448,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                     }
                 }
             }
-            else if (fpv == Algorithm_FP.VF_FVP && fps != null)
+            else if (fpv == Algorithm_FP.Alg13 && fps != null)
             {
                 // Templates from the text file are kept only when their algorithm version equals
                 // the selected algorithm.
@@ -518,7 +518,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                             },
                             valid_flag = tmp.Valid,
                             is_duress = 0,
-                            bio_type = Convert.ToInt32(BiometricTypes.BIOMETRIC_FACE),
+                            bio_type = Convert.ToInt32(BiometricTypes.Face),
                             version = flagValue + ".0",
                             data_format = 0,
                             template_no = tmp.FaceID,
@@ -540,7 +540,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                 // The reported count comes from a per-type and per-version tally of the saved
                 // list, taking the face entries only.
                 var eqToEmp = new BioTemplateBLL().GetTempNumDetail(templateList);
-                if (eqToEmp.TryGetValue(BiometricTypes.BIOMETRIC_FACE, out var typeVersionValues)
+                if (eqToEmp.TryGetValue(BiometricTypes.Face, out var typeVersionValues)
                     && typeVersionValues != null)
                 {
                     importUserSuccedDataCount = typeVersionValues.Sum(t => t.Value);
@@ -614,7 +614,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
             if (TerminalData.SaveBioTemplates(palms, true))
             {
                 var eqToEmp = new BioTemplateBLL().GetTempNumDetail(palms);
-                if (eqToEmp.TryGetValue(BiometricTypes.BIOMETRIC_PALM, out var typeVersionValues)
+                if (eqToEmp.TryGetValue(BiometricTypes.Palm, out var typeVersionValues)
                     && typeVersionValues != null)
                 {
                     importUserSuccedDataCount = typeVersionValues.Sum(t => t.Value);
@@ -630,10 +630,10 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
             ImportExportPara para = new ImportExportPara();
             // The record layout and the fingerprint algorithm come from the stored import
             // parameters, not from the files. AlgorithmType 0 selects 9, 1 selects 10, and any
-            // other value selects FVP.
+            // other value selects 13.
             bool isTFT = para.TerminalScreen == 1;
-            BelviFen.Global.Core.Algorithm_FP fpVersion = para.AlgorithmType == 0 ? BelviFen.Global.Core.Algorithm_FP.VF_ZK9 :
-                para.AlgorithmType == 1 ? BelviFen.Global.Core.Algorithm_FP.VF_ZK10 : BelviFen.Global.Core.Algorithm_FP.VF_FVP;
+            BelviFen.Global.Core.Algorithm_FP fpVersion = para.AlgorithmType == 0 ? BelviFen.Global.Core.Algorithm_FP.Alg9 :
+                para.AlgorithmType == 1 ? BelviFen.Global.Core.Algorithm_FP.Alg10 : BelviFen.Global.Core.Algorithm_FP.Alg13;
             
             StringBuilder sb = new StringBuilder();
             Cursor = Cursors.WaitCursor;
@@ -664,9 +664,9 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                     }
                     // 指纹模板
                     List<BioTemplate> nFpBioTemplates = new List<BioTemplate>();
-                    if (bioTemplateDic.ContainsKey(BiometricTypes.BIOMETRIC_FINGERPRINT))
+                    if (bioTemplateDic.ContainsKey(BiometricTypes.Fingerprint))
                     {
-                        nFpBioTemplates = bioTemplateDic[BiometricTypes.BIOMETRIC_FINGERPRINT] ?? new List<BioTemplate>();
+                        nFpBioTemplates = bioTemplateDic[BiometricTypes.Fingerprint] ?? new List<BioTemplate>();
                     }
                     // Import order is users, then fingerprints, then palms, then faces. Each step
                     // appends its own line to the summary.
@@ -674,17 +674,17 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
 
                     // 掌纹模板 
                     List<BioTemplate> nPalmBioTemplates = new List<BioTemplate>();
-                    if (bioTemplateDic.ContainsKey(BiometricTypes.BIOMETRIC_PALM))
+                    if (bioTemplateDic.ContainsKey(BiometricTypes.Palm))
                     {
-                        nPalmBioTemplates = bioTemplateDic[BiometricTypes.BIOMETRIC_PALM] ?? new List<BioTemplate>();
+                        nPalmBioTemplates = bioTemplateDic[BiometricTypes.Palm] ?? new List<BioTemplate>();
                     }
                     sb.Append(ImportPalm(nPalmBioTemplates));
 
                     // 人脸及10.0人脸模板 
                     List<BioTemplate> nFBioTemplates = new List<BioTemplate>();
-                    if (bioTemplateDic.ContainsKey(BiometricTypes.BIOMETRIC_FACE))
+                    if (bioTemplateDic.ContainsKey(BiometricTypes.Face))
                     {
-                        nFBioTemplates = bioTemplateDic[BiometricTypes.BIOMETRIC_FACE] ?? new List<BioTemplate>();
+                        nFBioTemplates = bioTemplateDic[BiometricTypes.Face] ?? new List<BioTemplate>();
                     }
                     sb.Append(ImportFace(list_users, nFBioTemplates));
                 }
