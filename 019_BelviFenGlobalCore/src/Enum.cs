@@ -524,7 +524,9 @@ namespace BelviFen.Global.Core
     /// <summary>How a searched terminal is reached (Terminal.connection_model).</summary>
     public enum ST_ConnectMode
     {
-        TCP = 0
+        TCP = 0,
+        /// <summary>Addressed by its machine number (Terminal.IsUSBConnection)</summary>
+        USB = 1
     }
     #endregion
     #region Template类型

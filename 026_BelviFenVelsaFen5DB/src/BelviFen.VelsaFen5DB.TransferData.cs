@@ -7,7 +7,7 @@ using BelviFen.DAL.Base;
 using BelviFen.Entities.Access;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.HR;
-using BelviFen.Entities.SYS;
+using Message = BelviFen.Entities.Terminals.Message;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.Global.Utilities;
@@ -386,14 +386,14 @@ namespace BelviFen.VelsaFen5DB {
                             // as version 10.0, both keyed by employee and finger number. When a
                             // 9.0 template already exists, continue also skips that row's 10.0
                             // template and its progress increment.
-                            if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.BIOMETRIC_FINGERPRINT && t.version.Equals("9.0") && t.template_no == int.Parse(dr["fingerid"].ToString())) != null) {
+                            if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.Fingerprint && t.version.Equals("9.0") && t.template_no == int.Parse(dr["fingerid"].ToString())) != null) {
                                 continue;
                             }
                             biotmpl = new BioTemplate();
                             biotmpl.is_duress = int.Parse(dr["flag"].ToString());
                             biotmpl.valid_flag = 1;
                             biotmpl.template_no = int.Parse(dr["fingerid"].ToString());
-                            biotmpl.bio_type = (int)BiometricTypes.BIOMETRIC_FINGERPRINT;
+                            biotmpl.bio_type = (int)BiometricTypes.Fingerprint;
                             biotmpl.version = "9.0";
                             biotmpl.data_format = 0;
                             biotmpl.size = ((byte[])dr["template3"]).Length;
@@ -402,14 +402,14 @@ namespace BelviFen.VelsaFen5DB {
                             objList.Add(biotmpl);
                         }
                         if (!string.IsNullOrEmpty(dr["template4"].ToString())) {
-                            if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.BIOMETRIC_FINGERPRINT && t.version.Equals("10.0") && t.template_no == int.Parse(dr["fingerid"].ToString())) != null) {
+                            if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.Fingerprint && t.version.Equals("10.0") && t.template_no == int.Parse(dr["fingerid"].ToString())) != null) {
                                 continue;
                             }
                             biotmpl = new BioTemplate();
                             biotmpl.is_duress = int.Parse(dr["flag"].ToString());
                             biotmpl.valid_flag = 1;
                             biotmpl.template_no = int.Parse(dr["fingerid"].ToString());
-                            biotmpl.bio_type = (int)BiometricTypes.BIOMETRIC_FINGERPRINT;
+                            biotmpl.bio_type = (int)BiometricTypes.Fingerprint;
                             biotmpl.version = "10.0";
                             biotmpl.data_format = 0;
                             biotmpl.size = ((byte[])dr["template4"]).Length;
@@ -433,11 +433,11 @@ namespace BelviFen.VelsaFen5DB {
                     if (employee == null) {
                         continue;
                     }
-                    if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.BIOMETRIC_FACE && t.version.Equals("7.0") && t.template_no_index == int.Parse(dr["faceid"].ToString())) != null) {
+                    if (bioTemplateList.Find(t => t.employee.id == employee.id && t.bio_type == (int)BiometricTypes.Face && t.version.Equals("7.0") && t.template_no_index == int.Parse(dr["faceid"].ToString())) != null) {
                         continue;
                     }
                     biotmpl = new BioTemplate();
-                    biotmpl.bio_type = (int)BiometricTypes.BIOMETRIC_FACE;
+                    biotmpl.bio_type = (int)BiometricTypes.Face;
                     biotmpl.data_format = 0;
                     biotmpl.employee = employee;
                     biotmpl.template_no = 0;
@@ -964,7 +964,7 @@ namespace BelviFen.VelsaFen5DB {
                     }
                     if (int.Parse(dr["ConnectType"].ToString())==2) {
                         //串口通讯只需要判断机器编号
-                        if (terminalList.Find(t => t.terminal_no.ToString() == dr["MachineNumber"].ToString() && t.connection_model==(int)CommunicationType.RS232_RS485) != null) {
+                        if (terminalList.Find(t => t.terminal_no.ToString() == dr["MachineNumber"].ToString() && t.connection_model==(int)ST_ConnectMode.USB) != null) {
                             continue;
                         }
                     } else {
@@ -978,11 +978,11 @@ namespace BelviFen.VelsaFen5DB {
                     }
                     terminal.terminal_name = dr["MachineAlias"].ToString();
                     terminal.terminal_no = int.Parse(dr["MachineNumber"].ToString());
-                    terminal.terminal_category = (int)TerminalCategoryTypes.ATT_RECORDER_READ_MODEL;
+                    terminal.terminal_category = (int)TerminalCategory.Linux;
                     // The source connection type is one higher than the communication type enum,
                     // so 1 maps to 0.
                     terminal.connection_model = int.Parse(dr["ConnectType"].ToString()) - 1;
-                    if (terminal.connection_model == (int)CommunicationType.TCP_IP) {
+                    if (terminal.connection_model == (int)ST_ConnectMode.TCP) {
                         terminal.terminal_tcpip = dr["ip"].ToString();
                     }
                     if (!string.IsNullOrEmpty(dr["sn"].ToString())) {
