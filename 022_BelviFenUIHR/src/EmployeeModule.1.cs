@@ -151,9 +151,24 @@ namespace BelviFen.UI.HR
             updateSuccess = crm.GetString("UpdateSuccessfully", "Updated");
             updateFailed = crm.GetString("UpdateFailed", "Updating failed");
             canNotConnect2Terminal = crm.GetString("CanNotConnect2Terminal", "Cannot connect to the terminal {0}");
+            // The stored values are the indexes of these items.
+            SetItems(cmbEmpPrivilege, "PrivilegeUser", "User", "PrivilegeEnroller", "Enroller", "PrivilegeAdmin", "Administrator", "PrivilegeSuperAdmin", "Super Administrator");
+            SetItems(cmbOperationMode, "OperationModeSalary", "Salary", "OperationModeHours", "Hours");
+            SetItems(cmbEmpGender, "Male", "Male", "Female", "Female");
             LoadText(this);
             btnConnect1.ToolTip = crm.GetString("btnConnect.Text", btnConnect1.ToolTip);
             lblFPMessage.Text = string.Empty;
+        }
+
+        private void SetItems(ComboBoxEdit cmb, params string[] keysAndTexts)
+        {
+            int index = cmb.SelectedIndex;
+            cmb.Properties.Items.Clear();
+            for (int i = 0; i + 1 < keysAndTexts.Length; i += 2)
+            {
+                cmb.Properties.Items.Add(crm.GetString(keysAndTexts[i], keysAndTexts[i + 1]));
+            }
+            cmb.SelectedIndex = index;
         }
 
         /// <summary>Captions of the labels, buttons and tab pages, by control name.</summary>

@@ -657,6 +657,8 @@ namespace BelviFen.UI.HR
             InitialFingersStatus();
             CancelEnroll();
             ckbEmpActived.Checked = true;
+            // A new record has no number of its own yet, so the duplicate check must not skip one.
+            oldPin = string.Empty;
             txtEmpNumber.Text = string.Empty;
             txtEmpFirstName.Text = string.Empty;
             txtEmpLastName.Text = string.Empty;
