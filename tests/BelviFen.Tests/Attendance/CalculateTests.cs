@@ -31,7 +31,7 @@ namespace BelviFen.Tests.Attendance
     [Collection("Database")]
     public class CalculateTests
     {
-        private static readonly DateTime Mon = new DateTime(2026, 3, 2);
+        private static readonly DateTime Mon = new DateTime(2031, 6, 2);
 
         public CalculateTests()
         {
@@ -110,26 +110,28 @@ namespace BelviFen.Tests.Attendance
                 hor_date = Mon.AddDays(5), hor_days = 1, company = new CompanyBLL().GetDefaultCompany(), HolidaysOTEnabled = true,
                 HolidaysOTMode = 1, HolidaysOT1Limit = 0, HolidaysOT2Limit = 600, HolidaysOT3Limit = 900 });
 
-            // The program's way: the remembered dates, the Calculate menu row's module in the main window, its button.
-            AppSettingHelper.SetCalculateDate(Mon.ToString("yyyy-MM-dd"), Mon.AddDays(5).ToString("yyyy-MM-dd"));
+            // The program's way: the Calculate menu row's module in the main window, its dates, its button.
             using (MainForm main = new MainForm())
             {
                 main.Show();
                 Control module = main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.Calculate.ToString()));
                 Assert.IsType<CalculateModule>(module);
+                DateTimePicker[] dates = module.Controls.OfType<DateTimePicker>().ToArray();
+                dates[0].Value = Mon;
+                dates[1].Value = Mon.AddDays(5);
                 module.Controls.OfType<Button>().Single().PerformClick();
             }
 
             var s = Summaries(emp, Mon, Mon.AddDays(5));
-            Assert.Equal(new decimal[] { 480, 460, 20, 0, 0 }, new[] { s["03-02/1"], s["03-02/2"], s["03-02/7"], s["03-02/8"], s["03-02/9"] });
-            Assert.Equal(new decimal[] { 360, 0, 120, 0 }, new[] { s["03-03/2"], s["03-03/7"], s["03-03/8"], s["03-03/9"] });
-            Assert.Equal(480, s["03-04/9"]);
-            Assert.Equal(new decimal[] { 600, 120, 0 }, new[] { s["03-05/3"], s["03-05/4"], s["03-05/9"] });
-            Assert.Equal(new decimal[] { 480, 0 }, new[] { s["03-06/11"], s["03-06/9"] });
-            Assert.Equal(new decimal[] { 0, 240, 240 }, new[] { s["03-07/1"], s["03-07/3"], s["03-07/4"] });
+            Assert.Equal(new decimal[] { 480, 460, 20, 0, 0 }, new[] { s["06-02/1"], s["06-02/2"], s["06-02/7"], s["06-02/8"], s["06-02/9"] });
+            Assert.Equal(new decimal[] { 360, 0, 120, 0 }, new[] { s["06-03/2"], s["06-03/7"], s["06-03/8"], s["06-03/9"] });
+            Assert.Equal(480, s["06-04/9"]);
+            Assert.Equal(new decimal[] { 600, 120, 0 }, new[] { s["06-05/3"], s["06-05/4"], s["06-05/9"] });
+            Assert.Equal(new decimal[] { 480, 0 }, new[] { s["06-06/11"], s["06-06/9"] });
+            Assert.Equal(new decimal[] { 0, 240, 240 }, new[] { s["06-07/1"], s["06-07/3"], s["06-07/4"] });
             List<DayDetails> details = new DayDetailsDAL().GetDayDetails(Mon, Mon, emp.id.ToString());
             Assert.Equal(460, details.Single().workedMinutes);
-            Assert.Equal(270, Summaries(hourly, Mon, Mon)["03-02/2"]);
+            Assert.Equal(270, Summaries(hourly, Mon, Mon)["06-02/2"]);
         }
 
         /// <summary>A temporary shift wins over the department's shift, an own smart shift over an inherited shift.</summary>
