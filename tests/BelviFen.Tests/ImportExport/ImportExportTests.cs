@@ -1,0 +1,251 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using BelviFen.BLL.HR;
+using BelviFen.BLL.Terminal;
+using BelviFen.DAL.HR;
+using BelviFen.DAL.System;
+using BelviFen.Entities.HR;
+using BelviFen.LorriNo;
+using BelviFen.Tests.Data;
+using BelviFen.Tests.UI;
+using BelviFen.UI.Base;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWizard;
+using Xunit;
+using Menu = BelviFen.Entities.System.Menu;
+
+namespace BelviFen.Tests.ImportExport
+{
+    /// <summary>
+    /// The import wizard, opened from the main window's menu rows, and the export wizard, handed
+    /// the employees or punches the way a screen hands them; the files are read back.
+    /// </summary>
+    [Collection("Database")]
+    public class ImportExportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "belvifen-importexport");
+        private readonly string oldDir = Environment.CurrentDirectory;
+
+        public ImportExportTests()
+        {
+            SeedData.LoadIfEmpty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            // The wizards read and rewrite CustomField.xml in the working directory.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CustomField.xml"), Path.Combine(dir, "CustomField.xml"));
+            Environment.CurrentDirectory = dir;
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = oldDir;
+        }
+
+        [Theory]
+        [InlineData(1, "txt")]
+        [InlineData(2, "csv")]
+        [InlineData(0, "xlsx")]
+        public void ImportEmployeesCreatesTheirDepartmentsAndPositions(int fileType, string ext)
+        {
+            string[][] rows =
+            {
+                new[] { "PIN", "First", "Last", "Department", "Position" },
+                new[] { ext + "1", "Ann", "Lee", "Dept " + ext, "Pos " + ext },
+                new[] { ext + "2", "Bob", "Kim", "Dept " + ext, "Pos " + ext },
+            };
+            string file = Path.Combine(dir, "employees." + ext);
+            WriteFile(file, rows);
+
+            string error = Import("Employees", fileType, file);
+
+            Assert.Null(error);
+            Employee emp = new EmployeeBLL().GetEmployeeByPin(ext + "2");
+            Assert.Equal("Bob", emp.emp_Name.emp_firstname);
+            Assert.Equal("Dept " + ext, emp.department.dept_name);
+            Assert.Equal("Pos " + ext, emp.position.posi_name);
+            Assert.NotNull(new DepartmentBLL().GetDepartmentByName("Dept " + ext));
+        }
+
+        [Fact]
+        public void ImportPastTheLicenceUserLimitIsRefused()
+        {
+            EmployeeBLL bll = new EmployeeBLL();
+            List<Employee> fillers = new List<Employee>();
+            for (int i = bll.GetEmployeeCount(); i < VelleRo.GalneLix.limitUsers; i++)
+            {
+                fillers.Add(DatabaseFixture.NewEmployee("F" + i));
+            }
+            try
+            {
+                string file = Path.Combine(dir, "over.csv");
+                WriteFile(file, new[] { new[] { "PIN", "First" }, new[] { "OVER1", "Eve" } });
+
+                string error = Import("Employees", 2, file);
+
+                Assert.Equal(string.Format(BelviFen.Language.Language.GetLanguageRes().GetString("LicenseUsersLimit", ""), 100), error);
+                Assert.Null(bll.GetEmployeeByPin("OVER1"));
+            }
+            finally
+            {
+                fillers.ForEach(e => new EmployeeDAL().Delete(e));
+            }
+        }
+
+        [Fact]
+        public void ImportPunchesFromCsv()
+        {
+            Employee emp = DatabaseFixture.NewEmployee("P77" + Guid.NewGuid().ToString().Substring(0, 4));
+            string file = Path.Combine(dir, "punches.csv");
+            WriteFile(file, new[] { new[] { "PIN", "Time" }, new[] { emp.emp_pin, "2026-12-01 08:01:00" }, new[] { emp.emp_pin, "2026-12-01 17:02:00" } });
+
+            string error = Import("Punches", 2, file);
+
+            Assert.Null(error);
+            List<DateTime> times = new PunchesBLL().GetPunchesByEmp(emp.id).Select(p => p.punch_time).OrderBy(t => t).ToList();
+            Assert.Equal(new[] { new DateTime(2026, 12, 1, 8, 1, 0), new DateTime(2026, 12, 1, 17, 2, 0) }, times);
+        }
+
+        [Theory]
+        [InlineData("Employees", 1, "txt", "")]
+        [InlineData("Employees", 2, "csv", "")]
+        [InlineData("Employees", 0, "xls", "")]
+        [InlineData("Employees", 0, "xlsx", "")]
+        [InlineData("Employees", 0, "xlsx", "secret")]
+        [InlineData("Employees", 3, "pdf", "")]
+        [InlineData("Punches", 1, "txt", "")]
+        [InlineData("Punches", 2, "csv", "")]
+        [InlineData("Punches", 0, "xls", "")]
+        [InlineData("Punches", 0, "xlsx", "")]
+        [InlineData("Punches", 0, "xlsx", "secret")]
+        [InlineData("Punches", 3, "pdf", "")]
+        public void ExportWritesAFileThatReadsBack(string menuFlag, int fileType, string ext, string password)
+        {
+            Employee emp = DatabaseFixture.NewEmployee("X" + menuFlag.Substring(0, 1) + ext + password.Length);
+            ExportWizard wizard;
+            Menu.CurrentMenu = new Menu { MenuFlag = menuFlag };
+            if (menuFlag == "Employees")
+            {
+                wizard = new ExportWizard(emp.id.ToString());
+            }
+            else
+            {
+                new PunchesBLL().CreatePunch(new BelviFen.Entities.Terminals.Punches { employee = emp, punch_time = new DateTime(2026, 12, 2, 9, 30, 0), punch_type = "0" });
+                wizard = new ExportWizard(new PunchesBLL().GetEmployeesPunches(emp.id.ToString(), new DateTime(2026, 12, 2), new DateTime(2026, 12, 3)));
+            }
+            string file = Path.Combine(dir, "export." + ext);
+            string done = null;
+            using (wizard)
+            {
+                Ui.WhileOpen<ExportWizard, DialogResult>(() => wizard.ShowDialog(), w =>
+                {
+                    Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
+                    Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
+                    Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
+                    next.PerformClick();
+                    // Finish: the format's option dialog (open password) and then the message.
+                    Timer timer = new Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        Form option = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f is FormExportOptionXlsBase || f is FormExportOptionPdf));
+                        if (option != null)
+                        {
+                            option.Controls.Find("txtBoxOpenPassword", true).Single().Text = password;
+                            Ui.Click(option, "btnOK");
+                        }
+                        FrmInformation info = Application.OpenForms.OfType<FrmInformation>().FirstOrDefault(f => f.Visible);
+                        if (info != null)
+                        {
+                            done = Ui.Text(info, "labMessage");
+                            Ui.Click(info, "btnOK");
+                        }
+                    };
+                    timer.Start();
+                    try { next.PerformClick(); }
+                    finally { timer.Dispose(); }
+                    if (w.Visible) w.Close();
+                });
+            }
+
+            Assert.True(File.Exists(file), done);
+            Assert.Contains(emp.emp_pin, ReadBack(file, password));
+        }
+
+        /// <summary>Opens the import wizard from the main window's menu row and imports the file; returns the error shown, if any.</summary>
+        private string Import(string menuFlag, int fileType, string file)
+        {
+            string error = null;
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                Menu menu = new MenuDAL().FindAll().First(m => m.MenuFlag == menuFlag && m.type.StartsWith("BelviFen.LorriNo.ImportWizard"));
+                Ui.WhileOpen<ImportWizard, Control>(() => main.OpenModule(menu), w =>
+                {
+                    Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
+                    Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
+                    Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "ImportWizardControl"), "btnNext");
+                    next.PerformClick();
+                    Ui.Field<Button>(w, "btnAutoFill").PerformClick();
+                    Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; },
+                        f => { error = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });
+                    if (w.Visible) w.Close();
+                });
+            }
+            return error;
+        }
+
+        private static void WriteFile(string file, string[][] rows)
+        {
+            if (file.EndsWith(".xlsx"))
+            {
+                var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+                var sheet = book.CreateSheet("Sheet1");
+                for (int r = 0; r < rows.Length; r++)
+                {
+                    var row = sheet.CreateRow(r);
+                    for (int c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+                }
+                using (var fs = File.Create(file)) book.Write(fs);
+                return;
+            }
+            string sep = file.EndsWith(".txt") ? "\t" : ",";
+            File.WriteAllLines(file, rows.Select(r => string.Join(sep, r)));
+        }
+
+        private static string ReadBack(string file, string password)
+        {
+            if (file.EndsWith(".txt") || file.EndsWith(".csv"))
+            {
+                return File.ReadAllText(file);
+            }
+            if (file.EndsWith(".pdf"))
+            {
+                string text = Encoding.ASCII.GetString(File.ReadAllBytes(file));
+                Assert.StartsWith("%PDF", text);
+                return text;
+            }
+            StringBuilder cells = new StringBuilder();
+            using (FileStream fs = File.OpenRead(file))
+            using (var reader = ExcelDataReader.ExcelReaderFactory.CreateReader(fs, new ExcelDataReader.ExcelReaderConfiguration { Password = password == "" ? null : password }))
+            {
+                while (reader.Read())
+                {
+                    for (int i = 0; i < reader.FieldCount; i++) cells.Append(reader.GetValue(i)).Append('|');
+                }
+            }
+            if (password != "")
+            {
+                using (FileStream fs = File.OpenRead(file))
+                {
+                    Assert.ThrowsAny<Exception>(() => ExcelDataReader.ExcelReaderFactory.CreateReader(fs).Read());
+                }
+            }
+            return cells.ToString();
+        }
+    }
+}
