@@ -9,6 +9,7 @@ using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.UI.Base;
 using BelviFen.UI.HR;
+using TerminalDevice;
 using DevExpress.XtraEditors;
 using Xunit;
 using static BelviFen.Tests.HR.HrUi;
@@ -32,6 +33,39 @@ namespace BelviFen.Tests.HR
         private static Employee Save(EmployeeModule m, out bool isNew)
         {
             return (Employee)m.SaveData(out isNew);
+        }
+
+        private static Employee NewEmployee(string pin, Zone zone = null)
+        {
+            var e = new Employee
+            {
+                emp_pin = pin, emp_Name = new EmployeeName { emp_firstname = "Emp", emp_lastname = pin }, emp_active = 1, emp_privilege = "0",
+                emp_hiredate = new DateTime(2026, 1, 5), department = new DepartmentBLL().GetDefaultDepartment(), position = new PositionBLL().GetDefaultStaff(),
+                zoneList = zone == null ? new List<Zone>() : new List<Zone> { zone }
+            };
+            Assert.Equal(ErrorCode.SAVESUCCEED, new EmployeeBLL().CreateEmployee(e, false));
+            return e;
+        }
+
+        /// <summary>A zone with a terminal stand-in at 127.0.0.1 (category 1, TCP/IP) that knows the employee's pin.</summary>
+        private static BelviFen.Entities.Terminals.Terminal NewTerminal(int code, string pin, out StandaloneTerminal device, out Zone zone)
+        {
+            zone = new Zone { zone_code = code, zoneName = "HR" + code };
+            new ZoneDAL().Create(zone);
+            device = StandaloneTerminal.Add("127.0.0.1", "HRSN" + code);
+            device.SetUser(new UserRecord { Pin = pin, Name = "Emp." + pin, Password = "123" });
+            var t = new BelviFen.Entities.Terminals.Terminal
+            {
+                terminal_name = "HR" + code, terminal_sns = "HRSN" + code, terminal_tcpip = "127.0.0.1", terminal_port = 4370,
+                terminal_category = 1, connection_model = 0, terminal_status = 1, terminal_connectpwd = "", zoneList = new List<Zone> { zone }
+            };
+            new TerminalDAL().Create(t);
+            return t;
+        }
+
+        private static List<BioTemplate> Fingerprints(Employee e)
+        {
+            return new BioTemplateBLL().GetEmployeeTemplate(e.id).FindAll(t => t.bio_type == (int)BioType.FP);
         }
 
         [Fact]
@@ -97,6 +131,154 @@ namespace BelviFen.Tests.HR
                 Assert.Equal(ErrorCode.SAVESUCCEED, new EmployeeBLL().DeleteEmployee(stored));
                 Assert.Null(new EmployeeBLL().GetEmployeeByID(saved.id));
                 Assert.Equal(string.Empty, pin.Text);
+            }
+        }
+    
+        [Fact]
+        public void BatchUpdateMovesTheSelectedEmployees()
+        {
+            var sales = new Department { dept_code = 72, dept_name = "Sales72", company = new CompanyBLL().GetDefaultCompany() };
+            new BelviFen.DAL.HR.DepartmentDAL().Create(sales);
+            Employee a = NewEmployee("7201"), b = NewEmployee("7202");
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                m.LoadData(a);
+                string code = null;
+                bool ok = Answering(() => { string c; bool r = m.BatchUpdate(new List<object> { a, b }, out c); code = c; return r; },
+                    On<FrmBatchUpdateEmpInfo>(f =>
+                    {
+                        Get<CheckEdit>(f, "chkDepartment").Checked = true;
+                        ComboBoxEdit depts = Get<ComboBoxEdit>(f, "cmbDepartment");
+                        depts.SelectedIndex = depts.Properties.Items.Cast<Department>().ToList().FindIndex(d => d.id == sales.id);
+                        Press(f, "btnOK");
+                    }));
+                Assert.True(ok);
+                Assert.Equal("7201", code);
+            }
+            Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(a.id).department.id);
+            Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(b.id).department.id);
+        }
+
+        [Fact]
+        public void FingerprintsAndPasswordAreClearedOnTheZonesTerminals()
+        {
+            StandaloneTerminal device;
+            Zone zone;
+            BelviFen.Entities.Terminals.Terminal terminal = NewTerminal(73, "7301", out device, out zone);
+            Employee e = NewEmployee("7301", zone);
+            device.SetTemplate(new TemplateRecord { Pin = "7301", BioType = 1, No = 0, Data = "T0" });
+            new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 0, bio_type = 1, template_data = "T0", version = "10.0", valid_flag = 1 }, false);
+            FormPopupNotify popup = FormPopupNotify.Instance();
+            ListView log = Get<ListView>(popup, "listView1");
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                m.LoadData(e);
+                m.DeleteEmpExtendInfo(new List<object> { e }, (int)OperateType.DeleteFingerprint);
+                Assert.True(WaitFor(() => log.Items.Count > 0 && !device.Templates.Any(t => t.Pin == "7301")));
+                Assert.Empty(Fingerprints(e));
+
+                int lines = log.Items.Count;
+                m.DeleteEmpExtendInfo(new List<object> { e }, (int)OperateType.ClearPassword);
+                Assert.True(WaitFor(() => log.Items.Count > lines));
+                Assert.Equal(string.Empty, device.FindUser("7301").Password);
+            }
+            popup.Close();
+        }
+
+        [Fact]
+        public void FingerprintEnrolledAndDeletedOnATerminalAndOnTheSensor()
+        {
+            StandaloneTerminal device;
+            Zone zone;
+            BelviFen.Entities.Terminals.Terminal terminal = NewTerminal(74, "7401", out device, out zone);
+            Employee e = NewEmployee("7401", zone);
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                m.LoadData(e);
+
+                // On the terminal: connect, pick a finger, the employee presses it three times there.
+                ComboBoxEdit machines = Get<ComboBoxEdit>(m, "cmbMachines");
+                machines.SelectedIndex = machines.Properties.Items.Cast<BelviFen.Entities.Terminals.Terminal>().ToList().FindIndex(t => t.id == terminal.id);
+                Click(m, "btnConnect1");
+                Assert.True(Get<bool>(m, "Connected"));
+                Click(m, "picEdtFinger3");
+                for (int i = 0; i < 3; i++) device.PressFinger("FP-TERMINAL");
+                Application.DoEvents();
+                Assert.Equal("FP-TERMINAL", Fingerprints(e).Single(t => t.template_no == 3).template_data);
+                Answering(() => { Click(m, "picEdtFinger3"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
+                Assert.Empty(Fingerprints(e));
+                Assert.Empty(device.Templates.FindAll(t => t.Pin == "7401"));
+
+                // On the USB sensor.
+                Get<RadioGroup>(m, "rdgEquipmentType").SelectedIndex = 1;
+                Assert.True(Get<bool>(m, "SensorOK"));
+                Assert.False(Get<bool>(m, "Connected"));
+                Click(m, "picEdtFinger5");
+                for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-SENSOR");
+                Application.DoEvents();
+                Assert.Equal("FP-SENSOR", Fingerprints(e).Single(t => t.template_no == 5).template_data);
+                Answering(() => { Click(m, "picEdtFinger5"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
+                Assert.Empty(Fingerprints(e));
+            }
+        }
+
+        [Fact]
+        public void PasswordAndCardTemplatesInAndroidMode()
+        {
+            Employee e = NewEmployee("7501");
+            GlobaVaribles.IsAndroid = true;
+            try
+            {
+                using (MainForm main = new MainForm())
+                {
+                    EmployeeModule m = OpenEmployees(main);
+                    m.LoadData(e);
+                    Answering(() => { Click(m, "txtEmpPwd1"); return 0; },
+                        On<ModifyVerification>(f => { Get<TextEdit>(f, "txtInput").Text = "1234"; Get<TextEdit>(f, "txtConfirm").Text = "1234"; Press(f, "btnOK"); }),
+                        On<FrmInformation>(f => Press(f, "btnOK")));
+                    Answering(() => { Click(m, "txtEmpCardNo1"); return 0; },
+                        On<ModifyVerification>(f => { Get<TextEdit>(f, "txtInput").Text = "5566"; Press(f, "btnOK"); }),
+                        On<FrmInformation>(f => Press(f, "btnOK")));
+                    List<Template> templates = new TemplateBLL().GetEmployeeTemplate(e.id);
+                    Assert.Equal("1234", templates.Single(t => t.flag == (int)TemplateType.Password && t.template_index == 0).template_str);
+                    Assert.Equal("5566", templates.Single(t => t.flag == (int)TemplateType.Card && t.template_index == 0).template_str);
+                    Assert.Equal("******", Get<TextEdit>(m, "txtEmpPwd1").Text);
+                    Assert.Equal("5566", Get<TextEdit>(m, "txtEmpCardNo1").Text);
+
+                    Answering(() => { Click(m, "btnDeletePwd1"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
+                    Assert.DoesNotContain(new TemplateBLL().GetEmployeeTemplate(e.id), t => t.flag == (int)TemplateType.Password);
+                    Assert.Equal(string.Empty, Get<TextEdit>(m, "txtEmpPwd1").Text);
+                }
+            }
+            finally
+            {
+                GlobaVaribles.IsAndroid = false;
+            }
+        }
+
+        [Fact]
+        public void PhotoFromTheCameraIsSavedAndCleared()
+        {
+            Employee e = NewEmployee("7601");
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                m.LoadData(e);
+                PictureEdit photo = Get<PictureEdit>(m, "picEmpPhoto");
+                Assert.Null(photo.Image);
+                Answering(() => { Click(m, "btnCamera"); return 0; }, On<FormCapture>(f => { Press(f, "btnCapture"); Press(f, "btnOK"); }));
+                Assert.NotNull(photo.Image);
+                bool isNew;
+                Assert.NotNull(m.SaveData(out isNew));
+                Assert.NotEmpty(new EmployeeBLL().GetEmployeeByID(e.id).emp_photo);
+
+                Click(m, "btnEmpClearPhoto");
+                Assert.Null(photo.Image);
+                Assert.NotNull(m.SaveData(out isNew));
+                Assert.Null(new EmployeeBLL().GetEmployeeByID(e.id).emp_photo);
             }
         }
     }
