@@ -75,6 +75,11 @@ namespace BelviFen.Global.Utilities
         public static Tuple<bool, string> ExportExcelXls(DataTable table, string FilePath, ExcelConfig config, string password)
         {
             config = config ?? new ExcelConfig();
+            // NPOI writes .xls without encryption, so a password to open cannot be honoured.
+            if (!string.IsNullOrEmpty(password))
+            {
+                return new Tuple<bool, string>(false, Language.Language.GetLanguageRes().GetString("XlsPasswordNotSupported", "A password to open cannot be set on an .xls file here; export to .xlsx instead."));
+            }
             try
             {
                 NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
@@ -103,17 +108,9 @@ namespace BelviFen.Global.Utilities
                 {
                     File.Delete(FilePath);
                 }
-                NPOI.HSSF.Record.Crypto.Biff8EncryptionKey.CurrentUserPassword = string.IsNullOrEmpty(password) ? null : password;
-                try
+                using (FileStream fs = File.Create(FilePath))
                 {
-                    using (FileStream fs = File.Create(FilePath))
-                    {
-                        book.Write(fs);
-                    }
-                }
-                finally
-                {
-                    NPOI.HSSF.Record.Crypto.Biff8EncryptionKey.CurrentUserPassword = null;
+                    book.Write(fs);
                 }
                 return new Tuple<bool, string>(true, string.Empty);
             }
