@@ -226,6 +226,26 @@ namespace BelviFen.Tests.HR
         }
 
         [Fact]
+        public void EnrolDialogEnrolsOnTheSensor()
+        {
+            Employee e = NewEmployee("7701");
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                m.LoadData(e);
+                Answering(() => { Press(main, "btnFPEnroll"); return 0; }, On<FrmBase>(f =>
+                {
+                    FPEnroll enroll = f.Controls.OfType<FPEnroll>().Single();
+                    Get<RadioGroup>(enroll, "rdgEquipmentType").SelectedIndex = 1;
+                    Click(enroll, "picEdtFinger2");
+                    for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-DIALOG");
+                    f.Close();
+                }));
+            }
+            Assert.Equal("FP-DIALOG", Fingerprints(e).Single(t => t.template_no == 2).template_data);
+        }
+
+        [Fact]
         public void PasswordAndCardTemplatesInAndroidMode()
         {
             Employee e = NewEmployee("7501");

@@ -72,7 +72,8 @@ namespace DevExpress.XtraEditors
 
         protected virtual void ApplyProperties()
         {
-            if (properties.Appearance.BackColor != Color.Empty) inner.BackColor = properties.Appearance.BackColor;
+            // WinForms editors take no see-through background (FPEnroll's combos ask for Transparent).
+            if (properties.Appearance.BackColor != Color.Empty && properties.Appearance.BackColor.A == 255) inner.BackColor = properties.Appearance.BackColor;
             if (properties.Appearance.ForeColor != Color.Empty) inner.ForeColor = properties.Appearance.ForeColor;
             if (properties.Appearance.Font != null) inner.Font = properties.Appearance.Font;
         }
