@@ -208,6 +208,7 @@ namespace BelviFen.Tests.HR
                 for (int i = 0; i < 3; i++) device.PressFinger("FP-TERMINAL");
                 Application.DoEvents();
                 Assert.Equal("FP-TERMINAL", Fingerprints(e).Single(t => t.template_no == 3).template_data);
+                m.LoadData(e);  // reopened, the stored finger shows as enrolled, so a click deletes it
                 Answering(() => { Click(m, "picEdtFinger3"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Empty(Fingerprints(e));
                 Assert.Empty(device.Templates.FindAll(t => t.Pin == "7401"));
