@@ -30,6 +30,11 @@ namespace BelviFen.Tests.HR
             Get<Control>(m, name).Text = text;
         }
 
+        private static void Type(Control c, string text)
+        {
+            c.Text = text;
+        }
+
         private static Employee Save(EmployeeModule m, out bool isNew)
         {
             return (Employee)m.SaveData(out isNew);
@@ -109,12 +114,17 @@ namespace BelviFen.Tests.HR
                 Assert.NotNull(Get<ComboBoxEdit>(m, "cmbEmpDepartment").SelectedItem);
 
                 Type(m, "txtEmpLastName", "Smith");
+                var tabs = Get<DevExpress.XtraTab.XtraTabControl>(m, "tabEmployee");
+                tabs.SelectedTabPage = Get<DevExpress.XtraTab.XtraTabPage>(m, "tabPayDetails");
+                Type(Get<Control>(m, "payDetailModule1").Controls.Find("txtBankName", false).Single(), "Bank71");
                 Assert.NotNull(Save(m, out isNew));
                 Assert.False(isNew);
                 Employee stored = new EmployeeBLL().GetEmployeeByID(saved.id);
                 Assert.Equal("Smith", stored.emp_Name.emp_lastname);
                 Assert.Equal("555-0101", stored.emp_phone);
                 Assert.Equal("7101", stored.emp_pin);
+                Assert.Equal("Bank71", new BelviFen.BLL.Payroll.PayDetailBLL().GetPayDetailByEmp(saved.id).Single().bank_name);
+                tabs.SelectedTabPage = Get<DevExpress.XtraTab.XtraTabPage>(m, "tabGeneral");
 
                 // A new employee may not take the number of the one shown before.
                 m.DeleteData(true);
