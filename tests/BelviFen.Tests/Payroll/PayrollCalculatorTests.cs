@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using BelviFen.BLL.HR;
 using BelviFen.BLL.Payroll;
 using BelviFen.DAL.Base;
 using BelviFen.Entities.Attendance;
@@ -15,14 +17,35 @@ namespace BelviFen.Tests.Payroll
     /// The pay engine against PostgreSQL: attendance totals and settings feed the formulas, loans and
     /// other components; records are saved and replaced on recalculation.
     /// </summary>
+    [Collection("Database")]
     public class PayrollCalculatorTests
     {
         internal static readonly Random Rnd = new Random();
 
-        internal static Department NewDepartment(short mode, int code)
+        /// <summary>
+        /// The seed rows of an empty database (menus, default company), as the program loads them.
+        /// </summary>
+        internal static void Seed()
         {
-            Department d = new Department() { dept_code = code, dept_name = "PayDept" + code, dept_parentcode = 0 };
+            try
+            {
+                SeedData.LoadIfEmpty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
+            }
+            catch (Exception)
+            {
+                // Rows other tests made first keep the seed out.
+            }
+        }
+
+        internal static Department NewDepartment(short mode, int code, bool withSetting = true)
+        {
+            Seed();
+            Department d = new Department() { dept_code = code, dept_name = "PayDept" + code, dept_parentcode = 0, company = new CompanyBLL().GetDefaultCompany() };
             new BaseDAL<Department>().Create(d);
+            if (!withSetting)
+            {
+                return d;
+            }
             new BaseDAL<SalarySetting>().Create(new SalarySetting() { forDepartment = true, dCode = code, salaryMode = mode, m_StartFrom = 1, s_StartFrom_First = 1, s_StartFrom_Second = 16, wageHourRoundEnabled = true, wage_hour_from1 = 0, wage_hour_to1 = 0.4M, wage_hour_as1 = 0, wage_hour_from2 = 0.4M, wage_hour_to2 = 0.8M, wage_hour_as2 = 0.5M, wage_hour_from3 = 0.8M, wage_hour_to3 = 1, wage_hour_as3 = 1 });
             return d;
         }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BelviFen.BLL.Payroll;
+using BelviFen.DAL.System;
 using BelviFen.DAL.Base;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.HR;
@@ -14,6 +16,7 @@ using BelviFen.UI.PayAlgorithm;
 using BelviFen.UI.Payroll;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen.Tests.Payroll
 {
@@ -21,6 +24,7 @@ namespace BelviFen.Tests.Payroll
     /// The payroll screens driven as the main window hosts them: salary settings, formulas, and
     /// payroll records (calculate, modify and recalculate, delete).
     /// </summary>
+    [Collection("Database")]
     public class PayrollModuleTests
     {
         static T F<T>(object o, string name)
@@ -33,14 +37,23 @@ namespace BelviFen.Tests.Payroll
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        static Form Host(Control module)
+        /// <summary>
+        /// Opens the module of the menu row (seeded into an empty database) from the main window.
+        /// </summary>
+        static T Open<T>(MainForm main) where T : Control
         {
-            Form form = new Form() { Width = 1200, Height = 800 };
-            module.Dock = DockStyle.Fill;
-            form.Controls.Add(module);
-            form.Show();
+            PayrollCalculatorTests.Seed();
+            Menu menu = new MenuDAL().FindAll().FirstOrDefault(m => m.type != null && m.type.StartsWith(typeof(T).FullName + ","));
+            if (menu == null)
+            {
+                // Rows other tests made first kept the seed out: the row is added as the seed has it.
+                menu = new Menu() { MenuNo = "9" + typeof(T).Name, MenuFlag = typeof(T).Name, MenuName = typeof(T).Name, type = typeof(T).FullName + ", " + typeof(T).Assembly.GetName().Name, AllowOperator = "" };
+                new MenuDAL().Create(menu);
+            }
+            main.Show();
+            T module = (T)main.OpenModule(menu);
             Application.DoEvents();
-            return form;
+            return module;
         }
 
         /// <summary>
@@ -87,14 +100,13 @@ namespace BelviFen.Tests.Payroll
         public void SalarySettings_DepartmentThenEmployee_SavedReloadedAndInherited()
         {
             int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
-            Department d = new Department() { dept_code = code, dept_name = "SetDept" + code, dept_parentcode = 0 };
-            new BaseDAL<Department>().Create(d);
+            Department d = PayrollCalculatorTests.NewDepartment(0, code, false);
             Employee emp = PayrollCalculatorTests.NewEmployee(d, 1);
             new BaseDAL<Workcode>().Create(new Workcode() { wc_code = code, wc_name = "WC" + code });
 
-            SalarySettingModule module = new SalarySettingModule();
-            using (Form form = Host(module))
+            using (MainForm main = new MainForm())
             {
+                SalarySettingModule module = Open<SalarySettingModule>(main);
                 FieldInfo selectedObj = typeof(SalarySettingModule).GetField("selectedObj", BindingFlags.Instance | BindingFlags.NonPublic);
                 FieldInfo selectedModel = typeof(SalarySettingModule).GetField("selectedModel", BindingFlags.Instance | BindingFlags.NonPublic);
                 GridView codes = F<GridView>(module, "gridView2");
@@ -149,9 +161,9 @@ namespace BelviFen.Tests.Payroll
         public void Formula_AddEditDeleteWithConditions_RefusesBadExpression()
         {
             int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
-            FormulaModule module = new FormulaModule();
-            using (Form form = Host(module))
+            using (MainForm main = new MainForm())
             {
+                FormulaModule module = Open<FormulaModule>(main);
                 string name = "Formula" + code;
                 module.AppendNewData();
                 F<DevExpress.XtraEditors.TextEdit>(module, "txtName").Text = name;
@@ -200,9 +212,9 @@ namespace BelviFen.Tests.Payroll
             OtherComponents oc = new OtherComponents() { employee = emp, Name = "Meal", Amount = 20, PaymentType = 0, Enabled = true, Mode = 0, Times = 1, EarnFrom = 1, EffectiveDate = new DateTime(2026, 1, 1), CreateDate = DateTime.Now };
             new BaseDAL<OtherComponents>().Create(oc);
 
-            PayrollRecordsModule module = new PayrollRecordsModule();
-            using (Form form = Host(module))
+            using (MainForm main = new MainForm())
             {
+                PayrollRecordsModule module = Open<PayrollRecordsModule>(main);
                 // Monthly is the group shown first; pick the employee and January 2026.
                 GridView emps = F<GridView>(module, "gViewEmps");
                 Assert.True(SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin) >= 0);
