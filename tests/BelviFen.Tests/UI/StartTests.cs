@@ -1,0 +1,109 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BelviFen.DAL.System;
+using Npgsql;
+using Xunit;
+using Menu = BelviFen.Entities.System.Menu;
+
+namespace BelviFen.Tests.UI
+{
+    /// <summary>The main program's start and its window.</summary>
+    public class StartTests
+    {
+        private const string Server = "Server=127.0.0.1;Port=54329;User Id=postgres;Password=postgres;";
+
+        /// <summary>
+        /// BelviFen.exe, started on an empty database, builds the schema, loads the seed rows and
+        /// keeps running with its window.
+        /// </summary>
+        [Fact]
+        public void ProgramBuildsItsSchemaInAnEmptyDatabaseAndRuns()
+        {
+            string db = "belvifen_start";
+            Sql(Server + "Database=postgres", "DROP DATABASE IF EXISTS " + db + " WITH (FORCE)");
+            Sql(Server + "Database=postgres", "CREATE DATABASE " + db);
+            string dir = CopyProgram();
+            string config = Path.Combine(dir, "BelviFen.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("Database=belvifen;", "Database=" + db + ";"));
+            var start = new ProcessStartInfo("mono", "BelviFen.exe") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process program = Process.Start(start))
+            {
+                try
+                {
+                    long menus = 0;
+                    for (int i = 0; i < 120 && menus == 0 && !program.HasExited; i++)
+                    {
+                        Thread.Sleep(1000);
+                        try { menus = (long)Sql(Server + "Database=" + db, "SELECT count(*) FROM sys_menu"); }
+                        catch (PostgresException) { }
+                    }
+                    Assert.True(menus > 0, program.HasExited ? program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd() : "running");
+                    Thread.Sleep(3000);
+                    Assert.False(program.HasExited);
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                    program.WaitForExit(5000);
+                    try { Directory.Delete(dir, true); } catch (IOException) { }
+                }
+            }
+        }
+
+        private static object Sql(string connection, string sql)
+        {
+            using (var conn = new NpgsqlConnection(connection))
+            {
+                conn.Open();
+                using (var cmd = new NpgsqlCommand(sql, conn)) return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>Copies the built program (012_BelviFen/bin/Debug) to a folder of its own.</summary>
+        private static string CopyProgram()
+        {
+            DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(root.FullName, "012_BelviFen"))) root = root.Parent;
+            string from = Path.Combine(root.FullName, "012_BelviFen", "bin", "Debug");
+            string to = Path.Combine(Path.GetTempPath(), "belvifen-start-" + Guid.NewGuid().ToString("N"));
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string target = Path.Combine(to, file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(file, target);
+            }
+            return to;
+        }
+    }
+
+    /// <summary>
+    /// The main window lists the sys_menu rows; a menu row's module (here the Calculate row of the
+    /// seed data) opens inside it the way choosing the row opens it.
+    /// </summary>
+    [Collection("Database")]
+    public class MainFormTests
+    {
+        [Fact]
+        public void MenuRowsAreListedAndARowsModuleOpens()
+        {
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                ListBox list = Ui.Field<ListBox>(main, "listMenu");
+                Assert.Equal(new MenuDAL().FindAll().Count, list.Items.Count);
+
+                var menu = new Menu { id = -19, MenuFlag = "Calculate", type = "BelviFen.UI.AttAlgorithm.CalculateModule, BelviFen.UI.AttAlgorithm" };
+                main.OpenModule(menu);
+
+                Panel host = Ui.Field<Panel>(main, "panModule");
+                Assert.Equal(Type.GetType(menu.type), host.Controls.Cast<Control>().Single().GetType());
+                Assert.Same(menu, Menu.CurrentMenu);
+            }
+        }
+    }
+}
