@@ -170,6 +170,9 @@ namespace BelviFen.Tests.Payroll
                 F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "[" + code + "]*2";
                 F<CheckBox>(module, "chkBoxValidWhen").Checked = true;
                 F<UCConditions>(module, "ucConditions").SetExpressions(new List<ExpressionLogical>() { new ExpressionLogical() { LeftCondition1 = Enum_ExpressionContions.And, LeftCondition2 = Enum_ExpressionContions.None, ExpressionLeft = "[" + code + "]", MidCondition = Enum_ExpressionContions.GreaterThen, ExpressionRight = "1" } });
+                // The formula dialog opens with the variables and is closed unchanged.
+                ClosingModals(() => Call(module, "btnCalc_Click", null, EventArgs.Empty));
+                Assert.Equal("[" + code + "]*2", F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text);
                 bool isNew = false;
                 object saved = null;
                 ClosingModals(() => saved = module.SaveData(out isNew));
@@ -232,6 +235,8 @@ namespace BelviFen.Tests.Payroll
                 PayrollRecord record = F<List<PayrollRecord>>(module, "bindData").Single(r => r.ePin == emp.emp_pin);
                 using (FrmModifyPayRecord modify = new FrmModifyPayRecord(record))
                 {
+                    modify.Show();
+                    Application.DoEvents();
                     F<List<OtherComponent>>(modify, "otherEarnings").Add(new OtherComponent() { otherType = "Bonus", otherAmount = 30, otherSaveType = OtherSaveType.Temporary, EarnFrom = 1 });
                     Call(modify, "btnCalaulateAndSave_Click", null, EventArgs.Empty);
                 }
