@@ -63,7 +63,6 @@ insert into checkinout values (1, '2026-03-02 08:01:00', 'I', 1, 0, 'VF5SN1'), (
         [Fact]
         public void EmployeesDepartmentsTerminalsAndPunchesAreMergedOnce()
         {
-            new DatabaseFixture();
             MakeSource();
             string error = null;
             bool finished = false;
