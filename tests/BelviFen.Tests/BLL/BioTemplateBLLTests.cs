@@ -14,6 +14,11 @@ namespace BelviFen.Tests.BLL
     [Collection("Database")]
     public class BioTemplateBLLTests
     {
+        public BioTemplateBLLTests()
+        {
+            BllTestData.Seed();
+        }
+
         [Fact]
         public void TemplateWritesQueueWdmsCommands()
         {
@@ -28,7 +33,7 @@ namespace BelviFen.Tests.BLL
             Assert.Equal(ErrorCode.SAVESUCCEED, bll.CreateNewTemplate(new BioTemplate { employee = emp, bio_type = 1, version = "10", template_no = 4, template_data = "QUJF" }, false));
             Assert.Equal(ErrorCode.SAVESUCCEED, bll.DeleteTemplate(fp));
 
-            var added = queue.FindAll().Skip(before).Select(q => q.Content).ToList();
+            var added = queue.FindAll().OrderBy(q => q.id).Skip(before).Select(q => q.Content).ToList();
             Assert.Equal(2, added.Count);
             Assert.StartsWith("template add PIN=B401\tFID=3\tSize=4\tTMP=QUJD", added[0]);
             Assert.StartsWith("template delete PIN=B401\tFID=3", added[1]);

@@ -9,6 +9,11 @@ namespace BelviFen.Tests.BLL
     [Collection("Database")]
     public class DeletedEmployeeBLLTests
     {
+        public DeletedEmployeeBLLTests()
+        {
+            BllTestData.Seed();
+        }
+
         [Fact]
         public void LeavingAZoneQueuesThePinForEachOfItsTerminals()
         {

@@ -11,6 +11,11 @@ namespace BelviFen.Tests.BLL
     [Collection("Database")]
     public class EmployeeBLLTests
     {
+        public EmployeeBLLTests()
+        {
+            BllTestData.Seed();
+        }
+
         private static Employee NewEmployee(string pin, string card, params Zone[] zones)
         {
             return new Employee

@@ -13,13 +13,18 @@ namespace BelviFen.Tests.BLL
     [Collection("Database")]
     public class PayrollBLLTests
     {
+        public PayrollBLLTests()
+        {
+            BllTestData.Seed();
+        }
+
         [Fact]
         public void FormulaIsSavedReadAndDeleted()
         {
             var bll = new FormulaBLL();
-            var formula = new Formula { Name = "Bonus", Code = 501, Enabled = true };
+            var formula = new Formula { Name = "Bonus-T501", Code = 950501, Enabled = true };
             Assert.Equal(ErrorCode.SAVESUCCEED, bll.CreateFormula(formula));
-            Assert.Equal(501, bll.GetFormulaByName("Bonus").Code);
+            Assert.Equal(950501, bll.GetFormulaByName("Bonus-T501").Code);
             Assert.False(bll.IsUsed(formula.Id));
             Assert.Equal(ErrorCode.SAVESUCCEED, bll.DeleteFormula(formula));
             Assert.Equal(ErrorCode.DataNotExist, bll.DeleteFormula(formula));
