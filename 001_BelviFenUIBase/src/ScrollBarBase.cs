@@ -19,6 +19,5 @@ namespace BelviFen.UI.Base
         public int Minimum { get { return _minimum; } set { _minimum = value; Invalidate(); } }
         public int LargeRollingChange { get; set; }
         public int SmallRollingChange { get; set; }
-        public Color ThumbColor { get { return _thumbColor; } set { _thumbColor = value; Invalidate(); } }
     }
 }
