@@ -139,7 +139,7 @@ namespace BelviFen.Tests.ImportExport
                 wizard = new ExportWizard(new PunchesBLL().GetEmployeesPunches(emp.id.ToString(), new DateTime(2026, 12, 2), new DateTime(2026, 12, 3)));
             }
             string file = Path.Combine(dir, "export." + ext);
-            string done = null;
+            string done = null, seen = "";
             using (wizard)
             {
                 Ui.WhileOpen<ExportWizard, DialogResult>(() => wizard.ShowDialog(), w =>
@@ -147,7 +147,7 @@ namespace BelviFen.Tests.ImportExport
                     Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
-                    next.PerformClick();
+                    Press(next);
                     // Finish: the format's option dialog (open password) and then the message.
                     Timer timer = new Timer { Interval = 100 };
                     timer.Tick += (s, e) =>
@@ -155,6 +155,7 @@ namespace BelviFen.Tests.ImportExport
                         Form option = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f is FormExportOptionXlsBase || f is FormExportOptionPdf));
                         if (option != null)
                         {
+                            seen += option.GetType().Name + ";";
                             option.Controls.Find("txtBoxOpenPassword", true).Single().Text = password;
                             Ui.Click(option, "btnOK");
                         }
@@ -166,13 +167,13 @@ namespace BelviFen.Tests.ImportExport
                         }
                     };
                     timer.Start();
-                    try { next.PerformClick(); }
+                    try { Press(next); }
                     finally { timer.Dispose(); }
                     if (w.Visible) w.Close();
                 });
             }
 
-            Assert.True(File.Exists(file), done);
+            Assert.True(File.Exists(file), done + " / " + seen);
             Assert.Contains(emp.emp_pin, ReadBack(file, password));
         }
 
@@ -189,14 +190,21 @@ namespace BelviFen.Tests.ImportExport
                     Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "ImportWizardControl"), "btnNext");
-                    next.PerformClick();
+                    Press(next);
                     Ui.Field<Button>(w, "btnAutoFill").PerformClick();
-                    Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; },
+                    Ui.WhileOpen<FrmInformation, bool>(() => { Press(next); return true; },
                         f => { error = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });
                     if (w.Visible) w.Close();
                 });
             }
             return error;
+        }
+
+        /// <summary>Clicks a wizard button once the form is shown and the button enabled.</summary>
+        private static void Press(Button button)
+        {
+            Assert.True(Ui.WaitFor(() => button.Enabled && button.CanSelect, 5), button.Text + " not enabled");
+            button.PerformClick();
         }
 
         private static void WriteFile(string file, string[][] rows)
