@@ -8,8 +8,10 @@ using BelviFen.BLL.Terminal;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.Global.Utilities;
+using BelviFen.Log;
 using BelviFen.SDKFactory.SDKS;
 using BelviFen.UI.Base;
+using BelviFen.UI.Terminal.AttPhotoManage;
 using DevExpress.XtraEditors;
 
 namespace BelviFen.UI.Terminal
@@ -42,6 +44,8 @@ namespace BelviFen.UI.Terminal
         private string failed_str = string.Empty;
         private string ACGroupName = string.Empty;
         private string UnLockCombName = string.Empty;
+        /// <summary>Whether the photo download listens to the dashboard (once per program).</summary>
+        private static bool downloadingPhotos;
         #endregion
 
         public TerminalModule()
@@ -64,6 +68,36 @@ namespace BelviFen.UI.Terminal
             }
             cmbTerminalZone.Properties.Items.AddRange(new ZoneBLL().GetZoneTerminalList().ToArray());
             CleanTextEditValue();
+            if (!downloadingPhotos)
+            {
+                downloadingPhotos = true;
+                ObserverMidModule.OnMessage += DownloadAttPhotos;
+            }
+        }
+
+        /// <summary>
+        /// The dashboard's photo download (it sends the terminal through ObserverMidModule): the
+        /// terminal's attendance photos are saved encrypted under AttPhotoDirectory, by serial number.
+        /// </summary>
+        private static void DownloadAttPhotos(object sender, object message)
+        {
+            BelviFen.Entities.Terminals.Terminal ter = message as BelviFen.Entities.Terminals.Terminal;
+            if (ter == null)
+            {
+                return;
+            }
+            BelviFen.Language.ResourcesManagement res = BelviFen.Language.Language.GetLanguageRes();
+            DownloadAttPhotoes download = new DownloadAttPhotoes
+            {
+                terminalList = new List<BelviFen.Entities.Terminals.Terminal> { ter },
+                start = "2000-01-01 00:00:00",
+                end = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
+                deviceIsWorking = res.GetString("DeviceIsWorking", "'{0}' is communication,please wait a moment..."),
+                reachedMaxConnection = res.GetString("reachedMaxConnection", "Can not connect to '{0}',over the max connection of the machin"),
+                unSupportedPlatform = res.GetString("UnSupportedPlatform", "UnSupported Platform")
+            };
+            download.OnError += msg => LogHelper.Error(msg, null);
+            new System.Threading.Thread(download.BeginDownload) { IsBackground = true }.Start();
         }
 
         private void TerminalModule_Load(object sender, EventArgs e)

@@ -1,0 +1,55 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using BelviFen.Entities.Terminals;
+using BelviFen.Global.Core;
+using BelviFen.Global.Utilities;
+using TerminalDevice;
+using Xunit;
+using static BelviFen.Tests.HR.HrUi;
+using static BelviFen.Tests.TerminalUI.TerminalUi;
+
+namespace BelviFen.Tests.TerminalUI
+{
+    /// <summary>The dashboard's photo download, which the terminal screens serve.</summary>
+    [Collection("Database")]
+    public class DownloadPhotoTests
+    {
+        [Fact]
+        public void PhotosAreStoredEncryptedAndShowAgain()
+        {
+            Device("127.0.0.86", "TUI-86");
+            StandaloneTerminal device;
+            Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.86", "TUI-86", out device);
+            byte[] jpeg;
+            using (Bitmap bitmap = new Bitmap(16, 12))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bitmap.SetPixel(3, 4, Color.Red);
+                bitmap.Save(ms, ImageFormat.Jpeg);
+                jpeg = ms.ToArray();
+            }
+            device.Photos["20260105083000-8601"] = jpeg;
+            string path = GlobaVaribles.AttPhotoDirectory + "\\TUI-86\\20260105083000-8601.jpg";
+            if (File.Exists(path)) File.Delete(path);
+
+            using (MainForm main = new MainForm())
+            {
+                OpenTerminals(main);
+                // What the dashboard's card does for "Download photos".
+                ObserverMidModule.SendMessage(null, ter);
+                Assert.True(WaitFor(() => File.Exists(path)));
+            }
+
+            byte[] stored = global::Utils.ImageHelper.GetImageDataFromPath(path);
+            Assert.NotEqual(jpeg, stored);
+            byte[] shown = global::Utils.ImageHelper.GetDecryptImageAsJpeg(stored);
+            Assert.Equal(jpeg, shown);
+            using (Image image = Image.FromStream(new MemoryStream(shown)))
+            {
+                Assert.Equal(16, image.Width);
+            }
+        }
+    }
+}
