@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BelviFen.DAL.Base;
 using BelviFen.Log;
 using BelviFen.UI.Base;
+using BelviFen.WDMSControler;
 
 namespace BelviFen
 {
@@ -21,6 +22,9 @@ namespace BelviFen
             {
                 NHibernateDaoHelper.TryConnect();
                 SeedData.LoadIfEmpty(Path.Combine(Application.StartupPath, "Data"));
+                // WDMS sync starts with the program; Start does nothing unless the WDMSAutoSync setting asks for it.
+                WDMSMain.WDMSFunInstance = new WDMSFunction();
+                WDMSMain.Start();
             }
             catch (Exception ex)
             {

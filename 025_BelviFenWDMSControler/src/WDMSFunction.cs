@@ -93,7 +93,7 @@ namespace BelviFen.WDMSControler
         /// </summary>
         public WDMSFunction()
         {
-            settings = AppSettingHelper.GetWDMSSettings();
+            WDMSSettings = AppSettingHelper.GetWDMSSettings();
             try
             {
                 upk = Getupk();
@@ -1168,7 +1168,7 @@ namespace BelviFen.WDMSControler
                 emp_hiredate = new DateTime(1970, 1, 1),
                 emp_active = 1,
                 department = dept,
-                emp_operationmode = Convert.ToInt32(OperationMode.CheckInCheckOut),
+                emp_operationmode = Convert.ToInt32(OperationMode.Salary),
                 zoneList = new List<Zone>() { defaultZone }
             };
 
