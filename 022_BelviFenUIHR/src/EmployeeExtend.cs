@@ -56,6 +56,9 @@ namespace BelviFen.UI.HR
                     // and get no report line.
                     if (terminalEntity.IsTCPIPConnection == false) continue;
                     StandaloneSDK sdk = GetSDK.CreatSDK(terminalEntity) as StandaloneSDK;
+                    // Terminals of other kinds in the zone (access panels, Android devices) have no
+                    // standalone driver and are skipped like the non-TCP ones.
+                    if (sdk == null) continue;
                     // A result of zero or less counts as a failed connection; the terminal is
                     // reported as failed and nothing is deleted on it.
                     if (sdk.Connect(false, true) <= 0)
@@ -97,6 +100,7 @@ namespace BelviFen.UI.HR
                 {
                     if (terminalEntity.IsTCPIPConnection == false) continue;
                     StandaloneSDK sdk = GetSDK.CreatSDK(terminalEntity) as StandaloneSDK;
+                    if (sdk == null) continue;
 
                     if (sdk.Connect(false, true) <= 0)
                     {
@@ -134,6 +138,7 @@ namespace BelviFen.UI.HR
                 {
                     if (terminalEntity.IsTCPIPConnection == false) continue;
                     StandaloneSDK sdk = GetSDK.CreatSDK(terminalEntity) as StandaloneSDK;
+                    if (sdk == null) continue;
 
                     if (sdk.Connect(false, true) <= 0)
                     {
@@ -170,6 +175,7 @@ namespace BelviFen.UI.HR
                 {
                     if (terminalEntity.IsTCPIPConnection == false) continue;
                     StandaloneSDK sdk = GetSDK.CreatSDK(terminalEntity) as StandaloneSDK;
+                    if (sdk == null) continue;
                     if (sdk.Connect(false, true) <= 0)
                     {
                         PopupMsg(string.Format(connectTerminalFailed, terminalEntity.terminal_tcpip), terminalEntity.id, false);

@@ -53,10 +53,19 @@ namespace BelviFen.Tests.HR
         }
 
         /// <summary>A zone with a terminal stand-in at 127.0.0.1 (category 1, TCP/IP) that knows the employee's pin.</summary>
-        private static BelviFen.Entities.Terminals.Terminal NewTerminal(int code, string pin, out StandaloneTerminal device, out Zone zone)
+        private static BelviFen.Entities.Terminals.Terminal NewTerminal(int code, string pin, out StandaloneTerminal device, out Zone zone, bool panelFirst = false)
         {
             zone = new Zone { zone_code = code, zoneName = "HR" + code };
             new ZoneDAL().Create(zone);
+            if (panelFirst)
+            {
+                // An access panel (category 2) in the same zone, listed before the terminal.
+                new TerminalDAL().Create(new BelviFen.Entities.Terminals.Terminal
+                {
+                    terminal_name = "Panel" + code, terminal_sns = "PNSN" + code, terminal_tcpip = "127.0.0.1", terminal_port = 4370,
+                    terminal_category = 2, connection_model = 0, terminal_status = 1, terminal_connectpwd = "", zoneList = new List<Zone> { zone }
+                });
+            }
             device = StandaloneTerminal.Add("127.0.0.1", "HRSN" + code);
             device.SetUser(new UserRecord { Pin = pin, Name = "Emp." + pin, Password = "123" });
             var t = new BelviFen.Entities.Terminals.Terminal
@@ -175,7 +184,7 @@ namespace BelviFen.Tests.HR
         {
             StandaloneTerminal device;
             Zone zone;
-            BelviFen.Entities.Terminals.Terminal terminal = NewTerminal(73, "7301", out device, out zone);
+            NewTerminal(73, "7301", out device, out zone, true);
             Employee e = NewEmployee("7301", zone);
             device.SetTemplate(new TemplateRecord { Pin = "7301", BioType = 1, No = 0, Data = "T0" });
             new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 0, bio_type = 1, template_data = "T0", version = "10.0", valid_flag = 1 }, false);
