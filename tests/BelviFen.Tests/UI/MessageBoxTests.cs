@@ -4,7 +4,9 @@ using Xunit;
 
 namespace BelviFen.Tests.UI
 {
-    /// <summary>XtraMessageBoxHelper's dialogs show their text and give back the answer.</summary>
+    /// <summary>XtraMessageBoxHelper's dialogs show their text and give back the answer (in the Database
+    /// collection, as the other tests that open windows, so that no two run at once).</summary>
+    [Collection("Database")]
     public class MessageBoxTests
     {
         [Fact]

@@ -6,6 +6,7 @@ using Xunit;
 namespace BelviFen.Tests.UI
 {
     /// <summary>The activity log window collects items and shows them on its next tick.</summary>
+    [Collection("Database")]
     public class PopupNotifyTests
     {
         [Fact]
