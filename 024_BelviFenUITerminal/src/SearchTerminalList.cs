@@ -51,3 +51,16 @@ namespace BelviFen.UI.Terminal
         }
     }
 }
+
+namespace BelviFen.UI.Terminal
+{
+    /// <summary>The LAN search of the terminal screen: the standalone terminals that answer.</summary>
+    public class TerminalSearch : BelviFen.UI.Interfaces.ISearchTerminal
+    {
+        public List<object> SearchTerminal(out BelviFen.Global.Core.ST_ErrorCode errorCode)
+        {
+            errorCode = BelviFen.Global.Core.ST_ErrorCode.Correct;
+            return BelviFen.SDKFactory.SDKS.StandaloneSDK.SearchTerminals().ConvertAll(t => (object)t);
+        }
+    }
+}

@@ -75,6 +75,12 @@ namespace BelviFen.UI.Terminal
             }
         }
 
+        /// <summary>Searches the LAN and adds the terminals picked (SearchTerminal).</summary>
+        private void btnSearchTerminal_Click(object sender, EventArgs e)
+        {
+            SearchTerminal(new TerminalSearch());
+        }
+
         /// <summary>
         /// The dashboard's photo download (it sends the terminal through ObserverMidModule): the
         /// terminal's attendance photos are saved encrypted under AttPhotoDirectory, by serial number.

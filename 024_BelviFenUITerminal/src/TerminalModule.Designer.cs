@@ -31,6 +31,7 @@ namespace BelviFen.UI.Terminal
             this.cmbTerminalCategory = new DevExpress.XtraEditors.ComboBoxEdit();
             this.lblTerminalStatus = new DevExpress.XtraEditors.LabelControl();
             this.rdgTerminalStatus = new DevExpress.XtraEditors.RadioGroup();
+            this.btnSearchTerminal = new BelviFen.UI.Terminal.SimpleButton2();
             this.grpConnectionInfo = new DevExpress.XtraEditors.GroupControl();
             this.lblConnectionModel = new DevExpress.XtraEditors.LabelControl();
             this.rdgConnectionModel = new DevExpress.XtraEditors.RadioGroup();
@@ -249,6 +250,7 @@ namespace BelviFen.UI.Terminal
             this.tsGeneral.Controls.Add(this.cmbTerminalCategory);
             this.tsGeneral.Controls.Add(this.lblTerminalStatus);
             this.tsGeneral.Controls.Add(this.rdgTerminalStatus);
+            this.tsGeneral.Controls.Add(this.btnSearchTerminal);
             this.tsGeneral.Controls.Add(this.grpConnectionInfo);
             this.tsGeneral.Controls.Add(this.grpTerminalInfo);
             this.tsGeneral.Name = "tsGeneral";
@@ -405,6 +407,15 @@ namespace BelviFen.UI.Terminal
             this.rdgTerminalStatus.Size = new System.Drawing.Size(180, 24);
             this.rdgTerminalStatus.TabIndex = 5;
             // 
+            // btnSearchTerminal
+            // 
+            this.btnSearchTerminal.Location = new System.Drawing.Point(594, 40);
+            this.btnSearchTerminal.Name = "btnSearchTerminal";
+            this.btnSearchTerminal.Click += new System.EventHandler(this.btnSearchTerminal_Click);
+            this.btnSearchTerminal.Size = new System.Drawing.Size(150, 26);
+            this.btnSearchTerminal.TabIndex = 6;
+            this.btnSearchTerminal.Text = "Search terminal";
+            // 
             // grpConnectionInfo
             // 
             this.grpConnectionInfo.Controls.Add(this.lblConnectionModel);
@@ -428,7 +439,7 @@ namespace BelviFen.UI.Terminal
             this.grpConnectionInfo.Location = new System.Drawing.Point(6, 72);
             this.grpConnectionInfo.Name = "grpConnectionInfo";
             this.grpConnectionInfo.Size = new System.Drawing.Size(740, 190);
-            this.grpConnectionInfo.TabIndex = 6;
+            this.grpConnectionInfo.TabIndex = 7;
             this.grpConnectionInfo.Text = "Connection";
             // 
             // lblConnectionModel
@@ -608,7 +619,7 @@ namespace BelviFen.UI.Terminal
             this.grpTerminalInfo.Location = new System.Drawing.Point(6, 268);
             this.grpTerminalInfo.Name = "grpTerminalInfo";
             this.grpTerminalInfo.Size = new System.Drawing.Size(740, 190);
-            this.grpTerminalInfo.TabIndex = 7;
+            this.grpTerminalInfo.TabIndex = 8;
             this.grpTerminalInfo.Text = "Terminal information";
             // 
             // btnTestConnect
@@ -1593,6 +1604,7 @@ namespace BelviFen.UI.Terminal
         private DevExpress.XtraEditors.ComboBoxEdit cmbTerminalCategory;
         private DevExpress.XtraEditors.LabelControl lblTerminalStatus;
         private DevExpress.XtraEditors.RadioGroup rdgTerminalStatus;
+        private BelviFen.UI.Terminal.SimpleButton2 btnSearchTerminal;
         private DevExpress.XtraEditors.GroupControl grpConnectionInfo;
         private DevExpress.XtraEditors.LabelControl lblConnectionModel;
         private DevExpress.XtraEditors.RadioGroup rdgConnectionModel;

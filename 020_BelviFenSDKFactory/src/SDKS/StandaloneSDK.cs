@@ -36,6 +36,16 @@ namespace BelviFen.SDKFactory.SDKS
             port = terminal.IsTCPIPConnection ? terminal.terminal_port : 0;
         }
 
+        /// <summary>The standalone terminals that answer a search of the LAN, as new TCP/IP terminals.</summary>
+        public static List<Terminal> SearchTerminals()
+        {
+            return StandaloneTerminal.Search().Select(t => new Terminal
+            {
+                terminal_tcpip = t.Address, terminal_port = t.Port, terminal_sns = t.SerialNumber,
+                terminal_category = (int)TerminalCategory.Linux, terminal_status = 1, policy = 1
+            }).ToList();
+        }
+
         public override ConnectResult Connect(bool _registEvent = false, bool _checkSN = true)
         {
             if (disposedValue)

@@ -59,6 +59,12 @@ namespace TerminalDevice
             return t;
         }
 
+        /// <summary>The terminals that answer a search of the LAN: those switched on.</summary>
+        public static List<StandaloneTerminal> Search()
+        {
+            lock (devices) return devices.Values.Where(t => t.Online).ToList();
+        }
+
         public static void Remove(string address)
         {
             lock (devices) devices.Remove(address);
