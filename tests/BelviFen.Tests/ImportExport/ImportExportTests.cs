@@ -35,6 +35,12 @@ namespace BelviFen.Tests.ImportExport
         public ImportExportTests()
         {
             SeedData.LoadIfEmpty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
+            // Departments the import creates belong to the default company (other tests may have
+            // filled sys_menu before the seed rows came in).
+            if (new CompanyBLL().GetDefaultCompany() == null)
+            {
+                new CompanyDAL().Create(new Company { cmp_code = "1", cmp_name = "Company" });
+            }
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
             // The wizards read and rewrite CustomField.xml in the working directory.
@@ -167,6 +173,7 @@ namespace BelviFen.Tests.ImportExport
                         }
                     };
                     timer.Start();
+                    seen += Ui.Field<WizardControl>(w, "wizardControl1").SelectedPageIndex + " " + Menu.CurrentMenu.MenuFlag + ";";
                     try { Press(next); }
                     finally { timer.Dispose(); }
                     if (w.Visible) w.Close();
