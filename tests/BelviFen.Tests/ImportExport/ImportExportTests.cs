@@ -150,6 +150,8 @@ namespace BelviFen.Tests.ImportExport
             {
                 Ui.WhileOpen<ExportWizard, DialogResult>(() => wizard.ShowDialog(), w =>
                 {
+                    // Load (which hides the department page for these menus) may come after the form shows.
+                    Assert.True(Ui.WaitFor(() => !Ui.Field<WizardPage>(w, "wizardPage2").Visible, 5));
                     Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
@@ -194,6 +196,7 @@ namespace BelviFen.Tests.ImportExport
                 Menu menu = new MenuDAL().FindAll().First(m => m.MenuFlag == menuFlag && m.type.StartsWith("BelviFen.LorriNo.ImportWizard"));
                 Ui.WhileOpen<ImportWizard, Control>(() => main.OpenModule(menu), w =>
                 {
+                    Assert.True(Ui.WaitFor(() => Ui.Field<List<ImportFields>>(w, "importFields").Count > 0, 5));
                     Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "ImportWizardControl"), "btnNext");
