@@ -138,7 +138,7 @@ namespace BelviFen.Tests.Attendance
         [Fact]
         public void ScheduleMergesDepartmentTemporaryAndSmartShifts()
         {
-            var dept = new Department { dept_code = 77, dept_parentcode = 77, dept_name = "D77" };
+            var dept = new Department { dept_code = 77, dept_parentcode = 77, dept_name = "D77", company = new CompanyBLL().GetDefaultCompany() };
             new DepartmentDAL().Create(dept);
             Shift shift = NewShift("D77");
             new DepartmentShiftDAL().Create(new DepartmentShift { department = dept, shift = shift, startDate = Mon, NoEndDate = true });
