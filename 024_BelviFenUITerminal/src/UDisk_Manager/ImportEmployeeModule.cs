@@ -31,6 +31,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
         {
             InitializeComponent();
             this.udisk = new BelviFen.BLL.Terminal.UDisk();
+            ObserverMidModule.OnMessage += UDiskMessage;
         }
         public List<DiskFileInfo> DiskFileList
         {

@@ -74,7 +74,8 @@ namespace DevExpress.Utils
         /// <summary>Sets the set colours and font on a control.</summary>
         public void ApplyTo(Control c)
         {
-            if (backColor != Color.Empty) c.BackColor = backColor;
+            // Controls that take no see-through background (buttons, split containers) keep theirs.
+            try { if (backColor != Color.Empty) c.BackColor = backColor; } catch (ArgumentException) { }
             if (foreColor != Color.Empty) c.ForeColor = foreColor;
             if (font != null) c.Font = font;
         }
