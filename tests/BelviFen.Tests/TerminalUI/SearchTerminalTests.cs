@@ -37,7 +37,7 @@ namespace BelviFen.Tests.TerminalUI
                     CheckedListBox list = (CheckedListBox)f.Controls.Find("lstTerminals", true).Single();
                     for (int i = 0; i < list.Items.Count; i++)
                     {
-                        list.SetItemChecked(i, ((Terminal)list.Items[i]).terminal_tcpip.StartsWith("127.0.0.8"));
+                        list.SetItemChecked(i, ((Terminal)list.Items[i]).terminal_tcpip == "127.0.0.87" || ((Terminal)list.Items[i]).terminal_tcpip == "127.0.0.88");
                     }
                     Press(f, "btnOK");
                 }),
