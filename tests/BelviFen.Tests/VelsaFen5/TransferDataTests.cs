@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using BelviFen.DAL.Base;
 using BelviFen.Entities.HR;
@@ -53,7 +54,7 @@ create table actimezones (timezoneid int, name text);
 create table acgroup (groupid int, name text);
 create table acunlockcomb (unlockcombid int, name text);
 create table useracprivilege (userid int, deviceid int);
-insert into departments values (1, 'Head Office', 0, 0), (2, 'VF5 Sales', 1, 0);
+insert into departments values (2, 'VF5 Sales', 1, 0);
 insert into userinfo (userid, badgenumber, name, gender, hiredday, defaultdeptid) values
   (1, 'VF5001', 'Ada', 'F', '2020-01-02', 2), (2, 'VF5002', 'Ben', 'M', null, 1);
 insert into machines values (1, 'VF5 Door', 1, '127.0.0.51', 'VF5SN1', 7, 4370, '', true);
@@ -63,6 +64,7 @@ insert into checkinout values (1, '2026-03-02 08:01:00', 'I', 1, 0, 'VF5SN1'), (
         [Fact]
         public void EmployeesDepartmentsTerminalsAndPunchesAreMergedOnce()
         {
+            BelviFen.SeedData.LoadIfEmpty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
             MakeSource();
             string error = null;
             bool finished = false;

@@ -55,6 +55,7 @@ namespace BelviFen.Tests.WDMS
         [Fact]
         public void QueueWaitsForTheServerThenCommandsAreAppliedAndAcknowledged()
         {
+            BelviFen.SeedData.LoadIfEmpty(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
             var emp = DatabaseFixture.NewEmployee("WD1");
             new PushqueueDAL().SavePushqueue(new List<object> { emp }, "add");
             string dir;
