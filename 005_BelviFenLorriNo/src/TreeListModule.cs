@@ -602,8 +602,9 @@ namespace BelviFen.LorriNo
                         // A department is top-level when its parent code is 0, equals its own
                         // code, or matches no loaded department. Example: codes 10 (parent 0), 11
                         // (parent 10) and 12 (parent 99, which does not exist) put 10 and 12 under
-                        // the company and 11 under 10.
-                        List<Department> depts = allDepartmentList.FindAll(delegate(Department d) { return d.company.id == parentid && (d.dept_parentcode == 0 || d.dept_parentcode == d.dept_code || allDepartmentList.Find(delegate(Department tm) { return d.dept_parentcode == tm.dept_code; }) == null); });
+                        // the company and 11 under 10. A department without a company (one imported
+                        // into a database that has none) is under no company.
+                        List<Department> depts = allDepartmentList.FindAll(delegate(Department d) { return d.company != null && d.company.id == parentid && (d.dept_parentcode == 0 || d.dept_parentcode == d.dept_code || allDepartmentList.Find(delegate(Department tm) { return d.dept_parentcode == tm.dept_code; }) == null); });
                         foreach (Department dept in depts)
                         {
                             bool flag = DepartmentChecked(dept.id);
