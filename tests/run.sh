@@ -13,4 +13,4 @@ fi
 bash scripts/pg.sh
 export MONO_IOMAP=all
 dotnet build BelviFen.sln -v q -nologo
-xvfb-run -a dotnet test tests/BelviFen.Tests/BelviFen.Tests.csproj --no-build -v q -nologo "$@"
+xvfb-run -a dotnet test tests/BelviFen.Tests/BelviFen.Tests.csproj --no-build -v q -nologo --blame-hang --blame-hang-timeout 5m "$@"

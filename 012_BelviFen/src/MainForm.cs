@@ -1,6 +1,7 @@
 // The main window (missing from the first commit), as short as the plan allows: the sys_menu rows
 // on the left; choosing one sets Menu.CurrentMenu and shows the module whose class the row's type
-// names on the right. A link opens the Feedback form.
+// names on the right. A link opens the Feedback form. A module that takes the shell's actions
+// (IActionBase: "called by framework") gets New, Save, Delete and Cancel above it.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,6 +10,7 @@ using System.Windows.Forms;
 using BelviFen.DAL.System;
 using BelviFen.Log;
 using BelviFen.UI.Base;
+using BelviFen.UI.Interfaces;
 using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen
@@ -18,6 +20,7 @@ namespace BelviFen
         private ListBox listMenu = new ListBox();
         private Panel panModule = new Panel();
         private LinkLabel linkFeedback = new LinkLabel();
+        private ToolStrip toolActions = new ToolStrip();
         private Dictionary<int, Control> modules = new Dictionary<int, Control>();
         private Control current;
 
@@ -53,9 +56,22 @@ namespace BelviFen
             panModule.Name = "panModule";
             panModule.Dock = DockStyle.Fill;
             this.Controls.Add(panModule);
+            toolActions.Name = "toolActions";
+            toolActions.Visible = false;
+            bool isNew;
+            toolActions.Items.Add(crm.GetString("New", "New"), null, (s, e) => Action.LoadData(null)).Name = "btnNew";
+            toolActions.Items.Add(crm.GetString("Save", "Save"), null, (s, e) => Action.SaveData(out isNew)).Name = "btnSave";
+            toolActions.Items.Add(crm.GetString("Delete", "Delete"), null, (s, e) => Action.DeleteData(false)).Name = "btnDelete";
+            toolActions.Items.Add(crm.GetString("Cancel", "Cancel"), null, (s, e) => Action.DeleteData(true)).Name = "btnCancel";
+            this.Controls.Add(toolActions);
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
             this.Controls.Add(panLeft);
             listMenu.Items.AddRange(new MenuDAL().FindAll().OrderBy(m => m.MenuNo, StringComparer.Ordinal).ToArray());
+        }
+
+        private IActionBase Action
+        {
+            get { return (IActionBase)current; }
         }
 
         /// <summary>
@@ -108,6 +124,7 @@ namespace BelviFen
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);
             current = module;
+            toolActions.Visible = module is IActionBase;
             return module;
         }
     }

@@ -154,6 +154,24 @@ namespace BelviFen.Tests.HR
         }
     
         [Fact]
+        public void MainWindowActionsSaveANewEmployee()
+        {
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                ToolStrip actions = Get<ToolStrip>(main, "toolActions");
+                Assert.True(actions.Visible);
+                actions.Items["btnNew"].PerformClick();
+                Type(m, "txtEmpNumber", "7102");
+                Type(m, "txtEmpFirstName", "Cy");
+                Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;
+                Get<DateEdit>(m, "dateHireDate").DateTime = new DateTime(2026, 1, 5);
+                actions.Items["btnSave"].PerformClick();
+                Assert.Equal("Cy", new EmployeeBLL().GetEmployeeByPin("7102").emp_Name.emp_firstname);
+            }
+        }
+
+        [Fact]
         public void BatchUpdateMovesTheSelectedEmployees()
         {
             var sales = new Department { dept_code = 72, dept_name = "Sales72", company = new CompanyBLL().GetDefaultCompany() };

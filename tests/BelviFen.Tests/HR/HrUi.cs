@@ -55,6 +55,7 @@ namespace BelviFen.Tests.HR
         public static R Answering<R>(Func<R> show, params KeyValuePair<Type, Action<Form>>[] handlers)
         {
             var done = new HashSet<Form>();
+            Exception failure = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -63,13 +64,20 @@ namespace BelviFen.Tests.HR
                     foreach (var h in handlers.Where(h => h.Key.IsInstanceOfType(f)))
                     {
                         done.Add(f);
-                        h.Value(f);
+                        // A failing step closes its dialog, so the test fails instead of waiting.
+                        try { h.Value(f); }
+                        catch (Exception ex) { failure = ex; f.Close(); }
                         break;
                     }
                 }
             };
             timer.Start();
-            try { return show(); }
+            try
+            {
+                R result = show();
+                if (failure != null) throw new Exception(failure.Message, failure);
+                return result;
+            }
             finally { timer.Dispose(); }
         }
 
