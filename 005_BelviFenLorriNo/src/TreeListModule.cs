@@ -618,8 +618,8 @@ namespace BelviFen.LorriNo
                 case 3:
                     {
                         // Children are matched by dept_code, not id, and this step does not filter
-                        // by company.
-                        List<Department> depts = allDepartmentList.FindAll(delegate(Department d) { return d.dept_parentcode == parentNo; });
+                        // by company. A department whose parent code is its own code is top-level, not its own child.
+                        List<Department> depts = allDepartmentList.FindAll(delegate(Department d) { return d.dept_parentcode == parentNo && d.dept_code != parentNo; });
                         foreach (Department dept in depts)
                         {
                             bool flag = DepartmentChecked(dept.id);
