@@ -39,7 +39,7 @@ namespace BelviFen.Tests.Data
         {
             var zone = new Zone { zoneName = "Z1" };
             new ZoneDAL().Create(zone);
-            var emp = new Employee { emp_pin = "B1", emp_Name = new EmployeeName(), zoneList = new List<Zone> { zone } };
+            var emp = new Employee { emp_pin = "B1", emp_Name = new EmployeeName { emp_firstname = "Bea" }, zoneList = new List<Zone> { zone } };
             new EmployeeDAL().Create(emp);
             new BioTemplateDAL().Create(new BioTemplate { employee = emp, bio_type = 1, version = "10.0", template_no = 3, template_data = "x" });
 

@@ -50,6 +50,24 @@ namespace BelviFen.Tests.HR
         }
 
         [Fact]
+        public void ADepartmentThatNamesItselfAsParentIsListedOnce()
+        {
+            var self = NewDepartment(84, "Dept84");
+            self.dept_parentcode = 84;
+            new DepartmentDAL().Update(self);
+            using (var form = new Form())
+            {
+                var tree = new TreeListModule { Dock = DockStyle.Fill };
+                form.Controls.Add(tree);
+                form.Show();
+                tree.generateTreeList();
+                int count = 0;
+                tree.FindNode(n => { if (n.Tag is Department && ((Department)n.Tag).id == self.id) count++; return false; });
+                Assert.Equal(1, count);
+            }
+        }
+
+        [Fact]
         public void SearchSelectsTheNextMatchingEmployee()
         {
             Department dept = NewDepartment(83, "Dept83");
