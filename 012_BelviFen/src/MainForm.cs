@@ -1,13 +1,21 @@
 // The main window (missing from the first commit), as short as the plan allows: the sys_menu rows
 // on the left; choosing one sets Menu.CurrentMenu and shows the module whose class the row's type
 // names on the right. A link opens the Feedback form. A module that takes the shell's actions
-// (IActionBase: "called by framework") gets New, Save, Delete and Cancel above it.
+// (IActionBase: "called by framework") gets New, Save, Delete and Cancel above it; a row with
+// GridListVisiable lists its records beside the module (with check boxes where GLCheckBoxVisiable):
+// picking one loads it, and the function buttons (FunctionBtnVisiable) of IBatchUpdata and
+// IDeleteEmpExtInfo act on the checked ones.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using BelviFen.BLL.HR;
+using BelviFen.BLL.Terminal;
 using BelviFen.DAL.System;
+using BelviFen.Entities.HR;
+using BelviFen.Entities.Terminals;
+using BelviFen.Global.Core;
 using BelviFen.Log;
 using BelviFen.UI.Base;
 using BelviFen.UI.Interfaces;
@@ -23,6 +31,20 @@ namespace BelviFen
         private ToolStrip toolActions = new ToolStrip();
         private Dictionary<int, Control> modules = new Dictionary<int, Control>();
         private Control current;
+        private ListView listRecords = new ListView();
+
+        // The records a menu row lists, and how the window deletes one whose module leaves that to
+        // it (DeleteData returns false).
+        private static readonly Dictionary<string, Func<IEnumerable<object>>> records = new Dictionary<string, Func<IEnumerable<object>>>
+        {
+            { EnumSecondMenu.Employees.ToString(), () => new EmployeeBLL().GetAllEmployee() },
+            { EnumSecondMenu.DeviceManagement.ToString(), () => new TerminalBLL().GetAllTerminal() },
+        };
+        private static readonly Dictionary<string, Func<object, ErrorCode>> deleters = new Dictionary<string, Func<object, ErrorCode>>
+        {
+            { EnumSecondMenu.Employees.ToString(), o => new EmployeeBLL().DeleteEmployee((Employee)o) },
+            { EnumSecondMenu.DeviceManagement.ToString(), o => new TerminalBLL().DeleteTerminal((Terminal)o, true) },
+        };
 
         public MainForm()
         {
@@ -56,13 +78,37 @@ namespace BelviFen
             panModule.Name = "panModule";
             panModule.Dock = DockStyle.Fill;
             this.Controls.Add(panModule);
+            listRecords.Name = "listRecords";
+            listRecords.Dock = DockStyle.Left;
+            listRecords.Width = 220;
+            listRecords.View = View.List;
+            listRecords.MultiSelect = false;
+            listRecords.HideSelection = false;
+            listRecords.ItemSelectionChanged += (s, e) =>
+            {
+                if (e.IsSelected)
+                    Action.LoadData(e.Item.Tag);
+            };
+            this.Controls.Add(listRecords);
             toolActions.Name = "toolActions";
             toolActions.Visible = false;
             bool isNew;
             toolActions.Items.Add(crm.GetString("New", "New"), null, (s, e) => Action.LoadData(null)).Name = "btnNew";
-            toolActions.Items.Add(crm.GetString("Save", "Save"), null, (s, e) => Action.SaveData(out isNew)).Name = "btnSave";
-            toolActions.Items.Add(crm.GetString("Delete", "Delete"), null, (s, e) => Action.DeleteData(false)).Name = "btnDelete";
+            toolActions.Items.Add(crm.GetString("Save", "Save"), null, (s, e) =>
+            {
+                if (Action.SaveData(out isNew) != null)
+                    ListRecords();
+            }).Name = "btnSave";
+            toolActions.Items.Add(crm.GetString("Delete", "Delete"), null, (s, e) => Delete()).Name = "btnDelete";
             toolActions.Items.Add(crm.GetString("Cancel", "Cancel"), null, (s, e) => Action.DeleteData(true)).Name = "btnCancel";
+            string code;
+            toolActions.Items.Add(crm.GetString("logBatchUpdateEmployee", "Batch update"), null,
+                (s, e) => OnChecked(list => ((IBatchUpdata)current).BatchUpdate(list, out code))).Name = "btnBatchUpdate";
+            foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
+            {
+                toolActions.Items.Add(crm.GetString(type.ToString(), type.ToString()), null,
+                    (s, e) => OnChecked(list => ((IDeleteEmpExtInfo)current).DeleteEmpExtendInfo(list, (int)type))).Name = "btn" + type;
+            }
             this.Controls.Add(toolActions);
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
             this.Controls.Add(panLeft);
@@ -125,7 +171,56 @@ namespace BelviFen
                 panModule.Controls.Add(module);
             current = module;
             toolActions.Visible = module is IActionBase;
+            toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
+            foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
+                toolActions.Items["btn" + type].Available = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
+            listRecords.Visible = menu.GridListVisiable && module is IActionBase && records.ContainsKey(menu.MenuFlag);
+            listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
+            ListRecords();
             return module;
+        }
+
+        /// <summary>Fills the record list of the current menu row anew.</summary>
+        private void ListRecords()
+        {
+            listRecords.Items.Clear();
+            if (!listRecords.Visible)
+                return;
+            foreach (object entity in records[Entities.System.Menu.CurrentMenu.MenuFlag]())
+            {
+                Employee employee = entity as Employee;
+                listRecords.Items.Add(employee == null ? entity.ToString() : employee.emp_pin + " " + employee).Tag = entity;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the record shown: the module deletes it, or leaves it to the window, which
+        /// deletes the record picked in the list once the user confirms.
+        /// </summary>
+        private void Delete()
+        {
+            if (listRecords.SelectedItems.Count == 0 || !deleters.ContainsKey(Entities.System.Menu.CurrentMenu.MenuFlag))
+            {
+                Action.DeleteData(false);
+                return;
+            }
+            if (XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgBeSureToDelete")) != DialogResult.Yes)
+                return;
+            object entity = listRecords.SelectedItems[0].Tag;
+            if (!Action.DeleteData(false) && deleters[Entities.System.Menu.CurrentMenu.MenuFlag](entity) != ErrorCode.SAVESUCCEED)
+                ShowError(crm.GetString("DeleteFailed", "Delete failed"));
+            ListRecords();
+        }
+
+        /// <summary>Runs a function button on the checked records, the first of them loaded when none is.</summary>
+        private void OnChecked(System.Action<List<object>> run)
+        {
+            List<object> list = listRecords.CheckedItems.Cast<ListViewItem>().Select(i => i.Tag).ToList();
+            if (list.Count == 0)
+                return;
+            if (listRecords.SelectedItems.Count == 0)
+                listRecords.CheckedItems[0].Selected = true;
+            run(list);
         }
     }
 }

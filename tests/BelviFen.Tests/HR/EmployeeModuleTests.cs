@@ -108,12 +108,13 @@ namespace BelviFen.Tests.HR
                 Type(m, "txtEmpPhone", "555-0101");
                 Type(m, "txtEmpEmail", "ann@example.com");
                 Type(m, "txtEmpCity", "Porto");
-                Employee saved = Save(m, out isNew);
+                Act(main, "btnSave");
+                Employee saved = new EmployeeBLL().GetEmployeeByPin("7101");
                 Assert.True(saved != null, Errors(m, errors));
-                Assert.True(isNew);
 
-                // Reopened from the database.
-                Assert.True(m.LoadData(new Employee { id = saved.id }));
+                // Reopened from the window's list.
+                Act(main, "btnNew");
+                Pick(main, "7101");
                 Assert.Equal("7101", pin.Text);
                 Assert.False(pin.Enabled);
                 Assert.Equal("Lee", Get<TextEdit>(m, "txtEmpLastName").Text);
@@ -144,33 +145,15 @@ namespace BelviFen.Tests.HR
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "codeRepeat"), errors.GetError(pin));
 
-                // Delete: the window clears the record and the host removes it.
-                m.LoadData(stored);
-                m.DeleteData();
-                Assert.Equal(ErrorCode.SAVESUCCEED, new EmployeeBLL().DeleteEmployee(stored));
+                // Deleted from the window once confirmed: the editor clears and the list drops it.
+                Pick(main, "7101");
+                Answering(() => { Act(main, "btnDelete"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Null(new EmployeeBLL().GetEmployeeByID(saved.id));
                 Assert.Equal(string.Empty, pin.Text);
+                Assert.DoesNotContain(Get<ListView>(main, "listRecords").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("7101 "));
             }
         }
     
-        [Fact]
-        public void MainWindowActionsSaveANewEmployee()
-        {
-            using (MainForm main = new MainForm())
-            {
-                EmployeeModule m = OpenEmployees(main);
-                ToolStrip actions = Get<ToolStrip>(main, "toolActions");
-                Assert.True(actions.Visible);
-                actions.Items["btnNew"].PerformClick();
-                Type(m, "txtEmpNumber", "7102");
-                Type(m, "txtEmpFirstName", "Cy");
-                Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;
-                Get<DateEdit>(m, "dateHireDate").DateTime = new DateTime(2026, 1, 5);
-                actions.Items["btnSave"].PerformClick();
-                Assert.Equal("Cy", new EmployeeBLL().GetEmployeeByPin("7102").emp_Name.emp_firstname);
-            }
-        }
-
         [Fact]
         public void BatchUpdateMovesTheSelectedEmployees()
         {
@@ -179,10 +162,9 @@ namespace BelviFen.Tests.HR
             Employee a = NewEmployee("7201"), b = NewEmployee("7202");
             using (MainForm main = new MainForm())
             {
-                EmployeeModule m = OpenEmployees(main);
-                m.LoadData(a);
-                string code = null;
-                bool ok = Answering(() => { string c; bool r = m.BatchUpdate(new List<object> { a, b }, out c); code = c; return r; },
+                OpenEmployees(main);
+                Check(main, "7201", "7202");
+                Answering(() => { Act(main, "btnBatchUpdate"); return 0; },
                     On<FrmBatchUpdateEmpInfo>(f =>
                     {
                         Get<CheckEdit>(f, "chkDepartment").Checked = true;
@@ -190,8 +172,6 @@ namespace BelviFen.Tests.HR
                         depts.SelectedIndex = depts.Properties.Items.Cast<Department>().ToList().FindIndex(d => d.id == sales.id);
                         Press(f, "btnOK");
                     }));
-                Assert.True(ok);
-                Assert.Equal("7201", code);
             }
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(a.id).department.id);
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(b.id).department.id);
@@ -210,14 +190,14 @@ namespace BelviFen.Tests.HR
             ListView log = Get<ListView>(popup, "listView1");
             using (MainForm main = new MainForm())
             {
-                EmployeeModule m = OpenEmployees(main);
-                m.LoadData(e);
-                m.DeleteEmpExtendInfo(new List<object> { e }, (int)OperateType.DeleteFingerprint);
+                OpenEmployees(main);
+                Check(main, "7301");
+                Act(main, "btn" + OperateType.DeleteFingerprint);
                 Assert.True(WaitFor(() => log.Items.Count > 0 && !device.Templates.Any(t => t.Pin == "7301")));
                 Assert.Empty(Fingerprints(e));
 
                 int lines = log.Items.Count;
-                m.DeleteEmpExtendInfo(new List<object> { e }, (int)OperateType.ClearPassword);
+                Act(main, "btn" + OperateType.ClearPassword);
                 Assert.True(WaitFor(() => log.Items.Count > lines));
                 Assert.Equal(string.Empty, device.FindUser("7301").Password);
             }

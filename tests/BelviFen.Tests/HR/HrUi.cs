@@ -26,6 +26,27 @@ namespace BelviFen.Tests.HR
             return module;
         }
 
+        /// <summary>A click on one of the main window's action buttons.</summary>
+        public static void Act(MainForm main, string button)
+        {
+            Get<ToolStrip>(main, "toolActions").Items[button].PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Picks the record whose line in the main window's list starts with the text.</summary>
+        public static void Pick(MainForm main, string text)
+        {
+            Get<ListView>(main, "listRecords").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith(text)).Selected = true;
+            Application.DoEvents();
+        }
+
+        /// <summary>Checks the records whose lines in the main window's list start with the texts.</summary>
+        public static void Check(MainForm main, params string[] texts)
+        {
+            foreach (ListViewItem i in Get<ListView>(main, "listRecords").Items)
+                i.Checked = texts.Any(t => i.Text.StartsWith(t));
+        }
+
         public static T Get<T>(object owner, string name)
         {
             for (Type t = owner.GetType(); t != null; t = t.BaseType)

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using BelviFen.BLL.Terminal;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
+using BelviFen.UI.Base;
 using BelviFen.UI.Terminal;
 using DevExpress.XtraEditors;
 using TerminalDevice;
@@ -44,11 +45,10 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal(device.ProductCode, Get<TextEdit>(m, "txtTerminalType").Text);
                 Assert.Equal(device.FirmwareVersion, Get<TextEdit>(m, "edtTerminalFirmware").Text);
 
-                bool isNew;
-                Terminal saved = Save(m, out isNew);
-                Assert.True(saved != null, errors.GetError(Get<Control>(m, "txtTerminalName")));
-                Assert.True(isNew);
+                Act(main, "btnSave");
                 TerminalBLL bll = new TerminalBLL();
+                Terminal saved = bll.GetAllTerminal().Find(t => t.terminal_sns == "TUI-81");
+                Assert.True(saved != null, errors.GetError(Get<Control>(m, "txtTerminalName")));
                 Terminal stored = bll.GetTerminalZoneByID(saved.id);
                 Assert.Equal((int)TerminalCategory.Linux, stored.terminal_category);
                 Assert.Equal("127.0.0.81", stored.terminal_tcpip);
@@ -56,7 +56,8 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal(1, stored.terminal_status);
 
                 // A new terminal may not take the name, serial number or address of a stored one.
-                m.LoadData(null);
+                bool isNew;
+                Act(main, "btnNew");
                 Type(m, "txtTerminalName", "TUI-81 Door");
                 Type(m, "txtTerminalSN", "TUI-81X");
                 Type(m, "txtTerminalIP", "127.0.0.82");
@@ -71,8 +72,8 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "IPRepeat"), errors.GetError(Get<Control>(m, "txtTerminalIP")));
 
-                // Reopened and renamed.
-                Assert.True(m.LoadData(stored));
+                // Reopened from the window's list and renamed.
+                Pick(main, "TUI-81 Door");
                 Assert.Equal("TUI-81 Door", Get<TextEdit>(m, "txtTerminalName").Text);
                 Assert.Equal("4370", Get<TextEdit>(m, "txtTerminalPort").Text);
                 bool valid;
@@ -83,9 +84,8 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.False(isNew);
                 Assert.Equal("TUI-81 Hall", bll.GetTerminalZoneByID(saved.id).terminal_name);
 
-                // Delete: the window clears the record and the host removes it.
-                m.DeleteData();
-                Assert.Equal(ErrorCode.SAVESUCCEED, bll.DeleteTerminal(bll.GetTerminalZoneByID(saved.id), true));
+                // Deleted from the window once confirmed: the editor clears and the window removes it.
+                Answering(() => { Act(main, "btnDelete"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Null(bll.GetTerminalZoneByID(saved.id));
                 Assert.Equal(string.Empty, Get<TextEdit>(m, "txtTerminalName").Text);
             }
