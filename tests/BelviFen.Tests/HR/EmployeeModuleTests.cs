@@ -214,7 +214,7 @@ namespace BelviFen.Tests.HR
             using (MainForm main = new MainForm())
             {
                 EmployeeModule m = OpenEmployees(main);
-                m.LoadData(e);
+                Pick(main, e.emp_pin);
 
                 // On the terminal: connect, pick a finger, the employee presses it three times there.
                 ComboBoxEdit machines = Get<ComboBoxEdit>(m, "cmbMachines");
@@ -250,7 +250,7 @@ namespace BelviFen.Tests.HR
             using (MainForm main = new MainForm())
             {
                 EmployeeModule m = OpenEmployees(main);
-                m.LoadData(e);
+                Pick(main, e.emp_pin);
                 Answering(() => { Press(main, "btnFPEnroll"); return 0; }, On<FrmBase>(f =>
                 {
                     FPEnroll enroll = f.Controls.OfType<FPEnroll>().Single();
@@ -273,7 +273,7 @@ namespace BelviFen.Tests.HR
                 using (MainForm main = new MainForm())
                 {
                     EmployeeModule m = OpenEmployees(main);
-                    m.LoadData(e);
+                    Pick(main, e.emp_pin);
                     Answering(() => { Click(m, "txtEmpPwd1"); return 0; },
                         On<ModifyVerification>(f => { Get<TextEdit>(f, "txtInput").Text = "1234"; Get<TextEdit>(f, "txtConfirm").Text = "1234"; Press(f, "btnOK"); }),
                         On<FrmInformation>(f => Press(f, "btnOK")));
@@ -304,7 +304,7 @@ namespace BelviFen.Tests.HR
             using (MainForm main = new MainForm())
             {
                 EmployeeModule m = OpenEmployees(main);
-                m.LoadData(e);
+                Pick(main, e.emp_pin);
                 PictureEdit photo = Get<PictureEdit>(m, "picEmpPhoto");
                 Assert.Null(photo.Image);
                 Answering(() => { Click(m, "btnCamera"); return 0; }, On<FormCapture>(f => { Press(f, "btnCapture"); Press(f, "btnOK"); }));
