@@ -17,8 +17,10 @@ using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.Log;
+using BelviFen.LorriNo;
 using BelviFen.UI.Base;
 using BelviFen.UI.Interfaces;
+using BelviFen.UI.Terminal;
 using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen
@@ -112,6 +114,7 @@ namespace BelviFen
             this.Controls.Add(toolActions);
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
             this.Controls.Add(panLeft);
+            TerminalModule.ListenForPhotoDownloads();
             listMenu.Items.AddRange(new MenuDAL().FindAll().OrderBy(m => m.MenuNo, StringComparer.Ordinal).ToArray());
         }
 
@@ -169,6 +172,12 @@ namespace BelviFen
             }
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);
+            // A module may wait hidden until the window shows it; the dashboard then lays out a
+            // card, with its monitor, for each stored terminal.
+            module.Visible = true;
+            TerminalCardList dashboard = module as TerminalCardList;
+            if (dashboard != null)
+                dashboard.UpdateTerminalCards(true);
             current = module;
             toolActions.Visible = module is IActionBase;
             toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;

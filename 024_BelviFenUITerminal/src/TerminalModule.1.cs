@@ -68,6 +68,11 @@ namespace BelviFen.UI.Terminal
             }
             cmbTerminalZone.Properties.Items.AddRange(new ZoneBLL().GetZoneTerminalList().ToArray());
             CleanTextEditValue();
+        }
+
+        /// <summary>Serves the dashboard's photo download from the program's start, once.</summary>
+        public static void ListenForPhotoDownloads()
+        {
             if (!downloadingPhotos)
             {
                 downloadingPhotos = true;

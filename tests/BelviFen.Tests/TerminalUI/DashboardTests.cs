@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using BelviFen.BLL.HR;
+using BelviFen.BLL.Terminal;
+using BelviFen.DAL.System;
+using BelviFen.Entities.HR;
+using BelviFen.Entities.Terminals;
+using BelviFen.Global.Core;
+using BelviFen.LorriNo;
+using DevExpress.XtraBars;
+using TerminalDevice;
+using Xunit;
+using static BelviFen.Tests.HR.HrUi;
+
+namespace BelviFen.Tests.TerminalUI
+{
+    /// <summary>The dashboard (005 TerminalCardList) as the main window's RealTime row opens it.</summary>
+    [Collection("Database")]
+    public class DashboardTests
+    {
+        /// <summary>A user's choice in the menu (or its submenu) of a terminal card's tool button.</summary>
+        static void Choose(TerminalCard card, string item)
+        {
+            Click(card, "picTool");
+            ContextMenuStrip menu = Get<ContextMenuStrip>(Get<PopupMenu>(card, "popupMenu1"), "menu");
+            Find(menu.Items, Get<BarItem>(card, item).Caption).PerformClick();
+            menu.Close();
+            Application.DoEvents();
+        }
+
+        static ToolStripItem Find(ToolStripItemCollection items, string text)
+        {
+            return items.Cast<ToolStripItem>().Select(i => i.Text == text ? i : i is ToolStripMenuItem m ? Find(m.DropDownItems, text) : null).FirstOrDefault(i => i != null);
+        }
+
+        [Fact]
+        public void CardCommandsReachTheTerminalAndTheMonitorStoresAPunch()
+        {
+            Seed();
+            StandaloneTerminal device;
+            Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.89", "TUI-89", out device);
+            device.ClockOffset = TimeSpan.FromHours(-2);
+            var emp = new Employee
+            {
+                emp_pin = "8901", emp_Name = new EmployeeName { emp_firstname = "Dash" }, emp_active = 1, emp_privilege = "0",
+                department = new DepartmentBLL().GetDefaultDepartment(), position = new PositionBLL().GetDefaultStaff()
+            };
+            Assert.Equal(ErrorCode.SAVESUCCEED, new EmployeeBLL().CreateEmployee(emp, false));
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                var dashboard = (TerminalCardList)main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.RealTime.ToString()));
+                TerminalCard card = Get<List<TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
+                Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected), "connected " + card.TerminalCardModel.status);
+
+                // The live monitor lists a punch made on the terminal and stores it.
+                DateTime live = DateTime.Today.AddHours(8);
+                device.Punch("8901", live);
+                Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8901")), "listed");
+                Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, live)));
+
+                Choose(card, "barBtnSyncTime");
+                Assert.True(WaitFor(() => Math.Abs(device.ClockOffset.TotalMinutes) < 1));
+                Choose(card, "barBtnOpenDoor");
+                Assert.True(WaitFor(() => device.DoorOpenCount == 1));
+
+                // A punch kept while the dashboard was away comes with the log download.
+                DateTime kept = DateTime.Today.AddHours(9);
+                lock (device) device.Logs.Add(new LogRecord { Pin = "8901", Time = kept, Verify = 1 });
+                Choose(card, "barBtnDownloadLog");
+                Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, kept) && !GlobaVaribles.IsDownloading, 20));
+
+                Choose(card, "barBtnDisable");
+                Assert.Equal(0, new TerminalBLL().GetTerminalZoneByID(ter.id).terminal_status);
+                Assert.Equal(TerminalStatus.Disabled, card.TerminalCardModel.status);
+                Choose(card, "barBtnEnable");
+                Assert.Equal(1, new TerminalBLL().GetTerminalZoneByID(ter.id).terminal_status);
+                Choose(card, "barBtnConnect");
+                Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected), "connected " + card.TerminalCardModel.status);
+
+                Choose(card, "barBtnReboot");
+                Assert.True(WaitFor(() => device.RebootCount == 1));
+                dashboard.ExitRealTimeMonitor();
+            }
+        }
+    }
+}
