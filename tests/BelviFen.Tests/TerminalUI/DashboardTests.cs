@@ -40,12 +40,15 @@ namespace BelviFen.Tests.TerminalUI
         {
             Seed();
             StandaloneTerminal device;
-            Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.89", "TUI-89", out device);
+            var zone = new Zone { zoneName = "Dash89" };
+            new BelviFen.DAL.Terminal.ZoneDAL().Create(zone);
+            Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.89", "TUI-89", out device, zone);
             device.ClockOffset = TimeSpan.FromHours(-2);
             var emp = new Employee
             {
                 emp_pin = "8901", emp_Name = new EmployeeName { emp_firstname = "Dash" }, emp_active = 1, emp_privilege = "0",
-                department = new DepartmentBLL().GetDefaultDepartment(), position = new PositionBLL().GetDefaultStaff()
+                department = new DepartmentBLL().GetDefaultDepartment(), position = new PositionBLL().GetDefaultStaff(),
+                zoneList = new List<Zone> { zone }
             };
             Assert.Equal(ErrorCode.SAVESUCCEED, new EmployeeBLL().CreateEmployee(emp, false));
             using (MainForm main = new MainForm())
@@ -63,6 +66,8 @@ namespace BelviFen.Tests.TerminalUI
 
                 Choose(card, "barBtnSyncTime");
                 Assert.True(WaitFor(() => Math.Abs(device.ClockOffset.TotalMinutes) < 1));
+                Choose(card, "barBtnSyncData");
+                Assert.True(WaitFor(() => device.FindUser("8901") != null), "synced");
                 Choose(card, "barBtnOpenDoor");
                 Assert.True(WaitFor(() => device.DoorOpenCount == 1));
 
