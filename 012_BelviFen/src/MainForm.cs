@@ -86,6 +86,7 @@ namespace BelviFen
             listRecords.View = View.List;
             listRecords.MultiSelect = false;
             listRecords.HideSelection = false;
+            listRecords.Visible = false;
             listRecords.ItemSelectionChanged += (s, e) =>
             {
                 if (e.IsSelected)
@@ -183,7 +184,7 @@ namespace BelviFen
             toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
             foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
                 toolActions.Items["btn" + type].Available = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
-            listRecords.Visible = menu.GridListVisiable && module is IActionBase && records.ContainsKey(menu.MenuFlag);
+            listRecords.Visible = menu.GridListVisiable && records.ContainsKey(menu.MenuFlag);
             listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
             ListRecords();
             return module;
@@ -193,9 +194,10 @@ namespace BelviFen
         private void ListRecords()
         {
             listRecords.Items.Clear();
-            if (!listRecords.Visible)
+            Func<IEnumerable<object>> source;
+            if (!Entities.System.Menu.CurrentMenu.GridListVisiable || !records.TryGetValue(Entities.System.Menu.CurrentMenu.MenuFlag, out source))
                 return;
-            foreach (object entity in records[Entities.System.Menu.CurrentMenu.MenuFlag]())
+            foreach (object entity in source())
             {
                 Employee employee = entity as Employee;
                 listRecords.Items.Add(employee == null ? entity.ToString() : employee.emp_pin + " " + employee).Tag = entity;
