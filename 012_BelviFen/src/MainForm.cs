@@ -96,7 +96,7 @@ namespace BelviFen
             toolActions.Name = "toolActions";
             toolActions.Visible = false;
             bool isNew;
-            toolActions.Items.Add(crm.GetString("New", "New"), null, (s, e) => Action.LoadData(null)).Name = "btnNew";
+            toolActions.Items.Add(crm.GetString("New", "New"), null, (s, e) => Action.AppendNewData()).Name = "btnNew";
             toolActions.Items.Add(crm.GetString("Save", "Save"), null, (s, e) =>
             {
                 if (Action.SaveData(out isNew) != null)

@@ -1,5 +1,5 @@
 // The part of EmployeeModule that the first commit lacks (written from what the other parts use):
-// its fields, constructor, Load, LoadText, the photo methods, InitRegister and AddItem.
+// its fields, constructor, Load, AppendNewData, LoadText, the photo methods, InitRegister and AddItem.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -139,6 +139,16 @@ namespace BelviFen.UI.HR
             {
                 ClearTextEditValue();
             }
+        }
+
+        /// <summary>Clears the editor for a new employee; the one showing comes back on cancel.</summary>
+        public bool AppendNewData()
+        {
+            historyEmployee = _employee;
+            LoadData(null);
+            txtEmpNumber.Enabled = true;
+            CCurrentRecord.AllowDelete = false;
+            return true;
         }
 
         public override void LoadText()

@@ -149,6 +149,14 @@ namespace BelviFen.UI.Terminal
             }
         }
 
+        /// <summary>Clears the form for a new terminal; the one showing comes back on cancel.</summary>
+        public bool AppendNewData()
+        {
+            historyTerminal = _terminal;
+            LoadData(null);
+            return true;
+        }
+
         /// <summary>
         /// Shows the terminal (read again by id with its zone); null clears the form for a new one.
         /// </summary>

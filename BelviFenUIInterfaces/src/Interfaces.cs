@@ -1,5 +1,6 @@
 // The interfaces of BelviFen.UI.Interfaces, which the first commit lacks. Members are those
-// their implementers (022 EmployeeModule, 023 FormulaModule, 024 TerminalModule) provide.
+// their implementers (022 EmployeeModule, 023 FormulaModule, 024 TerminalModule) provide; the main
+// window's New calls AppendNewData.
 using System.Collections.Generic;
 using BelviFen.Global.Core;
 
@@ -7,6 +8,7 @@ namespace BelviFen.UI.Interfaces
 {
     public interface IActionBase
     {
+        bool AppendNewData();
         object SaveNewData(out bool isNew);
         object SaveData(out bool isNew);
         bool DeleteData(bool cancel = false);

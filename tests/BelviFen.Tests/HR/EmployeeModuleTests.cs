@@ -136,14 +136,17 @@ namespace BelviFen.Tests.HR
                 Assert.Equal("Bank71", new BelviFen.BLL.Payroll.PayDetailBLL().GetPayDetailByEmp(saved.id).Single().bank_name);
                 tabs.SelectedTabPage = Get<DevExpress.XtraTab.XtraTabPage>(m, "tabGeneral");
 
-                // A new employee may not take the number of the one shown before.
-                m.DeleteData(true);
+                // A new employee may not take the number of the one shown before; cancel shows that one again.
+                Act(main, "btnNew");
+                Assert.True(pin.Enabled);
                 Type(m, "txtEmpNumber", "7101");
                 Type(m, "txtEmpFirstName", "Bob");
                 Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;
                 Get<DateEdit>(m, "dateHireDate").DateTime = new DateTime(2026, 1, 5);
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "codeRepeat"), errors.GetError(pin));
+                Act(main, "btnCancel");
+                Assert.Equal("Smith", Get<TextEdit>(m, "txtEmpLastName").Text);
 
                 // Deleted from the window once confirmed: the editor clears and the list drops it.
                 Pick(main, "7101");
