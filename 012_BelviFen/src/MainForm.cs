@@ -11,9 +11,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BelviFen.BLL.HR;
+using BelviFen.BLL.Payroll;
 using BelviFen.BLL.Terminal;
 using BelviFen.DAL.System;
 using BelviFen.Entities.HR;
+using BelviFen.Entities.Payroll;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.Log;
@@ -41,6 +43,7 @@ namespace BelviFen
         {
             { EnumSecondMenu.Employees.ToString(), () => new EmployeeBLL().GetAllEmployee() },
             { EnumSecondMenu.DeviceManagement.ToString(), () => new TerminalBLL().GetAllTerminal() },
+            { EnumSecondMenu.PayFormula.ToString(), () => new FormulaBLL().GetMainFields() },
         };
         private static readonly Dictionary<string, Func<object, ErrorCode>> deleters = new Dictionary<string, Func<object, ErrorCode>>
         {
@@ -200,25 +203,23 @@ namespace BelviFen
             foreach (object entity in source())
             {
                 Employee employee = entity as Employee;
-                listRecords.Items.Add(employee == null ? entity.ToString() : employee.emp_pin + " " + employee).Tag = entity;
+                Formula formula = entity as Formula;
+                listRecords.Items.Add(employee != null ? employee.emp_pin + " " + employee : formula != null ? formula.Name : entity.ToString()).Tag = entity;
             }
         }
 
         /// <summary>
-        /// Deletes the record shown: the module deletes it, or leaves it to the window, which
-        /// deletes the record picked in the list once the user confirms.
+        /// Deletes the record shown, once the user confirms where it was picked in the list: the
+        /// module deletes it, or leaves that to the window.
         /// </summary>
         private void Delete()
         {
-            if (listRecords.SelectedItems.Count == 0 || !deleters.ContainsKey(Entities.System.Menu.CurrentMenu.MenuFlag))
-            {
-                Action.DeleteData(false);
+            bool picked = listRecords.SelectedItems.Count > 0;
+            if (picked && XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgBeSureToDelete")) != DialogResult.Yes)
                 return;
-            }
-            if (XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgBeSureToDelete")) != DialogResult.Yes)
-                return;
-            object entity = listRecords.SelectedItems[0].Tag;
-            if (!Action.DeleteData(false) && deleters[Entities.System.Menu.CurrentMenu.MenuFlag](entity) != ErrorCode.SAVESUCCEED)
+            Func<object, ErrorCode> delete;
+            if (!Action.DeleteData(false) && picked && deleters.TryGetValue(Entities.System.Menu.CurrentMenu.MenuFlag, out delete)
+                && delete(listRecords.SelectedItems[0].Tag) != ErrorCode.SAVESUCCEED)
                 ShowError(crm.GetString("DeleteFailed", "Delete failed"));
             ListRecords();
         }

@@ -16,6 +16,7 @@ using BelviFen.UI.PayAlgorithm;
 using BelviFen.UI.Payroll;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static BelviFen.Tests.HR.HrUi;
 using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen.Tests.Payroll
@@ -165,7 +166,7 @@ namespace BelviFen.Tests.Payroll
             {
                 FormulaModule module = Open<FormulaModule>(main);
                 string name = "Formula" + code;
-                module.AppendNewData();
+                Act(main, "btnNew");
                 F<DevExpress.XtraEditors.TextEdit>(module, "txtName").Text = name;
                 F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "[" + code + "]*2";
                 F<CheckBox>(module, "chkBoxValidWhen").Checked = true;
@@ -173,10 +174,7 @@ namespace BelviFen.Tests.Payroll
                 // The formula dialog opens with the variables and is closed unchanged.
                 ClosingModals(() => Call(module, "btnCalc_Click", null, EventArgs.Empty));
                 Assert.Equal("[" + code + "]*2", F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text);
-                bool isNew = false;
-                object saved = null;
-                ClosingModals(() => saved = module.SaveData(out isNew));
-                Assert.True(isNew);
+                ClosingModals(() => Act(main, "btnSave"));
                 Formula f = new FormulaBLL().GetFormulaByName(name);
                 Assert.Equal("[" + code + "]*2", f.FormulaExpression);
                 Assert.True(f.ValidWhen);
@@ -184,9 +182,11 @@ namespace BelviFen.Tests.Payroll
                 Assert.Equal(Enum_ExpressionContions.GreaterThen, condition.MidCondition);
                 Assert.Equal("1", condition.ExpressionRight);
 
-                module.LoadData(f);
+                // Reopened from the window's list.
+                Pick(main, name);
                 F<DevExpress.XtraEditors.TextEdit>(module, "txtFormula").Text = "[" + code + "]*3";
-                ClosingModals(() => saved = module.SaveData(out isNew));
+                bool isNew = true;
+                ClosingModals(() => module.SaveData(out isNew));
                 Assert.False(isNew);
                 Assert.Equal("[" + code + "]*3", new FormulaBLL().GetFormula(f.Id).FormulaExpression);
 
@@ -194,9 +194,10 @@ namespace BelviFen.Tests.Payroll
                 Assert.Null(module.SaveData(out isNew));
                 Assert.Equal("[" + code + "]*3", new FormulaBLL().GetFormula(f.Id).FormulaExpression);
 
-                module.LoadData(f);
-                Assert.True(module.DeleteData(false));
+                // Deleted from the window once confirmed.
+                Answering(() => { Act(main, "btnDelete"); return 0; }, On<BelviFen.UI.Base.FrmConfirm>(d => Press(d, "btnYes")));
                 Assert.Null(new FormulaBLL().GetFormula(f.Id));
+                Assert.Empty(F<ListView>(main, "listRecords").Items.Cast<ListViewItem>().Where(i => i.Text == name));
             }
         }
 
