@@ -78,12 +78,13 @@ namespace BelviFen.Tests.HR
                     emp_pin = pin, emp_Name = new EmployeeName { emp_firstname = "Quill", emp_lastname = pin }, emp_active = 1, department = dept
                 }, false));
             }
-            using (var form = new Form())
+            using (MainForm main = new MainForm())
             {
-                var tree = new TreeListModule { Dock = DockStyle.Fill, ShowSearchBox = true };
-                form.Controls.Add(tree);
-                form.Show();
-                tree.generateTreeList();
+                // The tree with its search box, as the Payroll Settings row shows it.
+                main.Show();
+                Control module = main.OpenModule(new BelviFen.DAL.System.MenuDAL().FindAll().First(m => m.MenuFlag == EnumSecondMenu.PayrollSettings.ToString()));
+                Application.DoEvents();
+                TreeListModule tree = Get<TreeListModule>(module, "treelistModel1");
                 Control search = Get<Control>(tree, "edtSearch");
                 MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 
