@@ -21,7 +21,7 @@ namespace BelviFen.Tests.TerminalUI
     public class DashboardTests
     {
         /// <summary>A user's choice in the menu (or its submenu) of a terminal card's tool button.</summary>
-        static void Choose(TerminalCard card, string item)
+        internal static void Choose(TerminalCard card, string item)
         {
             Click(card, "picTool");
             ContextMenuStrip menu = Get<ContextMenuStrip>(Get<PopupMenu>(card, "popupMenu1"), "menu");

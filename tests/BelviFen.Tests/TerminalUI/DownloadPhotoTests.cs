@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
-using BelviFen.Global.Utilities;
+using BelviFen.DAL.System;
+using BelviFen.LorriNo;
 using TerminalDevice;
 using Xunit;
 using static BelviFen.Tests.HR.HrUi;
@@ -19,6 +22,7 @@ namespace BelviFen.Tests.TerminalUI
         [Fact]
         public void PhotosAreStoredEncryptedAndShowAgain()
         {
+            Seed();
             Device("127.0.0.86", "TUI-86");
             StandaloneTerminal device;
             Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.86", "TUI-86", out device);
@@ -36,10 +40,14 @@ namespace BelviFen.Tests.TerminalUI
 
             using (MainForm main = new MainForm())
             {
-                OpenTerminals(main);
-                // What the dashboard's card does for "Download photos".
-                ObserverMidModule.SendMessage(null, ter);
+                // Chosen on the terminal's card of the dashboard (the Real Time row).
+                main.Show();
+                var dashboard = (TerminalCardList)main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.RealTime.ToString()));
+                TerminalCard card = Get<List<TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
+                Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected));
+                DashboardTests.Choose(card, "barBtnDownloadPhoto");
                 Assert.True(WaitFor(() => File.Exists(path)));
+                dashboard.ExitRealTimeMonitor();
             }
 
             byte[] stored = global::Utils.ImageHelper.GetImageDataFromPath(path);
