@@ -4,7 +4,8 @@
 // (IActionBase: "called by framework") gets New, Save, Delete and Cancel above it; a row with
 // GridListVisiable lists its records beside the module (with check boxes where GLCheckBoxVisiable):
 // picking one loads it, and the function buttons (FunctionBtnVisiable) of IBatchUpdata and
-// IDeleteEmpExtInfo act on the checked ones.
+// IDeleteEmpExtInfo act on the checked ones. A module that waits hidden (the dashboard) is shown,
+// and the dashboard's photo download is served from the start.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
