@@ -4,16 +4,34 @@
 // and parameters, answering the wrapper's calls from that state with the SDK's text formats:
 // zero-terminated ASCII, a header line of field names, then one row per line, fields split by
 // commas; writes and deletes take "Key=Value" fields split by tabs, one row per line.
+// Each panel is served by .NET Remoting over TCP at its address and port 4370 ("USB" at
+// UsbAddress), in the process that adds it (the panel program, Program.cs, or a test); the wrapper
+// reaches it there through a proxy, so it goes through the panel's methods only.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Text;
 
 namespace BelviFen.PullSDK
 {
-    public class AccessPanel
+    public class AccessPanel : MarshalByRefObject
     {
+        /// <summary>The loopback address at which the panel on "USB" is served.</summary>
+        public const string UsbAddress = "127.0.0.12";
+        public const int Port = 4370;
         static readonly Dictionary<string, AccessPanel> panels = new Dictionary<string, AccessPanel>();
+        static readonly Dictionary<string, TcpChannel> channels = new Dictionary<string, TcpChannel>();
+
+        /// <summary>The served object's URL: tcp://host:port/AccessPanel/host.</summary>
+        internal static string Url(string address, int port)
+        {
+            string host = address == "USB" ? UsbAddress : address;
+            return "tcp://" + host + ":" + port + "/AccessPanel/" + host;
+        }
 
         public static AccessPanel Add(string address, string serialNumber, string password = "")
         {
@@ -22,19 +40,42 @@ namespace BelviFen.PullSDK
             p.Params["DeviceID"] = "1";
             p.Params["CurrPatrolName"] = "";
             p.Params["DtFmt"] = "0";
-            lock (panels) panels[address] = p;
+            string host = address == "USB" ? UsbAddress : address;
+            lock (panels)
+            {
+                AccessPanel old;
+                if (panels.TryGetValue(host, out old)) RemotingServices.Disconnect(old);
+                else
+                {
+                    var channel = new TcpChannel(new Hashtable { { "name", "AccessPanel " + host }, { "bindTo", host }, { "port", Port } }, null, null);
+                    ChannelServices.RegisterChannel(channel, false);
+                    channels[host] = channel;
+                }
+                panels[host] = p;
+                RemotingServices.Marshal(p, "AccessPanel/" + host);
+            }
             return p;
         }
 
         public static void Remove(string address)
         {
-            lock (panels) panels.Remove(address);
+            string host = address == "USB" ? UsbAddress : address;
+            lock (panels)
+            {
+                AccessPanel p;
+                if (!panels.TryGetValue(host, out p)) return;
+                RemotingServices.Disconnect(p);
+                channels[host].StopListening(null);
+                ChannelServices.UnregisterChannel(channels[host]);
+                panels.Remove(host);
+                channels.Remove(host);
+            }
         }
 
-        internal static AccessPanel Find(string address)
+        /// <summary>Served for as long as the process runs, idle or not.</summary>
+        public override object InitializeLifetimeService()
         {
-            AccessPanel p;
-            lock (panels) return panels.TryGetValue(address, out p) ? p : null;
+            return null;
         }
 
         /// <summary>The columns each known table has, in the order "*" returns them.</summary>
@@ -93,6 +134,84 @@ namespace BelviFen.PullSDK
             return removed;
         }
 
+        /// <summary>Connect's check: the panel is on and the password is its own.</summary>
+        public bool Open(string password)
+        {
+            return Online && Password == (password ?? "");
+        }
+
+        /// <summary>The header line and the rows that match the filter; returns how many rows.</summary>
+        public int GetData(string table, string fieldNames, string filter, out string text)
+        {
+            lock (this)
+            {
+                var fields = string.IsNullOrEmpty(fieldNames) || fieldNames == "*" ? Columns(table) : fieldNames.Split('\t');
+                var where = Pairs(filter, '\t');
+                var rows = Table(table).Where(r => where.All(w => Get(r, w.Key) == w.Value)).ToList();
+                var sb = new StringBuilder(string.Join(",", fields)).Append("\r\n");
+                foreach (var r in rows)
+                    sb.Append(string.Join(",", fields.Select(f => Get(r, f)))).Append("\r\n");
+                text = sb.ToString();
+                return rows.Count;
+            }
+        }
+
+        public void SetData(string table, string data)
+        {
+            lock (this)
+                foreach (var line in (data ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+                    Write(table, Pairs(line, '\t'));
+        }
+
+        /// <summary>data "*" or empty deletes every row; else each line's fields select the rows to delete.</summary>
+        public void DeleteData(string table, string data)
+        {
+            lock (this)
+            {
+                if (string.IsNullOrEmpty(data) || data.Trim() == "*")
+                {
+                    Table(table).Clear();
+                    return;
+                }
+                foreach (var line in data.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+                    Delete(table, Pairs(line, '\t'));
+            }
+        }
+
+        public int Count(string table)
+        {
+            lock (this) return Table(table).Count;
+        }
+
+        /// <summary>items "A,B" gives "A=a,B=b".</summary>
+        public string GetParams(string items)
+        {
+            lock (this) return string.Join(",", items.Split(',').Select(i => i + "=" + Get(Params, i)));
+        }
+
+        public void SetParams(string itemValues)
+        {
+            lock (this)
+                foreach (var kv in Pairs(itemValues, ','))
+                    Params[kv.Key] = kv.Value;
+        }
+
+        public void Control(int operationId)
+        {
+            lock (this) Controls.Add(operationId);
+        }
+
+        internal static Dictionary<string, string> Pairs(string text, char split)
+        {
+            var d = new Dictionary<string, string>();
+            foreach (var part in (text ?? "").Split(split))
+            {
+                int i = part.IndexOf('=');
+                if (i > 0) d[part.Substring(0, i).Trim()] = part.Substring(i + 1).Trim();
+            }
+            return d;
+        }
+
         internal static string Get(Dictionary<string, string> row, string key)
         {
             string v;
@@ -123,26 +242,6 @@ namespace BelviFen.PullSDK
         static int nextHandle = 1;
         static int lastError;
 
-        static Dictionary<string, string> Pairs(string text, char split)
-        {
-            var d = new Dictionary<string, string>();
-            foreach (var part in (text ?? "").Split(split))
-            {
-                int i = part.IndexOf('=');
-                if (i > 0) d[part.Substring(0, i).Trim()] = part.Substring(i + 1).Trim();
-            }
-            return d;
-        }
-
-        static AccessPanel Panel(int h)
-        {
-            AccessPanel p;
-            lock (handles)
-                if (handles.TryGetValue(h, out p) && p.Online) return p;
-            lastError = -2;
-            return null;
-        }
-
         static int Fill(byte[] buffer, int len, string text)
         {
             var bytes = Encoding.ASCII.GetBytes(text);
@@ -152,13 +251,40 @@ namespace BelviFen.PullSDK
             return 0;
         }
 
-        /// <summary>"protocol=USB|TCP,ipaddress=..,timeout=..,passwd=.." gives a handle above 0, or 0.</summary>
+        /// <summary>Runs a call on the handle's panel; -2 when the handle is unknown or the panel is off or gone.</summary>
+        static int Call(int h, Func<AccessPanel, int> call)
+        {
+            AccessPanel p;
+            lock (handles) handles.TryGetValue(h, out p);
+            try
+            {
+                if (p != null && p.Online) return call(p);
+            }
+            catch (Exception) { }
+            lastError = -2;
+            return -2;
+        }
+
+        /// <summary>"protocol=USB|TCP,ipaddress=..,port=..,timeout=..,passwd=.." gives a handle above 0, or 0.</summary>
         public static int Connect(string parameters)
         {
-            var p = Pairs(parameters, ',');
+            var p = AccessPanel.Pairs(parameters, ',');
             string address = p.ContainsKey("ipaddress") ? p["ipaddress"] : "USB";
-            var panel = AccessPanel.Find(address);
-            if (panel == null || !panel.Online || panel.Password != AccessPanel.Get(p, "passwd"))
+            int port;
+            if (!int.TryParse(AccessPanel.Get(p, "port"), out port)) port = AccessPanel.Port;
+            AccessPanel panel;
+            try
+            {
+                if (ChannelServices.GetChannel("AccessPanel client") == null)
+                    ChannelServices.RegisterChannel(new TcpClientChannel("AccessPanel client", null), false);
+                panel = (AccessPanel)Activator.GetObject(typeof(AccessPanel), AccessPanel.Url(address, port));
+                if (!panel.Open(AccessPanel.Get(p, "passwd"))) panel = null;
+            }
+            catch (Exception)
+            {
+                panel = null;
+            }
+            if (panel == null)
             {
                 lastError = -2;
                 return 0;
@@ -177,81 +303,45 @@ namespace BelviFen.PullSDK
 
         public static int GetDeviceData(int h, byte[] buffer, int bufferSize, string table, string fieldNames, string filter, string options)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel)
+            return Call(h, panel =>
             {
-                var fields = string.IsNullOrEmpty(fieldNames) || fieldNames == "*" ? panel.Columns(table) : fieldNames.Split('\t');
-                var where = Pairs(filter, '\t');
-                var rows = panel.Table(table).Where(r => where.All(w => AccessPanel.Get(r, w.Key) == w.Value)).ToList();
-                var text = new StringBuilder(string.Join(",", fields)).Append("\r\n");
-                foreach (var r in rows)
-                    text.Append(string.Join(",", fields.Select(f => AccessPanel.Get(r, f)))).Append("\r\n");
-                int ret = Fill(buffer, bufferSize, text.ToString());
-                return ret < 0 ? ret : rows.Count;
-            }
+                string text;
+                int rows = panel.GetData(table, fieldNames, filter, out text);
+                int ret = Fill(buffer, bufferSize, text);
+                return ret < 0 ? ret : rows;
+            });
         }
 
         public static int SetDeviceData(int h, string table, string data, string options)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel)
-                foreach (var line in (data ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    panel.Write(table, Pairs(line, '\t'));
-            return 0;
+            return Call(h, panel => { panel.SetData(table, data); return 0; });
         }
 
         /// <summary>data "*" or empty deletes every row; else each line's fields select the rows to delete.</summary>
         public static int DeleteDeviceData(int h, string table, string data, string options)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel)
-            {
-                if (string.IsNullOrEmpty(data) || data.Trim() == "*")
-                {
-                    panel.Table(table).Clear();
-                    return 0;
-                }
-                foreach (var line in data.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
-                    panel.Delete(table, Pairs(line, '\t'));
-            }
-            return 0;
+            return Call(h, panel => { panel.DeleteData(table, data); return 0; });
         }
 
         public static int GetDeviceDataCount(int h, string table, string filter, string options)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel) return panel.Table(table).Count;
+            return Call(h, panel => panel.Count(table));
         }
 
         /// <summary>items "A,B" gives "A=a,B=b".</summary>
         public static int GetDeviceParam(int h, byte[] buffer, int bufferSize, string items)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel)
-                return Fill(buffer, bufferSize, string.Join(",", items.Split(',').Select(i => i + "=" + AccessPanel.Get(panel.Params, i))));
+            return Call(h, panel => Fill(buffer, bufferSize, panel.GetParams(items)));
         }
 
         public static int SetDeviceParam(int h, string itemValues)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel)
-                foreach (var kv in Pairs(itemValues, ','))
-                    panel.Params[kv.Key] = kv.Value;
-            return 0;
+            return Call(h, panel => { panel.SetParams(itemValues); return 0; });
         }
 
         public static int ControlDevice(int h, int operationId, long param1, long param2, long param3, long param4, string options)
         {
-            var panel = Panel(h);
-            if (panel == null) return -2;
-            lock (panel) panel.Controls.Add(operationId);
-            return 0;
+            return Call(h, panel => { panel.Control(operationId); return 0; });
         }
 
         public static int PullLastError()
