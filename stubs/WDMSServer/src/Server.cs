@@ -3,6 +3,8 @@
 // the handshake (GET /iclock/cdata), hands out the command lines queued on it (GET
 // /iclock/getrequest), takes their acknowledgements (POST /iclock/devicecmd) and keeps what the
 // program uploads (POST /iclock/cdata). It sends only what its caller queues.
+// As a program, `mono WDMSServer.exe PORT`, it queues each console line as a command line ("\t"
+// may stand for a tab) and prints what it receives.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,6 +28,28 @@ namespace WDMSServer
 
         /// <summary>Acknowledgements by DataID: 0 applied, -1 refused.</summary>
         public Dictionary<int, int> Acks { get; } = new Dictionary<int, int>();
+
+        /// <summary>Told what comes in and goes out, when set.</summary>
+        public Action<string> Log;
+
+        public static int Main(string[] args)
+        {
+            int port;
+            if (args.Length != 1 || !int.TryParse(args[0], out port))
+            {
+                Console.Error.WriteLine("usage: WDMSServer.exe PORT");
+                return 1;
+            }
+            var server = new Server(port) { Log = Console.WriteLine };
+            Console.WriteLine("WDMS server at http://127.0.0.1:" + port + "/iclock/; type a command line to queue it");
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Replace("\\t", "\t").Trim();
+                if (line.Length > 0) Console.WriteLine("queued DataID=" + server.Queue(line + "\t"));
+            }
+            return 0;
+        }
 
         public Server(int port)
         {
@@ -69,16 +93,19 @@ namespace WDMSServer
                 if (path.EndsWith("/cdata") && request.HttpMethod == "GET")
                 {
                     Handshakes++;
+                    Log?.Invoke("handshake " + request.Url.Query);
                 }
                 else if (path.EndsWith("/cdata"))
                 {
                     Uploads.AddRange(body.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
                     answer = "success";
+                    Log?.Invoke("upload:\n" + body.TrimEnd());
                 }
                 else if (path.EndsWith("/getrequest") && commands.Count > 0)
                 {
                     answer = string.Join("\r\n", commands.ToArray()) + "\r\n";
                     commands.Clear();
+                    Log?.Invoke("sent:\n" + answer.TrimEnd());
                 }
                 else if (path.EndsWith("/devicecmd"))
                 {
@@ -87,6 +114,7 @@ namespace WDMSServer
                         string[] fields = line.Replace("\t\t", "\t").Split('\t');
                         if (fields.Length >= 2 && fields[0].StartsWith("DataID=") && fields[1].StartsWith("Return="))
                             Acks[int.Parse(fields[0].Substring(7))] = int.Parse(fields[1].Substring(7));
+                        Log?.Invoke("acknowledged: " + line.Trim());
                     }
                 }
             }
