@@ -26,11 +26,15 @@ namespace BelviFen.PullSDK
         static readonly Dictionary<string, AccessPanel> panels = new Dictionary<string, AccessPanel>();
         static readonly Dictionary<string, TcpChannel> channels = new Dictionary<string, TcpChannel>();
 
+        static string Host(string address)
+        {
+            return address == "USB" ? UsbAddress : address;
+        }
+
         /// <summary>The served object's URL: tcp://host:port/AccessPanel/host.</summary>
         internal static string Url(string address, int port)
         {
-            string host = address == "USB" ? UsbAddress : address;
-            return "tcp://" + host + ":" + port + "/AccessPanel/" + host;
+            return "tcp://" + Host(address) + ":" + port + "/AccessPanel/" + Host(address);
         }
 
         public static AccessPanel Add(string address, string serialNumber, string password = "")
@@ -40,7 +44,7 @@ namespace BelviFen.PullSDK
             p.Params["DeviceID"] = "1";
             p.Params["CurrPatrolName"] = "";
             p.Params["DtFmt"] = "0";
-            string host = address == "USB" ? UsbAddress : address;
+            string host = Host(address);
             lock (panels)
             {
                 AccessPanel old;
@@ -59,7 +63,7 @@ namespace BelviFen.PullSDK
 
         public static void Remove(string address)
         {
-            string host = address == "USB" ? UsbAddress : address;
+            string host = Host(address);
             lock (panels)
             {
                 AccessPanel p;
