@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelviFen.BLL.HR;
 using BelviFen.DAL.Terminal;
@@ -102,7 +103,13 @@ namespace BelviFen.Tests.HR
                 Type(m, "txtEmpNumber", "7101");
                 Type(m, "txtEmpLastName", "Lee");
                 Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;
-                Get<DateEdit>(m, "dateHireDate").DateTime = new DateTime(2026, 1, 5);
+                // No hire date is refused; the user's tick in the box (a mouse press there) takes the date shown.
+                DateEdit hire = Get<DateEdit>(m, "dateHireDate");
+                Assert.Null(Save(m, out isNew));
+                Assert.Equal(Get<string>(m, "shouldInput"), errors.GetError(hire));
+                DateTimePicker picker = (DateTimePicker)hire.Controls[0];
+                picker.Value = new DateTime(2026, 1, 5);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, picker.Height / 2, 0) });
                 CheckedComboBoxEdit zones = Get<CheckedComboBoxEdit>(m, "cmblTerminalZone");
                 zones.Properties.Items.Single(i => ((Zone)i.Value).id == zone.id).CheckState = CheckState.Checked;
                 Type(m, "txtEmpPhone", "555-0101");
@@ -139,6 +146,7 @@ namespace BelviFen.Tests.HR
                 // A new employee may not take the number of the one shown before; cancel shows that one again.
                 Act(main, "btnNew");
                 Assert.True(pin.Enabled);
+                Assert.Null(hire.EditValue);
                 Type(m, "txtEmpNumber", "7101");
                 Type(m, "txtEmpFirstName", "Bob");
                 Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;

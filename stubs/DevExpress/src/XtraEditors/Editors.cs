@@ -116,7 +116,10 @@ namespace DevExpress.XtraEditors
     {
         public DateEdit() : base(new RepositoryItemDateEdit(), new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false })
         {
-            Picker.ValueChanged += (s, e) => TakeValue(Picker.Checked ? (object)Picker.Value : null);
+            Picker.ValueChanged += (s, e) => TakeValue(TextToValue(null));
+            // Mono ticks the box on a mouse press (or the space bar) and raises no ValueChanged for it.
+            Picker.MouseDown += (s, e) => TakeValue(TextToValue(null));
+            Picker.KeyPress += (s, e) => TakeValue(TextToValue(null));
         }
 
         DateTimePicker Picker { get { return (DateTimePicker)inner; } }
@@ -131,7 +134,20 @@ namespace DevExpress.XtraEditors
         public override object EditValue
         {
             get { return base.EditValue; }
-            set { base.EditValue = value is string s && DateTime.TryParse(s, out DateTime d) ? d : value == DBNull.Value ? null : value; }
+            set
+            {
+                object v = value is string s && DateTime.TryParse(s, out DateTime d) ? d : value == DBNull.Value ? null : value;
+                // No date clears the tick, also when the value was already none.
+                if (v == null && Picker != null) Picker.Checked = false;
+                base.EditValue = v;
+            }
+        }
+
+        /// <summary>Empty when no date is set; an empty text clears the date.</summary>
+        public override string Text
+        {
+            get { return EditValue == null ? string.Empty : base.Text; }
+            set { EditValue = string.IsNullOrEmpty(value) ? null : value; }
         }
 
         protected override object TextToValue(string text) { return Picker.Checked ? (object)Picker.Value : null; }
