@@ -114,7 +114,7 @@ namespace BelviFen
             foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
             {
                 toolActions.Items.Add(crm.GetString(type.ToString(), type.ToString()), null,
-                    (s, e) => OnChecked(list => ((IDeleteEmpExtInfo)current).DeleteEmpExtendInfo(list, (int)type))).Name = "btn" + type;
+                    (s, e) => OnChecked(list => ((IDeleteEmpExtInfo)current).DeleteEmpExtendInfo(list, (int)type) != null)).Name = "btn" + type;
             }
             this.Controls.Add(toolActions);
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
@@ -225,15 +225,19 @@ namespace BelviFen
             ListRecords();
         }
 
-        /// <summary>Runs a function button on the checked records, the first of them loaded when none is.</summary>
-        private void OnChecked(System.Action<List<object>> run)
+        /// <summary>
+        /// Runs a function button on the checked records, the first of them loaded when none is; the
+        /// record shown is loaded again once the button has acted.
+        /// </summary>
+        private void OnChecked(Func<List<object>, bool> run)
         {
             List<object> list = listRecords.CheckedItems.Cast<ListViewItem>().Select(i => i.Tag).ToList();
             if (list.Count == 0)
                 return;
             if (listRecords.SelectedItems.Count == 0)
                 listRecords.CheckedItems[0].Selected = true;
-            run(list);
+            if (run(list))
+                Action.LoadData(listRecords.SelectedItems[0].Tag);
         }
     }
 }

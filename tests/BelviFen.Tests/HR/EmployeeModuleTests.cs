@@ -173,7 +173,7 @@ namespace BelviFen.Tests.HR
             Employee a = NewEmployee("7201"), b = NewEmployee("7202");
             using (MainForm main = new MainForm())
             {
-                OpenEmployees(main);
+                EmployeeModule m = OpenEmployees(main);
                 Check(main, "7201", "7202");
                 Answering(() => { Act(main, "btnBatchUpdate"); return 0; },
                     On<FrmBatchUpdateEmpInfo>(f =>
@@ -183,6 +183,8 @@ namespace BelviFen.Tests.HR
                         depts.SelectedIndex = depts.Properties.Items.Cast<Department>().ToList().FindIndex(d => d.id == sales.id);
                         Press(f, "btnOK");
                     }));
+                // The record shown (the first checked one) is loaded again.
+                Assert.Equal(sales.id, ((Department)Get<ComboBoxEdit>(m, "cmbEmpDepartment").SelectedItem).id);
             }
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(a.id).department.id);
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(b.id).department.id);
