@@ -83,6 +83,7 @@ namespace BelviFen
             panLeft.Controls.Add(linkFeedback);
             panModule.Name = "panModule";
             panModule.Dock = DockStyle.Fill;
+            panModule.AutoScroll = true;
             this.Controls.Add(panModule);
             listRecords.Name = "listRecords";
             listRecords.Dock = DockStyle.Left;
@@ -164,6 +165,8 @@ namespace BelviFen
                     ShowError(inner.Message);
                     return null;
                 }
+                // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
+                module.MinimumSize = new Size(module.Width, 0);
                 module.Dock = DockStyle.Fill;
                 modules[menu.id] = module;
             }
@@ -177,6 +180,7 @@ namespace BelviFen
             }
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);
+            panModule.AutoScrollMinSize = module.MinimumSize;
             // A module may wait hidden until the window shows it; the dashboard then lays out a
             // card, with its monitor, for each stored terminal.
             module.Visible = true;

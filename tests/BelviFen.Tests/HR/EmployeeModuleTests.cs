@@ -320,6 +320,10 @@ namespace BelviFen.Tests.HR
                 Pick(main, e.emp_pin);
                 PictureEdit photo = Get<PictureEdit>(m, "picEmpPhoto");
                 Assert.Null(photo.Image);
+                // The photo's buttons lie within what the window scrolls over.
+                ScrollableControl pan = Get<ScrollableControl>(main, "panModule");
+                Control camera = Get<Control>(m, "btnCamera");
+                Assert.True(pan.DisplayRectangle.Contains(pan.RectangleToClient(camera.RectangleToScreen(camera.ClientRectangle))));
                 Answering(() => { Click(m, "btnCamera"); return 0; }, On<FormCapture>(f => { Press(f, "btnCapture"); Press(f, "btnOK"); }));
                 Assert.NotNull(photo.Image);
                 bool isNew;
