@@ -44,8 +44,9 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
         /// <summary>Lists the folder's user, template, face and biodata files (terminal number: the name's part before "_").</summary>
         public void LoadDiskFiles(string folder)
         {
-            DirectoryInfo dir = new DirectoryInfo(folder);
-            Func<string, List<DiskFileInfo>> files = pattern => !dir.Exists || folder == string.Empty ? new List<DiskFileInfo>() : dir.GetFiles(pattern).Select(f => new DiskFileInfo
+            // An empty folder (no removable drive) holds no files.
+            DirectoryInfo dir = folder == string.Empty ? null : new DirectoryInfo(folder);
+            Func<string, List<DiskFileInfo>> files = pattern => dir == null || !dir.Exists ? new List<DiskFileInfo>() : dir.GetFiles(pattern).Select(f => new DiskFileInfo
             {
                 FileName = f,
                 TerminalNumber = f.Name.IndexOf('_') > 0 ? f.Name.Substring(0, f.Name.IndexOf('_')) : string.Empty,

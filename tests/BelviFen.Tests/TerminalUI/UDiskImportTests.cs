@@ -49,9 +49,12 @@ namespace BelviFen.Tests.TerminalUI
                 Seed();
                 main.Show();
                 var m = (ImportEmployeeModule)main.OpenModule(new MenuDAL().FindAll().Single(r => r.MenuFlag == "ImportExport" && r.type.Contains("ImportEmployeeModule")));
+                // Refresh finds no removable drive here: no files.
+                GridView files = Get<GridView>(m, "gvDiskFile");
+                Click(m, "btnRefresh");
+                Assert.Equal(0, files.RowCount);
                 // What the screen's Refresh/ImportLocale answer does with the chosen folder.
                 m.LoadDiskFiles(folder);
-                GridView files = Get<GridView>(m, "gvDiskFile");
                 Assert.Equal(1, files.RowCount);
                 files.SelectRow(0);
                 Press(m, "btnImportEmployee");
