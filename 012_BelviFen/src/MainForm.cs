@@ -77,7 +77,7 @@ namespace BelviFen
             linkFeedback.Dock = DockStyle.Bottom;
             linkFeedback.Padding = new Padding(4);
             linkFeedback.Height = 28;
-            linkFeedback.LinkClicked += (s, e) => new Feedback().ShowDialog(this);
+            linkFeedback.LinkClicked += (s, e) => new Feedback().Show(this);
             Panel panLeft = new Panel { Dock = DockStyle.Left, Width = 200 };
             panLeft.Controls.Add(listMenu);
             panLeft.Controls.Add(linkFeedback);

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelviFen.UI.Base;
 using MimeKit;
@@ -42,11 +43,20 @@ namespace BelviFen.Tests.UI
         public void EmptyNameIsRefused()
         {
             using (LocalSmtpServer server = new LocalSmtpServer(25262))
-            using (Feedback form = new Feedback())
+            using (MainForm main = new MainForm())
             {
-                form.Show();
+                // Opened from the main window's link, the form stays open to show its checks.
+                main.Show();
+                LinkLabel link = Ui.Field<LinkLabel>(main, "linkFeedback");
+                Feedback form = Ui.WhileOpen<Feedback, Feedback>(() =>
+                {
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                    return Application.OpenForms.OfType<Feedback>().Single();
+                }, f => f.Close());
                 Ui.Field<TextBox>(form, "txtBody1").Text = "Something";
                 Ui.Field<Button>(form, "btnSendFeedback").PerformClick();
+                Application.DoEvents();
+                Assert.True(form.Visible);
                 ErrorProvider errors = Ui.Field<ErrorProvider>(form, "errorProvider1");
                 Assert.Equal("Name can not be null", errors.GetError(Ui.Field<TextBox>(form, "textBoxName")));
                 Assert.Empty(server.Messages);
