@@ -77,12 +77,13 @@ namespace BelviFen
             linkFeedback.Dock = DockStyle.Bottom;
             linkFeedback.Padding = new Padding(4);
             linkFeedback.Height = 28;
-            linkFeedback.LinkClicked += (s, e) => new Feedback().ShowDialog(this);
+            linkFeedback.LinkClicked += (s, e) => new Feedback().Show(this);
             Panel panLeft = new Panel { Dock = DockStyle.Left, Width = 200 };
             panLeft.Controls.Add(listMenu);
             panLeft.Controls.Add(linkFeedback);
             panModule.Name = "panModule";
             panModule.Dock = DockStyle.Fill;
+            panModule.AutoScroll = true;
             this.Controls.Add(panModule);
             listRecords.Name = "listRecords";
             listRecords.Dock = DockStyle.Left;
@@ -114,7 +115,7 @@ namespace BelviFen
             foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
             {
                 toolActions.Items.Add(crm.GetString(type.ToString(), type.ToString()), null,
-                    (s, e) => OnChecked(list => ((IDeleteEmpExtInfo)current).DeleteEmpExtendInfo(list, (int)type))).Name = "btn" + type;
+                    (s, e) => OnChecked(list => ((IDeleteEmpExtInfo)current).DeleteEmpExtendInfo(list, (int)type) != null)).Name = "btn" + type;
             }
             this.Controls.Add(toolActions);
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
@@ -164,6 +165,8 @@ namespace BelviFen
                     ShowError(inner.Message);
                     return null;
                 }
+                // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
+                module.MinimumSize = new Size(module.Width, 0);
                 module.Dock = DockStyle.Fill;
                 modules[menu.id] = module;
             }
@@ -177,6 +180,7 @@ namespace BelviFen
             }
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);
+            panModule.AutoScrollMinSize = module.MinimumSize;
             // A module may wait hidden until the window shows it; the dashboard then lays out a
             // card, with its monitor, for each stored terminal.
             module.Visible = true;
@@ -225,15 +229,19 @@ namespace BelviFen
             ListRecords();
         }
 
-        /// <summary>Runs a function button on the checked records, the first of them loaded when none is.</summary>
-        private void OnChecked(System.Action<List<object>> run)
+        /// <summary>
+        /// Runs a function button on the checked records, the first of them loaded when none is; the
+        /// record shown is loaded again once the button has acted.
+        /// </summary>
+        private void OnChecked(Func<List<object>, bool> run)
         {
             List<object> list = listRecords.CheckedItems.Cast<ListViewItem>().Select(i => i.Tag).ToList();
             if (list.Count == 0)
                 return;
             if (listRecords.SelectedItems.Count == 0)
                 listRecords.CheckedItems[0].Selected = true;
-            run(list);
+            if (run(list))
+                Action.LoadData(listRecords.SelectedItems[0].Tag);
         }
     }
 }
