@@ -107,9 +107,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 IList list = List;
                 if (list != null && Columns.Count == 0) PopulateColumns();
+                grid.DataSource = null;
                 BuildColumns();
                 ApplyOptions();
-                grid.DataSource = null;
                 grid.DataSource = list;
             }
             finally { binding = false; }
@@ -130,7 +130,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override void LayoutChanged()
         {
-            if (binding || grid == null) return;
+            // The columns of a bound grid are rebuilt at its next binding.
+            if (binding || grid == null || grid.DataSource != null) return;
             BuildColumns();
         }
 
