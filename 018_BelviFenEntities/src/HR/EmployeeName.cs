@@ -16,6 +16,11 @@ namespace BelviFen.Entities.HR
             get { return string.IsNullOrEmpty(emp_lastname) ? emp_firstname : (emp_firstname + " " + emp_lastname).Trim(); }
         }
 
+        public override string ToString()
+        {
+            return Fullname;
+        }
+
         public override bool Equals(object obj)
         {
             EmployeeName o = obj as EmployeeName;
