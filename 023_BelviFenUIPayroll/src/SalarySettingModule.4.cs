@@ -70,6 +70,7 @@ namespace BelviFen.UI.Payroll
             pan1.Visible = rgPaymentScope.SelectedIndex == (int)PaymentScope.Biweekly;
             pan2.Visible = rgPaymentScope.SelectedIndex == (int)PaymentScope.Semimonthly;
             pan3.Visible = rgPaymentScope.SelectedIndex == (int)PaymentScope.Monthly;
+            pan1.Location = pan2.Location = pan3.Location = pan0.Location;
         }
 
         /// <summary>

@@ -117,6 +117,8 @@ namespace BelviFen.Tests.Payroll
                 selectedModel.SetValue(module, Call(module, "LoadObject", d));
                 F<DevExpress.XtraEditors.RadioGroup>(module, "rgPaymentScope").SelectedIndex = 3;
                 F<DevExpress.XtraEditors.ComboBoxEdit>(module, "cmbM_StartFrom").SelectedIndex = 4;
+                Panel pan3 = F<Panel>(module, "pan3");
+                Assert.True(pan3.Visible && pan3.Parent.ClientRectangle.Contains(pan3.Bounds));
                 F<CheckBox>(module, "chkBoxRoundDay").Checked = false;
                 int row = SelectOnly(codes, r => ((Workcode)r).wc_code == code);
                 ((Workcode)codes.GetRow(row)).hourly_payment = 12.5M;
@@ -221,7 +223,8 @@ namespace BelviFen.Tests.Payroll
                 PayrollRecordsModule module = Open<PayrollRecordsModule>(main);
                 // Monthly is the group shown first; pick the employee and January 2026.
                 GridView emps = F<GridView>(module, "gViewEmps");
-                Assert.True(SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin) >= 0);
+                int shown = SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin);
+                Assert.Equal(emp.emp_Name.Fullname, emps.GridControl.Controls.OfType<DataGridView>().Single().Rows[shown].Cells["gColName"].FormattedValue);
                 F<NumericUpDown>(module, "numMonthlyYear").Value = 2026;
                 F<ComboBox>(module, "comMonthly").SelectedIndex = 0;
                 Call(module, "btnCalculate_Click", null, EventArgs.Empty);
@@ -249,6 +252,10 @@ namespace BelviFen.Tests.Payroll
                 // View January's records, then delete the record: the loan and the component open again.
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateFrom").DateTime = new DateTime(2026, 1, 1);
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateTo").DateTime = new DateTime(2026, 1, 31);
+                // The records scrolled sideways (to Net pay) before the reload.
+                DataGridView grid = F<DevExpress.XtraGrid.GridControl>(module, "gridMainControl").Controls.OfType<DataGridView>().Single();
+                ScrollBar bar = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+                Call(bar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, bar.Value = bar.Maximum - bar.LargeChange + 1));
                 Call(module, "btnOK_Click", null, EventArgs.Empty);
                 GridView records = F<GridView>(module, "gvPayperiod");
                 Assert.True(SelectOnly(records, r => (string)((DataRowView)r)["ePin"] == emp.emp_pin) >= 0);
