@@ -26,7 +26,7 @@ namespace BelviFen.Tests.Attendance
 {
     /// <summary>
     /// The Calculate module's run over the seed rows of an empty database, for employees with a
-    /// 09:00-17:00 shift and punches made here.
+    /// 09:00-17:00 shift (the default department's from the seed rows, or their own) and punches made here.
     /// </summary>
     [Collection("Database")]
     public class CalculateTests
@@ -97,9 +97,9 @@ namespace BelviFen.Tests.Attendance
         {
             Employee emp = NewEmployee("C1", 0);
             Employee hourly = NewEmployee("C2", 1);
-            GiveShift(emp);
             Punch(emp, Mon.AddHours(9).AddMinutes(20), Mon.AddHours(17));                       // Mon: 20 late
             Punch(emp, Mon.AddDays(1).AddHours(9), Mon.AddDays(1).AddHours(15));                // Tue: 120 early
+            Punch(emp, Mon.AddDays(2).AddHours(9));                                             // Wed: one punch, absent
             Punch(emp, Mon.AddDays(3).AddHours(8).AddMinutes(50), Mon.AddDays(3).AddHours(19)); // Thu: 120 overtime
             Punch(emp, Mon.AddDays(5).AddHours(10), Mon.AddDays(5).AddHours(14));               // Sat (holiday): 240
             Punch(hourly, Mon.AddHours(8), Mon.AddHours(12).AddMinutes(30));
