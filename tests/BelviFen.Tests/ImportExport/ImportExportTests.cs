@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using BelviFen.BLL.HR;
@@ -153,6 +154,13 @@ namespace BelviFen.Tests.ImportExport
                     // Load (which hides the department page for these menus) may come after the form shows.
                     Assert.True(Ui.WaitFor(() => !Ui.Field<WizardPage>(w, "wizardPage2").Visible, 5));
                     Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = fileType;
+                    // The file button's save dialog (its filter asks whether Excel is installed), closed unused.
+                    using (Timer close = new Timer { Interval = 100 })
+                    {
+                        close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != w).ToList().ForEach(f => f.Close());
+                        close.Start();
+                        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Field<Control>(w, "btnSelectFile"), new object[] { EventArgs.Empty });
+                    }
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
                     Press(next);

@@ -137,7 +137,15 @@ namespace BelviFen.Global.Utilities
 
         public static bool CheckExcelInstalled()
         {
-            return Type.GetTypeFromProgID("Excel.Application") != null;
+            try
+            {
+                return Type.GetTypeFromProgID("Excel.Application") != null;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no COM ProgIDs: no Excel here.
+                return false;
+            }
         }
     }
 
