@@ -1236,8 +1236,7 @@ namespace BelviFen.LorriNo
                 //Set order column
                 var selectColumns = GetSelectedFields();
                 // Columns that are both selected and present are moved to the front in the chosen
-                // order. Everything from index selectColumns.Count onward is then removed. For
-                // example, 7 columns and 5 selected fields removes indices 6 and 5.
+                // order. Everything after the matched ones (from index onward) is then removed.
                 if (selectColumns != null && selectColumns.Count > 0)
                 {
                     int index = 0;
@@ -1251,9 +1250,9 @@ namespace BelviFen.LorriNo
                         }
                     }
 
-                    if (selectColumns.Count < dt.Columns.Count)
+                    if (index < dt.Columns.Count)
                     {
-                        for (int i = dt.Columns.Count-1; i >= selectColumns.Count; i--)
+                        for (int i = dt.Columns.Count-1; i >= index; i--)
                         {
                             dt.Columns.RemoveAt(i);
                         }
