@@ -34,7 +34,6 @@ namespace BelviFen
         private Panel panModule = new Panel();
         private LinkLabel linkFeedback = new LinkLabel();
         private ToolStrip toolActions = new ToolStrip();
-        private Dictionary<int, Control> modules = new Dictionary<int, Control>();
         private Control current;
         private ListView listRecords = new ListView();
 
@@ -129,13 +128,13 @@ namespace BelviFen
         }
 
         /// <summary>
-        /// Shows the module of a menu row, made once and kept while the window lives. A row whose
-        /// class cannot be found or made shows an error.
+        /// Shows the module of a menu row, made anew at each showing so that its own loading shows
+        /// the current data; the one it replaces is disposed. A row whose class cannot be found or
+        /// made shows an error.
         /// </summary>
         public Control OpenModule(Menu menu)
         {
             Control module;
-            if (!modules.TryGetValue(menu.id, out module))
             {
                 Type type = string.IsNullOrWhiteSpace(menu.type) ? null : Type.GetType(menu.type, false);
                 if (type == null)
@@ -165,7 +164,6 @@ namespace BelviFen
                     return null;
                 }
                 module.Dock = DockStyle.Fill;
-                modules[menu.id] = module;
             }
             Entities.System.Menu.CurrentMenu = menu;
             if (current != null && current != module)
@@ -174,6 +172,7 @@ namespace BelviFen
                 ModuleBase old = current as ModuleBase;
                 if (old != null)
                     old.LossParent();
+                current.Dispose();
             }
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,15 +9,21 @@ using BelviFen.DAL.HR;
 using BelviFen.DAL.System;
 using BelviFen.DAL.Terminal;
 using BelviFen.Entities.HR;
+using BelviFen.Global.Core;
 using BelviFen.Entities.Terminals;
 using BelviFen.LorriNo;
 using BelviFen.Tests.UI;
+using BelviFen.UI.Base;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting.Preview;
+using DevExpress.XtraWizard;
 using Xunit;
 
 namespace BelviFen.Tests.Attendance
 {
-    /// <summary>The "who is in today" board, opened from the main window's AttCalculation row.</summary>
+    /// <summary>The "who is in today" board, opened from the main window's AttCalculation row, exported as
+    /// .csv without the phone, and opened again after a punch.</summary>
     [Collection("Database")]
     public class AttCalculationBoardTests
     {
@@ -29,11 +36,13 @@ namespace BelviFen.Tests.Attendance
             Employee came = null;
             foreach (string pin in new[] { "39101", "39102" })
             {
-                var e = new Employee { emp_pin = pin, emp_Name = new EmployeeName { emp_firstname = "Board", emp_lastname = pin }, emp_active = 1, emp_operationmode = 0, department = dept };
+                var e = new Employee { emp_pin = pin, emp_Name = new EmployeeName { emp_firstname = "Board", emp_lastname = pin }, emp_active = 1, emp_operationmode = 0, emp_phone = "5550123", department = dept };
                 new EmployeeDAL().Create(e);
                 came = came ?? e;
             }
-            new PunchesDAL().Create(new Punches { employee = came, punch_time = DateTime.Now.AddSeconds(-30), punch_type = "0", workstate = 0, verifycode = "1" });
+            DateTime punched = DateTime.Now.AddSeconds(-30);
+            new PunchesDAL().Create(new Punches { employee = came, punch_time = punched, punch_type = "0", workstate = 0, verifycode = "1" });
+            string file = Path.Combine(Path.GetTempPath(), "board391.csv");
 
             using (MainForm main = new MainForm())
             {
@@ -46,11 +55,31 @@ namespace BelviFen.Tests.Attendance
                 Assert.Equal(1, entity.Come);
                 Assert.Equal(1, entity.Absent);
 
-                bool exported = false, printed = false;
-                Ui.WhileOpen<ExportWizard, bool>(() => { export.PerformClick(); return true; }, w => { exported = true; w.Close(); });
+                bool printed = false;
+                Ui.WhileOpen<ExportWizard, bool>(() => { export.PerformClick(); return true; }, w =>
+                {
+                    var fields = Ui.Field<CheckedListBoxControl>(w, "checkedListBoxControl2");
+                    Assert.True(Ui.WaitFor(() => fields.Items.Count > 0, 5));
+                    Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = 2;
+                    Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
+                    Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
+                    next.PerformClick();
+                    next.PerformClick();
+                    fields.Items.Single(i => ((ComboxData)i.Value).Value == "emp_phone").CheckState = CheckState.Unchecked;
+                    Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; }, f => Ui.Click(f, "btnOK"));
+                    if (w.Visible) w.Close();
+                });
                 Ui.WhileOpen<PrintPreviewFormEx, bool>(() => { print.PerformClick(); return true; }, f => { printed = true; f.Close(); });
-                Assert.True(exported);
+                string csv = File.ReadAllText(file);
+                Assert.Contains(punched.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), csv);
+                Assert.DoesNotContain("5550123", csv);
                 Assert.True(printed);
+
+                // A punch made since: the board shown again counts it.
+                new PunchesDAL().Create(new Punches { employee = new EmployeeBLL().GetEmployeeByPin("39102"), punch_time = DateTime.Now.AddSeconds(-5), punch_type = "0", workstate = 0, verifycode = "1" });
+                board = (AttCalculation)main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == "AttCalculation"));
+                Assert.True(Ui.WaitFor(() => Ui.Field<Button>(board, "btnExport").Enabled, 30));
+                Assert.Equal(2, Ui.Field<Dictionary<string, AttCalculationTemplateEntity>>(board, "deptAndAttCalculateList")[dept.id.ToString()].Come);
             }
         }
     }
