@@ -123,18 +123,16 @@ namespace BelviFen.UI.Base
                 {
                     try
                     {
-                        // System.Timers.Timer raises Elapsed on a pool thread, so every control
-                        // access is marshalled to the UI thread. BeginUpdate/EndUpdate make the
-                        // whole batch redraw once.
+                        // System.Timers.Timer raises Elapsed on a pool thread, so the batch is
+                        // marshalled to the UI thread in one call: BeginUpdate/EndUpdate make it
+                        // redraw once, and no paint may come between them (Mono's ListView then
+                        // reads item places not yet laid out).
                         this.Invoke(new MethodInvoker(() =>
                         {
                             this.listView1.BeginUpdate();
-                        }));
-                        // Iterate over a copy because each item is removed from itemList inside
-                        // the loop. Items queued while this runs wait for the next tick.
-                        foreach (ListViewItem item in new List<ListViewItem>(itemList))
-                        {
-                            this.Invoke(new MethodInvoker(() =>
+                            // Iterate over a copy because each item is removed from itemList inside
+                            // the loop.
+                            foreach (ListViewItem item in new List<ListViewItem>(itemList))
                             {
                                 // A ListViewItem that already belongs to a ListView cannot be
                                 // added again, so an item that was already added is skipped.
@@ -148,11 +146,8 @@ namespace BelviFen.UI.Base
                                 {
                                     this.listView1.Items.RemoveAt(0);
                                 }
-                            }));
-                            itemList.Remove(item);
-                        }
-                        this.Invoke(new MethodInvoker(() =>
-                        {
+                                itemList.Remove(item);
+                            }
                             this.listView1.EndUpdate();
                             // The columns are added in Load, so a tick before that has no column 1
                             // to resize.

@@ -182,7 +182,10 @@ namespace BelviFen
             module.Visible = true;
             TerminalCardList dashboard = module as TerminalCardList;
             if (dashboard != null)
+            {
+                dashboard.AddItem = AddItem;
                 dashboard.UpdateTerminalCards(true);
+            }
             current = module;
             toolActions.Visible = module is IActionBase;
             toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
@@ -223,6 +226,26 @@ namespace BelviFen
                 && delete(listRecords.SelectedItems[0].Tag) != ErrorCode.SAVESUCCEED)
                 ShowError(crm.GetString("DeleteFailed", "Delete failed"));
             ListRecords();
+        }
+
+        /// <summary>Puts a line into the pop-up log window, on the window's thread (the dashboard reports from workers).</summary>
+        private void AddItem(string message, int terminal_id, bool finished)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => AddItem(message, terminal_id, finished)));
+                return;
+            }
+            FormPopupNotify frm = FormPopupNotify.Instance(this);
+            if (!frm.Visible)
+            {
+                frm.Show();
+                GlobaVaribles.FrmPopupNotifyShowed = true;
+            }
+            ListViewItem item = new ListViewItem(DateTime.Now.ToString("HH:mm:ss"));
+            item.SubItems.Add(message);
+            item.ForeColor = finished ? Color.Black : Color.Red;
+            frm.AddItems(item);
         }
 
         /// <summary>Runs a function button on the checked records, the first of them loaded when none is.</summary>

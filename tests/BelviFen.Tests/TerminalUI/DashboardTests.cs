@@ -9,6 +9,7 @@ using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.LorriNo;
+using BelviFen.UI.Base;
 using DevExpress.XtraBars;
 using TerminalDevice;
 using Xunit;
@@ -57,6 +58,10 @@ namespace BelviFen.Tests.TerminalUI
                 var dashboard = (TerminalCardList)main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.RealTime.ToString()));
                 TerminalCard card = Get<List<TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
                 Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected), "connected " + card.TerminalCardModel.status);
+                // The window hands the dashboard's messages to the pop-up log.
+                string connected = string.Format(Language.Language.GetLanguageRes().GetString("connectedsuccess"), "127.0.0.89");
+                ListView log = Get<ListView>(FormPopupNotify.Instance(), "listView1");
+                Assert.True(WaitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == connected)), "logged");
 
                 // The live monitor lists a punch made on the terminal and stores it.
                 DateTime live = DateTime.Today.AddHours(8);
