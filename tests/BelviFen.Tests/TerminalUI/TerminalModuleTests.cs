@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using BelviFen.BLL.Access;
 using BelviFen.BLL.Terminal;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
@@ -54,6 +56,11 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal("127.0.0.81", stored.terminal_tcpip);
                 Assert.Equal(4370, stored.terminal_port);
                 Assert.Equal(1, stored.terminal_status);
+                // Its default access groups and unlock combinations are stored with it.
+                Assert.Equal(5, new ACGroupBLL().GetAllACGroup().Count(g => g.terminal.id == saved.id));
+                var combs = new ACUnlockCombBLL().GetAllACUnlockComb().FindAll(u => u.terminal.id == saved.id);
+                Assert.Equal(10, combs.Count);
+                Assert.Equal(1, combs[0].unlockComb_group1.acgroup_id);
 
                 // A new terminal may not take the name, serial number or address of a stored one.
                 bool isNew;
