@@ -149,9 +149,17 @@ namespace BelviFen.UI.Terminal
             }
         }
 
-        /// <summary>Clears the form for a new terminal; the one showing comes back on cancel.</summary>
+        /// <summary>
+        /// Clears the form for a new terminal; the one showing comes back on cancel. At the licence's
+        /// limit of terminals it refuses, as the LAN search does.
+        /// </summary>
         public bool AppendNewData()
         {
+            if (terminalBLL.GetTerminalCount() >= VelleRo.GalneLix.limitDevices)
+            {
+                ShowError("because the license limit,can not search more device!");
+                return false;
+            }
             historyTerminal = _terminal;
             LoadData(null);
             return true;

@@ -62,9 +62,15 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal(10, combs.Count);
                 Assert.Equal(1, combs[0].unlockComb_group1.acgroup_id);
 
+                // At the licence's limit New refuses, as the LAN search does; Cancel clears the form.
+                string refused = null;
+                Answering(() => { Act(main, "btnNew"); return 0; }, On<FrmInformation>(f => { refused = f.Controls.Find("labMessage", true)[0].Text; Press(f, "btnOK"); }));
+                Assert.Equal("because the license limit,can not search more device!", refused);
+                Assert.Equal("TUI-81 Door", Get<TextEdit>(m, "txtTerminalName").Text);
+                Act(main, "btnCancel");
+
                 // A new terminal may not take the name, serial number or address of a stored one.
                 bool isNew;
-                Act(main, "btnNew");
                 Type(m, "txtTerminalName", "TUI-81 Door");
                 Type(m, "txtTerminalSN", "TUI-81X");
                 Type(m, "txtTerminalIP", "127.0.0.82");
