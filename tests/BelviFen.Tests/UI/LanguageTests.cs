@@ -17,6 +17,7 @@ namespace BelviFen.Tests.UI
             var crm = new ResourcesManagement(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "Resource" + Language.Language.GetCultureShortName("en-US") + ".resx"));
             Assert.Equal("Information", crm.GetString("MsgInformationStr"));
             Assert.Equal("Your feedback has been sent.", crm.GetString("sendFeedbackSuccess", "Sent"));
+            Assert.Equal("Cannot read the file a.txt", string.Format(crm.GetString("OperFileError"), "a.txt"));
             Assert.Equal("Default text", crm.GetString("NoSuchKey", "Default text"));
             Assert.Equal("NoSuchKey", crm.GetString("NoSuchKey"));
         }
