@@ -12,6 +12,7 @@ namespace BelviFen.Tests.UI
         [Fact]
         public void AddedItemsShowInTheList()
         {
+            FormPopupNotify.Instance().Close(); // the log a window before left open (the dashboard's)
             FormPopupNotify popup = FormPopupNotify.Instance();
             popup.Show();
             try
