@@ -69,6 +69,7 @@ namespace BelviFen
             };
             listMenu.SelectedIndexChanged += (s, e) =>
             {
+                AskToSave();
                 if (listMenu.SelectedItem != null)
                     OpenModule((Menu)listMenu.SelectedItem);
             };
@@ -94,7 +95,10 @@ namespace BelviFen
             listRecords.ItemSelectionChanged += (s, e) =>
             {
                 if (e.IsSelected)
+                {
+                    AskToSave();
                     Action.LoadData(e.Item.Tag);
+                }
             };
             this.Controls.Add(listRecords);
             toolActions.Name = "toolActions";
@@ -195,6 +199,18 @@ namespace BelviFen
             listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
             ListRecords();
             return module;
+        }
+
+        /// <summary>
+        /// Before another record or menu row replaces the one being edited: when the module finds it
+        /// changed, asks whether to save it, and saves through the module's save action on Yes.
+        /// </summary>
+        private void AskToSave()
+        {
+            bool valid, isNew;
+            if (current is ICheckData && current is IActionBase && ((ICheckData)current).ChangedData(out valid)
+                && XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgSaveChanges", "Save the changes?")) == DialogResult.Yes)
+                Action.SaveData(out isNew);
         }
 
         /// <summary>Fills the record list of the current menu row anew.</summary>

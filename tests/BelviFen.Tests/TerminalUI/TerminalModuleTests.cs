@@ -12,6 +12,7 @@ using TerminalDevice;
 using Xunit;
 using static BelviFen.Tests.HR.HrUi;
 using static BelviFen.Tests.TerminalUI.TerminalUi;
+using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen.Tests.TerminalUI
 {
@@ -32,6 +33,7 @@ namespace BelviFen.Tests.TerminalUI
         [Fact]
         public void AddTestEditAndDeleteATerminal()
         {
+            Seed();
             StandaloneTerminal device = Device("127.0.0.81", "TUI-81");
             using (MainForm main = new MainForm())
             {
@@ -85,17 +87,22 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "IPRepeat"), errors.GetError(Get<Control>(m, "txtTerminalIP")));
 
-                // Reopened from the window's list and renamed.
-                Pick(main, "TUI-81 Door");
+                // Reopened from the window's list and renamed; the window first asks whether to save the refused one (No).
+                bool asked = false;
+                Answering(() => { Pick(main, "TUI-81 Door"); return 0; }, On<FrmConfirm>(f => { asked = true; Press(f, "btnNo"); }));
+                Assert.True(asked);
                 Assert.Equal("TUI-81 Door", Get<TextEdit>(m, "txtTerminalName").Text);
                 Assert.Equal("4370", Get<TextEdit>(m, "txtTerminalPort").Text);
                 bool valid;
                 Assert.False(m.ChangedData(out valid));
                 Type(m, "txtTerminalName", "TUI-81 Hall");
                 Assert.True(m.ChangedData(out valid));
-                Assert.NotNull(Save(m, out isNew));
-                Assert.False(isNew);
+                // Another menu row asks first and saves on Yes.
+                ListBox rows = Get<ListBox>(main, "listMenu");
+                Answering(() => { rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "PayFormula"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Equal("TUI-81 Hall", bll.GetTerminalZoneByID(saved.id).terminal_name);
+                rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "DeviceManagement");
+                Pick(main, "TUI-81 Hall");
 
                 // Deleted from the window once confirmed: the editor clears and the window removes it.
                 Answering(() => { Act(main, "btnDelete"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
