@@ -68,6 +68,7 @@ namespace BelviFen
             };
             listMenu.SelectedIndexChanged += (s, e) =>
             {
+                AskToSave();
                 if (listMenu.SelectedItem != null)
                     OpenModule((Menu)listMenu.SelectedItem);
             };
@@ -94,7 +95,10 @@ namespace BelviFen
             listRecords.ItemSelectionChanged += (s, e) =>
             {
                 if (e.IsSelected)
+                {
+                    AskToSave();
                     Action.LoadData(e.Item.Tag);
+                }
             };
             this.Controls.Add(listRecords);
             toolActions.Name = "toolActions";
@@ -185,7 +189,10 @@ namespace BelviFen
             module.Visible = true;
             TerminalCardList dashboard = module as TerminalCardList;
             if (dashboard != null)
+            {
+                dashboard.AddItem = AddItem;
                 dashboard.UpdateTerminalCards(true);
+            }
             current = module;
             toolActions.Visible = module is IActionBase;
             toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
@@ -195,6 +202,18 @@ namespace BelviFen
             listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
             ListRecords();
             return module;
+        }
+
+        /// <summary>
+        /// Before another record or menu row replaces the one being edited: when the module finds it
+        /// changed, asks whether to save it, and saves through the module's save action on Yes.
+        /// </summary>
+        private void AskToSave()
+        {
+            bool valid, isNew;
+            if (current is ICheckData && current is IActionBase && ((ICheckData)current).ChangedData(out valid)
+                && XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgSaveChanges", "Save the changes?")) == DialogResult.Yes)
+                Action.SaveData(out isNew);
         }
 
         /// <summary>Fills the record list of the current menu row anew.</summary>
@@ -226,6 +245,26 @@ namespace BelviFen
                 && delete(listRecords.SelectedItems[0].Tag) != ErrorCode.SAVESUCCEED)
                 ShowError(crm.GetString("DeleteFailed", "Delete failed"));
             ListRecords();
+        }
+
+        /// <summary>Puts a line into the pop-up log window, on the window's thread (the dashboard reports from workers).</summary>
+        private void AddItem(string message, int terminal_id, bool finished)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new MethodInvoker(() => AddItem(message, terminal_id, finished)));
+                return;
+            }
+            FormPopupNotify frm = FormPopupNotify.Instance(this);
+            if (!frm.Visible)
+            {
+                frm.Show();
+                GlobaVaribles.FrmPopupNotifyShowed = true;
+            }
+            ListViewItem item = new ListViewItem(DateTime.Now.ToString("HH:mm:ss"));
+            item.SubItems.Add(message);
+            item.ForeColor = finished ? Color.Black : Color.Red;
+            frm.AddItems(item);
         }
 
         /// <summary>

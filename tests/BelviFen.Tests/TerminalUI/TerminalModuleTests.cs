@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using BelviFen.BLL.Access;
 using BelviFen.BLL.Terminal;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
@@ -10,6 +12,7 @@ using TerminalDevice;
 using Xunit;
 using static BelviFen.Tests.HR.HrUi;
 using static BelviFen.Tests.TerminalUI.TerminalUi;
+using Menu = BelviFen.Entities.System.Menu;
 
 namespace BelviFen.Tests.TerminalUI
 {
@@ -30,6 +33,7 @@ namespace BelviFen.Tests.TerminalUI
         [Fact]
         public void AddTestEditAndDeleteATerminal()
         {
+            Seed();
             StandaloneTerminal device = Device("127.0.0.81", "TUI-81");
             using (MainForm main = new MainForm())
             {
@@ -54,10 +58,21 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal("127.0.0.81", stored.terminal_tcpip);
                 Assert.Equal(4370, stored.terminal_port);
                 Assert.Equal(1, stored.terminal_status);
+                // Its default access groups and unlock combinations are stored with it.
+                Assert.Equal(5, new ACGroupBLL().GetAllACGroup().Count(g => g.terminal.id == saved.id));
+                var combs = new ACUnlockCombBLL().GetAllACUnlockComb().FindAll(u => u.terminal.id == saved.id);
+                Assert.Equal(10, combs.Count);
+                Assert.Equal(1, combs[0].unlockComb_group1.acgroup_id);
+
+                // At the licence's limit New refuses, as the LAN search does; Cancel clears the form.
+                string refused = null;
+                Answering(() => { Act(main, "btnNew"); return 0; }, On<FrmInformation>(f => { refused = f.Controls.Find("labMessage", true)[0].Text; Press(f, "btnOK"); }));
+                Assert.Equal("because the license limit,can not search more device!", refused);
+                Assert.Equal("TUI-81 Door", Get<TextEdit>(m, "txtTerminalName").Text);
+                Act(main, "btnCancel");
 
                 // A new terminal may not take the name, serial number or address of a stored one.
                 bool isNew;
-                Act(main, "btnNew");
                 Type(m, "txtTerminalName", "TUI-81 Door");
                 Type(m, "txtTerminalSN", "TUI-81X");
                 Type(m, "txtTerminalIP", "127.0.0.82");
@@ -72,17 +87,22 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "IPRepeat"), errors.GetError(Get<Control>(m, "txtTerminalIP")));
 
-                // Reopened from the window's list and renamed.
-                Pick(main, "TUI-81 Door");
+                // Reopened from the window's list and renamed; the window first asks whether to save the refused one (No).
+                bool asked = false;
+                Answering(() => { Pick(main, "TUI-81 Door"); return 0; }, On<FrmConfirm>(f => { asked = true; Press(f, "btnNo"); }));
+                Assert.True(asked);
                 Assert.Equal("TUI-81 Door", Get<TextEdit>(m, "txtTerminalName").Text);
                 Assert.Equal("4370", Get<TextEdit>(m, "txtTerminalPort").Text);
                 bool valid;
                 Assert.False(m.ChangedData(out valid));
                 Type(m, "txtTerminalName", "TUI-81 Hall");
                 Assert.True(m.ChangedData(out valid));
-                Assert.NotNull(Save(m, out isNew));
-                Assert.False(isNew);
+                // Another menu row asks first and saves on Yes.
+                ListBox rows = Get<ListBox>(main, "listMenu");
+                Answering(() => { rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "PayFormula"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Equal("TUI-81 Hall", bll.GetTerminalZoneByID(saved.id).terminal_name);
+                rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "DeviceManagement");
+                Pick(main, "TUI-81 Hall");
 
                 // Deleted from the window once confirmed: the editor clears and the window removes it.
                 Answering(() => { Act(main, "btnDelete"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
