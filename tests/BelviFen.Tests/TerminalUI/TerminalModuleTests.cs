@@ -102,6 +102,7 @@ namespace BelviFen.Tests.TerminalUI
                 Answering(() => { rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "PayFormula"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Equal("TUI-81 Hall", bll.GetTerminalZoneByID(saved.id).terminal_name);
                 rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "DeviceManagement");
+                m = Get<TerminalModule>(main, "current");
                 Pick(main, "TUI-81 Hall");
 
                 // Deleted from the window once confirmed: the editor clears and the window removes it.

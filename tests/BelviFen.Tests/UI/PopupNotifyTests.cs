@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using BelviFen.UI.Base;
 using Xunit;
@@ -12,7 +13,7 @@ namespace BelviFen.Tests.UI
         [Fact]
         public void AddedItemsShowInTheList()
         {
-            FormPopupNotify.Instance().Close(); // the log a window before left open (the dashboard's)
+            FormPopupNotify.Instance().Dispose(); // the log a window before left (the dashboard's)
             FormPopupNotify popup = FormPopupNotify.Instance();
             popup.Show();
             try
@@ -20,8 +21,9 @@ namespace BelviFen.Tests.UI
                 popup.AddItems(new ListViewItem(new[] { "10:00:00", "Terminal 1 connected" }));
                 popup.AddItems(new ListViewItem(new[] { "10:00:01", "Downloaded 3 punches" }));
                 ListView list = Ui.Field<ListView>(popup, "listView1");
-                Assert.True(Ui.WaitFor(() => list.Items.Count == 2));
-                Assert.Equal("Downloaded 3 punches", list.Items[1].SubItems[1].Text);
+                // Monitors of windows before may still report beside them.
+                Func<string, bool> shown = text => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == text);
+                Assert.True(Ui.WaitFor(() => shown("Terminal 1 connected") && shown("Downloaded 3 punches")));
                 Assert.Equal(Language.Language.GetLanguageRes().GetString("MessageStr"), list.Columns[1].Text);
             }
             finally
