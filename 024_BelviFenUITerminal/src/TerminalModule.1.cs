@@ -155,13 +155,23 @@ namespace BelviFen.UI.Terminal
         /// </summary>
         public bool AppendNewData()
         {
-            if (terminalBLL.GetTerminalCount() >= VelleRo.GalneLix.limitDevices)
+            if (AtLicenceLimit())
             {
-                ShowError("because the license limit,can not search more device!");
                 return false;
             }
             historyTerminal = _terminal;
             LoadData(null);
+            return true;
+        }
+
+        /// <summary>Whether the licence's limit of terminals is reached; then it says so, as the LAN search does.</summary>
+        private bool AtLicenceLimit()
+        {
+            if (terminalBLL.GetTerminalCount() < VelleRo.GalneLix.limitDevices)
+            {
+                return false;
+            }
+            ShowError("because the license limit,can not search more device!");
             return true;
         }
 

@@ -208,6 +208,10 @@ namespace BelviFen.UI.Terminal
             bool zonechged = ZoneChanged(terminal);
             if (terminal.id.Equals(0))
             {
+                if (AtLicenceLimit())
+                {
+                    return false;
+                }
                 // Groups first, then unlock combinations, because combination 1 links to the first
                 // group.
                 CreateACGroup(terminal);

@@ -34,6 +34,8 @@ namespace BelviFen.Tests.TerminalUI
         public void AddTestEditAndDeleteATerminal()
         {
             Seed();
+            // The licence holds one terminal: none is left from other tests.
+            new TerminalBLL().GetAllTerminal().ForEach(t => new TerminalBLL().DeleteTerminal(t, false));
             StandaloneTerminal device = Device("127.0.0.81", "TUI-81");
             using (MainForm main = new MainForm())
             {
@@ -86,6 +88,11 @@ namespace BelviFen.Tests.TerminalUI
                 Type(m, "txtTerminalIP", "127.0.0.81");
                 Assert.Null(Save(m, out isNew));
                 Assert.Equal(Get<string>(m, "IPRepeat"), errors.GetError(Get<Control>(m, "txtTerminalIP")));
+                // Nor does a valid one pass the licence.
+                Type(m, "txtTerminalIP", "127.0.0.82");
+                refused = null;
+                Assert.Null(Answering(() => Save(m, out isNew), On<FrmInformation>(f => { refused = f.Controls.Find("labMessage", true)[0].Text; Press(f, "btnOK"); })));
+                Assert.Equal("because the license limit,can not search more device!", refused);
 
                 // Reopened from the window's list and renamed; the window first asks whether to save the refused one (No).
                 bool asked = false;
