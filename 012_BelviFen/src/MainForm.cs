@@ -140,39 +140,36 @@ namespace BelviFen
         public Control OpenModule(Menu menu)
         {
             Control module;
+            Type type = string.IsNullOrWhiteSpace(menu.type) ? null : Type.GetType(menu.type, false);
+            if (type == null)
             {
-                Type type = string.IsNullOrWhiteSpace(menu.type) ? null : Type.GetType(menu.type, false);
-                if (type == null)
-                {
-                    ShowError(string.Format("{0}: {1}", crm.GetString("ModuleNotFound", "Module not found"), menu.type));
-                    return null;
-                }
-                Entities.System.Menu.CurrentMenu = menu;
-                try
-                {
-                    module = (Control)Activator.CreateInstance(type);
-                    if (module is Form)
-                    {
-                        // A dialog (the import and export wizards) opens over the window.
-                        using (module)
-                        {
-                            ((Form)module).ShowDialog(this);
-                        }
-                        return null;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Exception inner = ex.InnerException ?? ex;
-                    LogHelper.Error(inner.Message, inner);
-                    ShowError(inner.Message);
-                    return null;
-                }
-                // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
-                module.MinimumSize = new Size(module.Width, 0);
-                module.Dock = DockStyle.Fill;
+                ShowError(string.Format("{0}: {1}", crm.GetString("ModuleNotFound", "Module not found"), menu.type));
+                return null;
             }
             Entities.System.Menu.CurrentMenu = menu;
+            try
+            {
+                module = (Control)Activator.CreateInstance(type);
+                if (module is Form)
+                {
+                    // A dialog (the import and export wizards) opens over the window.
+                    using (module)
+                    {
+                        ((Form)module).ShowDialog(this);
+                    }
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                Exception inner = ex.InnerException ?? ex;
+                LogHelper.Error(inner.Message, inner);
+                ShowError(inner.Message);
+                return null;
+            }
+            // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
+            module.MinimumSize = new Size(module.Width, 0);
+            module.Dock = DockStyle.Fill;
             if (current != null && current != module)
             {
                 panModule.Controls.Remove(current);
@@ -196,8 +193,8 @@ namespace BelviFen
             current = module;
             toolActions.Visible = module is IActionBase;
             toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
-            foreach (OperateType type in Enum.GetValues(typeof(OperateType)))
-                toolActions.Items["btn" + type].Available = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
+            foreach (OperateType operate in Enum.GetValues(typeof(OperateType)))
+                toolActions.Items["btn" + operate].Available = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
             listRecords.Visible = menu.GridListVisiable && records.ContainsKey(menu.MenuFlag);
             listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
             ListRecords();
