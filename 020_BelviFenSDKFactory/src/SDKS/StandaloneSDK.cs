@@ -27,6 +27,7 @@ namespace BelviFen.SDKFactory.SDKS
         readonly string address;
         readonly int port;
         StandaloneTerminal conn;
+        TerminalEvents events;
         bool batchMode;
 
         public StandaloneSDK(Terminal terminal)
@@ -75,12 +76,14 @@ namespace BelviFen.SDKFactory.SDKS
             ReadParameters();
             if (_registEvent)
             {
-                conn.Punched -= OnPunched;
-                conn.Punched += OnPunched;
-                conn.FingerPressed -= OnFingerPressed;
-                conn.FingerPressed += OnFingerPressed;
-                conn.Enrolled -= OnEnrolled;
-                conn.Enrolled += OnEnrolled;
+                if (events == null)
+                {
+                    events = new TerminalEvents();
+                    events.Punched += OnPunched;
+                    events.FingerPressed += OnFingerPressed;
+                    events.Enrolled += OnEnrolled;
+                }
+                conn.Listen(events);
             }
             LastConnectError = ConnectResult.Succeed;
             return LastConnectError;
@@ -140,19 +143,20 @@ namespace BelviFen.SDKFactory.SDKS
 
         public override void Disconnect()
         {
-            if (conn != null)
-            {
-                conn.Punched -= OnPunched;
-                conn.FingerPressed -= OnFingerPressed;
-                conn.Enrolled -= OnEnrolled;
-            }
+            if (conn != null && events != null)
+                try { conn.Unlisten(events); }
+                catch (Exception) { }
             conn = null;
             para.connected = false;
         }
 
         public override bool IsConnected
         {
-            get { return conn != null && conn.Online && StandaloneTerminal.Connect(address, port, device.terminal_connectpwd) == conn; }
+            get
+            {
+                try { return conn != null && conn.Answers(port, device.terminal_connectpwd); }
+                catch (Exception) { return false; }
+            }
         }
 
         public override bool IsWorking
@@ -421,7 +425,10 @@ namespace BelviFen.SDKFactory.SDKS
                 var user = conn.FindUser(e.emp_pin);
                 if (user == null) continue;
                 if (backupNumber == 10)
+                {
                     user.Password = string.Empty;
+                    conn.SetUser(user);
+                }
                 else if (backupNumber == 12)
                     conn.DeleteUser(e.emp_pin);
                 else
@@ -471,8 +478,7 @@ namespace BelviFen.SDKFactory.SDKS
         {
             message = string.Empty;
             if (!IsConnected) return -1;
-            lock (conn)
-                workcodes.ForEach(w => conn.Workcodes[w.wc_code] = w.wc_name);
+            workcodes.ForEach(w => conn.SetWorkcode(w.wc_code, w.wc_name));
             return workcodes.Count;
         }
 
@@ -480,8 +486,7 @@ namespace BelviFen.SDKFactory.SDKS
         {
             message = string.Empty;
             if (!IsConnected) return -1;
-            lock (conn)
-                messages.ForEach(m => conn.Messages[m.code] = m.content);
+            messages.ForEach(m => conn.SetMessage(m.code, m.content));
             return messages.Count;
         }
 
@@ -490,12 +495,11 @@ namespace BelviFen.SDKFactory.SDKS
             message = string.Empty;
             if (!IsConnected) return -1;
             int count = 0;
-            lock (conn)
-                foreach (var m in msg2Entity.Where(m => m.employee != null && m.message != null))
-                {
-                    conn.UserMessages[m.employee.emp_pin] = m.message.code;
-                    count++;
-                }
+            foreach (var m in msg2Entity.Where(m => m.employee != null && m.message != null))
+            {
+                conn.SetUserMessage(m.employee.emp_pin, m.message.code);
+                count++;
+            }
             return count;
         }
 
@@ -562,8 +566,7 @@ namespace BelviFen.SDKFactory.SDKS
         {
             string names;
             if (!GetAttPhotoList(start, end, flag, out names)) return false;
-            lock (conn)
-                foreach (var n in names.Split('\t')) conn.Photos.Remove(n);
+            foreach (var n in names.Split('\t')) conn.DeletePhoto(n);
             return true;
         }
 
@@ -657,6 +660,7 @@ namespace BelviFen.SDKFactory.SDKS
             var user = conn.FindUser(pin);
             if (user == null) return false;
             set(user);
+            conn.SetUser(user);
             return true;
         }
 

@@ -2,13 +2,26 @@
 // StandaloneSDK reaches over TCP port 4370, USB or P2P through the vendor's SDK), which this
 // machine lacks: an in-memory terminal registered under its address (127.0.0.x in runs and
 // tests) that keeps users, templates, attendance logs, photos, options and its clock, and answers
-// every call from that state.
+// every call from that state. Each terminal is served over .NET Remoting on a TCP channel bound to
+// its address and port, so the driver reaches it across processes (TerminalDevice.exe is the
+// program a user starts); a search is a UDP broadcast to 127.255.255.255 that each process
+// holding terminals answers.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Serialization.Formatters;
+using System.Text;
+using System.Threading;
 
 namespace TerminalDevice
 {
+    [Serializable]
     public class UserRecord
     {
         public string Pin;
@@ -24,6 +37,7 @@ namespace TerminalDevice
     }
 
     /// <summary>bio type 1 fingerprint, 2 face, 7 finger vein, 8 palm.</summary>
+    [Serializable]
     public class TemplateRecord
     {
         public string Pin;
@@ -38,6 +52,7 @@ namespace TerminalDevice
         public string Data;
     }
 
+    [Serializable]
     public class LogRecord
     {
         public string Pin;
@@ -47,38 +62,150 @@ namespace TerminalDevice
         public int Workcode;
     }
 
-    public class StandaloneTerminal
+    /// <summary>What a driver hands the terminal to hear of its punches and enrolment presses (called back across the network).</summary>
+    public class TerminalEvents : MarshalByRefObject
     {
-        static readonly Dictionary<string, StandaloneTerminal> devices = new Dictionary<string, StandaloneTerminal>();
+        public event Action<LogRecord> Punched;
+        /// <summary>A finger pressed during an enrolment (score 0: press refused).</summary>
+        public event Action<int> FingerPressed;
+        /// <summary>An enrolment ended: pin, finger, result (0 enrolled), template length.</summary>
+        public event Action<string, int, int, int> Enrolled;
 
-        /// <summary>Puts a terminal at an address (an IP such as 127.0.0.5, or "USB").</summary>
+        public void OnPunched(LogRecord log) { Punched?.Invoke(log); }
+        public void OnFingerPressed(int score) { FingerPressed?.Invoke(score); }
+        public void OnEnrolled(string pin, int finger, int result, int length) { Enrolled?.Invoke(pin, finger, result, length); }
+        public override object InitializeLifetimeService() { return null; }
+    }
+
+    public class StandaloneTerminal : MarshalByRefObject
+    {
+        const int SearchPort = 4370;
+        static readonly IPAddress Broadcast = IPAddress.Parse("127.255.255.255");
+        static readonly Dictionary<string, StandaloneTerminal> devices = new Dictionary<string, StandaloneTerminal>();
+        static Socket searchSocket;
+        static TcpChannel clientChannel;
+        TcpChannel channel;
+
+        /// <summary>
+        /// Puts a terminal at an address (an IP such as 127.0.0.5, served there on its port, or
+        /// "USB", reached only in this process); it replaces one already at the address.
+        /// </summary>
         public static StandaloneTerminal Add(string address, string serialNumber, string password = "")
         {
+            Remove(address);
             var t = new StandaloneTerminal { Address = address, SerialNumber = serialNumber, Password = password ?? "" };
+            IPAddress ip;
+            if (IPAddress.TryParse(address, out ip))
+            {
+                t.channel = Serve(address, t.Port);
+                RemotingServices.Marshal(t, address);
+                AnswerSearches();
+            }
             lock (devices) devices[address] = t;
             return t;
         }
 
-        /// <summary>The terminals that answer a search of the LAN: those switched on.</summary>
+        /// <summary>A TCP channel on the address and port that also takes call-backs (the events' objects).</summary>
+        static TcpChannel Serve(string address, int port)
+        {
+            var props = new Hashtable { { "name", "terminal " + address + ":" + port }, { "port", port }, { "bindTo", address }, { "machineName", address } };
+            var channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full });
+            ChannelServices.RegisterChannel(channel, false);
+            return channel;
+        }
+
+        /// <summary>Answers each search broadcast with a line "address port serial" for each terminal switched on.</summary>
+        static void AnswerSearches()
+        {
+            lock (devices)
+            {
+                if (searchSocket != null) return;
+                searchSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                searchSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                searchSocket.Bind(new IPEndPoint(Broadcast, SearchPort));
+            }
+            new Thread(() =>
+            {
+                var buffer = new byte[64];
+                while (true)
+                {
+                    EndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    searchSocket.ReceiveFrom(buffer, ref from);
+                    List<StandaloneTerminal> on;
+                    lock (devices) on = devices.Values.Where(t => t.channel != null && t.Online).ToList();
+                    foreach (var t in on)
+                        searchSocket.SendTo(Encoding.UTF8.GetBytes(t.Address + " " + t.Port + " " + t.SerialNumber), from);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>The terminals that answer a search of the LAN (those switched on), as their address, port and serial number.</summary>
         public static List<StandaloneTerminal> Search()
         {
-            lock (devices) return devices.Values.Where(t => t.Online).ToList();
+            var found = new List<StandaloneTerminal>();
+            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                udp.EnableBroadcast = true;
+                udp.Client.ReceiveTimeout = 1000;
+                udp.Send(new byte[] { 1 }, 1, new IPEndPoint(Broadcast, SearchPort));
+                try
+                {
+                    while (true)
+                    {
+                        var from = new IPEndPoint(IPAddress.Any, 0);
+                        var a = Encoding.UTF8.GetString(udp.Receive(ref from)).Split(' ');
+                        found.Add(new StandaloneTerminal { Address = a[0], Port = int.Parse(a[1]), SerialNumber = a[2] });
+                    }
+                }
+                catch (SocketException) { }
+            }
+            return found;
         }
 
         public static void Remove(string address)
         {
-            lock (devices) devices.Remove(address);
+            StandaloneTerminal t;
+            lock (devices)
+            {
+                if (!devices.TryGetValue(address, out t)) return;
+                devices.Remove(address);
+            }
+            if (t.channel == null) return;
+            RemotingServices.Disconnect(t);
+            ChannelServices.UnregisterChannel(t.channel);
         }
 
         /// <summary>The terminal at the address, or null when none is there, it is off, or the password differs.</summary>
         public static StandaloneTerminal Connect(string address, int port, string password)
         {
             StandaloneTerminal t;
-            lock (devices)
-                if (address == null || !devices.TryGetValue(address, out t)) return null;
-            if (!t.Online || (port != 0 && port != t.Port) || (t.Password ?? "") != (password ?? "")) return null;
-            return t;
+            IPAddress ip;
+            if (address == null) return null;
+            if (!IPAddress.TryParse(address, out ip))
+            {
+                lock (devices) devices.TryGetValue(address, out t);
+                return t != null && t.Answers(port, password) ? t : null;
+            }
+            try
+            {
+                lock (devices)
+                    if (clientChannel == null) clientChannel = Serve("127.0.0.1", 0);
+                t = (StandaloneTerminal)Activator.GetObject(typeof(StandaloneTerminal), string.Format("tcp://{0}:{1}/{0}", address, port));
+                return t.Answers(port, password) ? t : null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
+
+        /// <summary>Whether the terminal is switched on and takes connections at the port with the password.</summary>
+        public bool Answers(int port, string password)
+        {
+            return Online && (port == 0 || port == Port) && (Password ?? "") == (password ?? "");
+        }
+
+        public override object InitializeLifetimeService() { return null; }
 
         public string Address { get; private set; }
         public string SerialNumber { get; set; }
@@ -115,8 +242,28 @@ namespace TerminalDevice
         public readonly Dictionary<int, string> Messages = new Dictionary<int, string>();
         public readonly Dictionary<string, int> UserMessages = new Dictionary<string, int>();
 
-        /// <summary>Raised for each punch made on the terminal (the real-time event feed).</summary>
-        public event Action<LogRecord> Punched;
+        readonly List<TerminalEvents> listeners = new List<TerminalEvents>();
+
+        /// <summary>The events' object hears of each punch (the real-time event feed) and enrolment press from now on.</summary>
+        public void Listen(TerminalEvents events)
+        {
+            lock (listeners) if (!listeners.Contains(events)) listeners.Add(events);
+        }
+
+        public void Unlisten(TerminalEvents events)
+        {
+            lock (listeners) listeners.Remove(events);
+        }
+
+        /// <summary>Calls each listener; one that fails (its program gone) is dropped.</summary>
+        void Raise(Action<TerminalEvents> raise)
+        {
+            TerminalEvents[] all;
+            lock (listeners) all = listeners.ToArray();
+            foreach (var e in all)
+                try { raise(e); }
+                catch (Exception) { Unlisten(e); }
+        }
 
         public StandaloneTerminal()
         {
@@ -128,14 +275,10 @@ namespace TerminalDevice
         {
             var log = new LogRecord { Pin = pin, Time = time, State = state, Verify = verify, Workcode = workcode };
             lock (this) Logs.Add(log);
-            Punched?.Invoke(log);
+            Raise(e => e.OnPunched(log));
             return log;
         }
 
-        /// <summary>Raised for each finger pressed during an enrolment (score 0: press refused).</summary>
-        public event Action<int> FingerPressed;
-        /// <summary>Raised when an enrolment ends: pin, finger, result (0 enrolled), template length.</summary>
-        public event Action<string, int, int, int> Enrolled;
         string enrollPin;
         int enrollFinger, enrollPresses;
 
@@ -167,11 +310,11 @@ namespace TerminalDevice
                 if (!string.IsNullOrEmpty(features) && ++enrollPresses < 3) pin = null;
                 else pin = enrollPin;
             }
-            FingerPressed?.Invoke(string.IsNullOrEmpty(features) ? 0 : 100);
+            Raise(e => e.OnFingerPressed(string.IsNullOrEmpty(features) ? 0 : 100));
             if (pin == null || string.IsNullOrEmpty(features)) return;
             lock (this) enrollPin = null;
             SetTemplate(new TemplateRecord { Pin = pin, BioType = 1, No = enrollFinger, Data = features });
-            Enrolled?.Invoke(pin, enrollFinger, 0, features.Length);
+            Raise(e => e.OnEnrolled(pin, enrollFinger, 0, features.Length));
         }
 
         public UserRecord FindUser(string pin)
@@ -266,6 +409,26 @@ namespace TerminalDevice
         public void SetOption(string key, string value)
         {
             lock (this) Options[key] = value;
+        }
+
+        public void SetWorkcode(int code, string name)
+        {
+            lock (this) Workcodes[code] = name;
+        }
+
+        public void SetMessage(int code, string content)
+        {
+            lock (this) Messages[code] = content;
+        }
+
+        public void SetUserMessage(string pin, int code)
+        {
+            lock (this) UserMessages[pin] = code;
+        }
+
+        public void DeletePhoto(string name)
+        {
+            lock (this) Photos.Remove(name);
         }
     }
 }

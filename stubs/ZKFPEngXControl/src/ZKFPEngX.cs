@@ -1,22 +1,100 @@
 // Stands in for ZKFPEngXControl.ZKFPEngX, the ZKFinger ActiveX engine of the desktop USB
-// fingerprint sensor, which this machine lacks: an in-memory sensor. A finger is "placed" with
-// ZKFPEngX.PlaceFinger(features); every engine that is enrolling takes the press, and after
-// EnrollCount presses raises OnEnroll with the template (the features of the last press).
-// Templates kept in a cache are matched by equal features.
+// fingerprint sensor, which this machine lacks. The sensor (FingerSensor) is served over .NET
+// Remoting on 127.0.0.1 at FingerSensor.Port by the process it is "plugged into" (TerminalDevice.exe
+// sensor, where typed lines press fingers, or a test); InitEngine finds no sensor while none is
+// served. A finger is "placed" with FingerSensor.Place(features) (ZKFPEngX.PlaceFinger in the
+// sensor's process); every engine that is enrolling takes the press on the thread that started
+// it, and after EnrollCount presses raises OnEnroll with the template (the features of the last
+// press). Templates kept in a cache are matched by equal features.
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Serialization.Formatters;
+using System.Threading;
 
 namespace ZKFPEngXControl
 {
     public delegate void IZKFPEngXEvents_OnEnrollEventHandler(bool ActionResult, object ATemplate);
     public delegate void IZKFPEngXEvents_OnFeatureInfoEventHandler(int AQuality);
 
-    public class ZKFPEngX
+    /// <summary>The USB sensor, served on 127.0.0.1 at Port by the process it is plugged into.</summary>
+    public class FingerSensor : MarshalByRefObject
     {
-        static readonly List<ZKFPEngX> active = new List<ZKFPEngX>();
+        public const int Port = 4380;
+        static readonly object sync = new object();
+        static FingerSensor served;
+        static TcpChannel clientChannel;
+        readonly List<ZKFPEngX> engines = new List<ZKFPEngX>();
 
-        /// <summary>Whether a sensor is plugged in; InitEngine returns 2 (no sensor) without one.</summary>
-        public static bool SensorAttached = true;
+        /// <summary>Plugs the sensor into this process (once).</summary>
+        public static FingerSensor Add()
+        {
+            lock (sync)
+            {
+                if (served != null) return served;
+                Serve("fingerprint sensor", Port);
+                served = new FingerSensor();
+                RemotingServices.Marshal(served, "FingerSensor");
+                return served;
+            }
+        }
 
+        static TcpChannel Serve(string name, int port)
+        {
+            var props = new Hashtable { { "name", name }, { "port", port }, { "bindTo", "127.0.0.1" }, { "machineName", "127.0.0.1" } };
+            var channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(), new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full });
+            ChannelServices.RegisterChannel(channel, false);
+            return channel;
+        }
+
+        /// <summary>The sensor plugged in here or in another process, with the engine attached; null when none answers.</summary>
+        internal static FingerSensor Attach(ZKFPEngX engine)
+        {
+            try
+            {
+                lock (sync)
+                    if (clientChannel == null) clientChannel = Serve("fingerprint sensor client", 0);
+                var sensor = (FingerSensor)Activator.GetObject(typeof(FingerSensor), "tcp://127.0.0.1:" + Port + "/FingerSensor");
+                sensor.Add(engine);
+                return sensor;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public void Add(ZKFPEngX engine)
+        {
+            lock (engines) if (!engines.Contains(engine)) engines.Add(engine);
+        }
+
+        public void Remove(ZKFPEngX engine)
+        {
+            lock (engines) engines.Remove(engine);
+        }
+
+        /// <summary>A finger pressed on the sensor: each enrolling engine takes one press; one whose program is gone is dropped.</summary>
+        public void Place(string features)
+        {
+            ZKFPEngX[] all;
+            lock (engines) all = engines.ToArray();
+            foreach (var e in all)
+                try { e.FingerPlaced(features); }
+                catch (Exception) { Remove(e); }
+        }
+
+        public override object InitializeLifetimeService() { return null; }
+    }
+
+    public class ZKFPEngX : MarshalByRefObject
+    {
+        FingerSensor sensor;
+        SynchronizationContext context;
+        int thread;
         readonly Dictionary<int, Dictionary<int, string>> caches = new Dictionary<int, Dictionary<int, string>>();
         int nextCache;
         string template = string.Empty;
@@ -36,9 +114,11 @@ namespace ZKFPEngXControl
         /// <summary>0 ready, 2 no sensor found.</summary>
         public int InitEngine()
         {
-            if (!SensorAttached) return 2;
+            context = SynchronizationContext.Current;
+            thread = Thread.CurrentThread.ManagedThreadId;
+            sensor = FingerSensor.Attach(this);
+            if (sensor == null) return 2;
             Active = true;
-            lock (active) if (!active.Contains(this)) active.Add(this);
             return 0;
         }
 
@@ -46,7 +126,9 @@ namespace ZKFPEngXControl
         {
             Active = false;
             IsRegister = false;
-            lock (active) active.Remove(this);
+            try { sensor?.Remove(this); }
+            catch (Exception) { }
+            sensor = null;
         }
 
         public int CreateFPCacheDB()
@@ -97,17 +179,24 @@ namespace ZKFPEngXControl
 
         public string GetTemplateAsString() { return template; }
 
-        /// <summary>A finger pressed on the sensor: each enrolling engine takes one press.</summary>
+        /// <summary>A finger pressed on the sensor plugged into this process.</summary>
         public static void PlaceFinger(string features)
         {
-            List<ZKFPEngX> engines;
-            lock (active) engines = new List<ZKFPEngX>(active);
-            foreach (var e in engines)
-                if (e.IsRegister) e.Press(features);
+            FingerSensor.Add().Place(features);
         }
+
+        /// <summary>The sensor's call for a press: taken on the thread that started the engine, as the control's events are.</summary>
+        public void FingerPlaced(string features)
+        {
+            if (context == null || Thread.CurrentThread.ManagedThreadId == thread) Press(features);
+            else context.Post(_ => Press(features), null);
+        }
+
+        public override object InitializeLifetimeService() { return null; }
 
         void Press(string features)
         {
+            if (!IsRegister) return;
             OnFeatureInfo?.Invoke(string.IsNullOrEmpty(features) ? 1 : 0);
             if (string.IsNullOrEmpty(features)) return;
             EnrollIndex--;

@@ -233,7 +233,8 @@ namespace BelviFen.Tests.HR
                 Assert.Empty(Fingerprints(e));
                 Assert.Empty(device.Templates.FindAll(t => t.Pin == "7401"));
 
-                // On the USB sensor.
+                // On the USB sensor, plugged into this process.
+                ZKFPEngXControl.FingerSensor.Add();
                 Get<RadioGroup>(m, "rdgEquipmentType").SelectedIndex = 1;
                 Assert.True(Get<bool>(m, "SensorOK"));
                 Assert.False(Get<bool>(m, "Connected"));
@@ -250,6 +251,7 @@ namespace BelviFen.Tests.HR
         public void EnrolDialogEnrolsOnTheSensor()
         {
             Employee e = NewEmployee("7701");
+            ZKFPEngXControl.FingerSensor.Add();
             using (MainForm main = new MainForm())
             {
                 EmployeeModule m = OpenEmployees(main);

@@ -16,7 +16,7 @@ namespace BelviFen.Tests.Terminals
             var emp = DatabaseFixture.NewEmployee("DP1");
             StandaloneTerminal device, dead;
             var ter = Devices.Register("127.0.0.11", "SN-DP-1", out device);
-            var deadTer = Devices.Register("127.0.0.12", "SN-DP-2", out dead);
+            var deadTer = Devices.Register("127.0.0.13", "SN-DP-2", out dead);
             dead.Online = false;
             DateTime time = DateTime.Now.AddHours(-1);
             time = time.AddTicks(-(time.Ticks % TimeSpan.TicksPerSecond));
