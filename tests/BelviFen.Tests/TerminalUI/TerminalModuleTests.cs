@@ -30,7 +30,8 @@ namespace BelviFen.Tests.TerminalUI
         [Fact]
         public void AddTestEditAndDeleteATerminal()
         {
-            StandaloneTerminal device = Device("127.0.0.81", "TUI-81");
+            StandaloneTerminal defaults = new StandaloneTerminal();  // what the program's terminal reports
+            using (DeviceProgram("127.0.0.81", "TUI-81"))
             using (MainForm main = new MainForm())
             {
                 TerminalModule m = OpenTerminals(main);
@@ -38,12 +39,12 @@ namespace BelviFen.Tests.TerminalUI
                 Type(m, "txtTerminalName", "TUI-81 Door");
                 Type(m, "txtTerminalIP", "127.0.0.81");
 
-                // The test connection shows the device's parameters.
+                // The test connection shows the parameters of the terminal running beside the program.
                 string shown = Press(m, "btnTestConnect");
                 Assert.Contains(Get<string>(m, "connect_succ"), shown);
                 Assert.True(WaitFor(() => Get<TextEdit>(m, "txtTerminalSN").Text == "TUI-81"));
-                Assert.Equal(device.ProductCode, Get<TextEdit>(m, "txtTerminalType").Text);
-                Assert.Equal(device.FirmwareVersion, Get<TextEdit>(m, "edtTerminalFirmware").Text);
+                Assert.Equal(defaults.ProductCode, Get<TextEdit>(m, "txtTerminalType").Text);
+                Assert.Equal(defaults.FirmwareVersion, Get<TextEdit>(m, "edtTerminalFirmware").Text);
 
                 Act(main, "btnSave");
                 TerminalBLL bll = new TerminalBLL();

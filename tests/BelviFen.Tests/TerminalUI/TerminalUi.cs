@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BelviFen.BLL.Terminal;
@@ -26,12 +28,27 @@ namespace BelviFen.Tests.TerminalUI
         /// <summary>A stand-in terminal at the address, with no terminal row left from an earlier run.</summary>
         public static StandaloneTerminal Device(string ip, string sn)
         {
+            Forget(ip, sn);
+            return StandaloneTerminal.Add(ip, sn);
+        }
+
+        /// <summary>The stand-in program (TerminalDevice.exe) started with a terminal at the address, serving once this returns; it ends when the process is disposed (its input closes).</summary>
+        public static Process DeviceProgram(string ip, string sn)
+        {
+            Forget(ip, sn);
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TerminalDevice.exe");
+            Process program = Process.Start(new ProcessStartInfo("mono", exe + " " + ip + " " + sn) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            program.StandardOutput.ReadLine();
+            return program;
+        }
+
+        static void Forget(string ip, string sn)
+        {
             TerminalBLL bll = new TerminalBLL();
             foreach (var t in bll.GetAllTerminal().Where(t => t.terminal_tcpip == ip || t.terminal_sns == sn || (t.terminal_name ?? "").StartsWith(sn)))
             {
                 bll.DeleteTerminal(t, false);
             }
-            return StandaloneTerminal.Add(ip, sn);
         }
 
         /// <summary>Clicks the control and answers each message box (yes to questions); returns the texts shown.</summary>
