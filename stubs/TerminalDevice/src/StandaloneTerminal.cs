@@ -247,22 +247,23 @@ namespace TerminalDevice
         /// <summary>The events' object hears of each punch (the real-time event feed) and enrolment press from now on.</summary>
         public void Listen(TerminalEvents events)
         {
-            lock (listeners) if (!listeners.Contains(events)) listeners.Add(events);
+            lock (listeners) if (!listeners.Exists(e => ReferenceEquals(e, events))) listeners.Add(events);
         }
 
+        /// <summary>Told apart by reference: Equals on a proxy would call the listener's program.</summary>
         public void Unlisten(TerminalEvents events)
         {
-            lock (listeners) listeners.Remove(events);
+            lock (listeners) listeners.RemoveAll(e => ReferenceEquals(e, events));
         }
 
-        /// <summary>Calls each listener; one that fails (its program gone) is dropped.</summary>
+        /// <summary>Calls each listener; one that cannot be reached (its program gone) is dropped.</summary>
         void Raise(Action<TerminalEvents> raise)
         {
             TerminalEvents[] all;
             lock (listeners) all = listeners.ToArray();
             foreach (var e in all)
                 try { raise(e); }
-                catch (Exception) { Unlisten(e); }
+                catch (Exception ex) when (ex is RemotingException || ex is SocketException || ex is System.IO.IOException) { Unlisten(e); }
         }
 
         public StandaloneTerminal()

@@ -67,24 +67,25 @@ namespace ZKFPEngXControl
             }
         }
 
+        // Engines are told apart by reference: Equals on a proxy would call the engine's program.
         public void Add(ZKFPEngX engine)
         {
-            lock (engines) if (!engines.Contains(engine)) engines.Add(engine);
+            lock (engines) if (!engines.Exists(e => ReferenceEquals(e, engine))) engines.Add(engine);
         }
 
         public void Remove(ZKFPEngX engine)
         {
-            lock (engines) engines.Remove(engine);
+            lock (engines) engines.RemoveAll(e => ReferenceEquals(e, engine));
         }
 
-        /// <summary>A finger pressed on the sensor: each enrolling engine takes one press; one whose program is gone is dropped.</summary>
+        /// <summary>A finger pressed on the sensor: each enrolling engine takes one press; one that cannot be reached (its program gone) is dropped.</summary>
         public void Place(string features)
         {
             ZKFPEngX[] all;
             lock (engines) all = engines.ToArray();
             foreach (var e in all)
                 try { e.FingerPlaced(features); }
-                catch (Exception) { Remove(e); }
+                catch (Exception ex) when (ex is RemotingException || ex is System.Net.Sockets.SocketException || ex is System.IO.IOException) { Remove(e); }
         }
 
         public override object InitializeLifetimeService() { return null; }
