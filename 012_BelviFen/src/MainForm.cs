@@ -22,6 +22,7 @@ using BelviFen.Global.Core;
 using BelviFen.Log;
 using BelviFen.LorriNo;
 using BelviFen.UI.Base;
+using BelviFen.UI.Base.PopMessage;
 using BelviFen.UI.Interfaces;
 using BelviFen.UI.Terminal;
 using Menu = BelviFen.Entities.System.Menu;
@@ -187,7 +188,7 @@ namespace BelviFen
             TerminalCardList dashboard = module as TerminalCardList;
             if (dashboard != null)
             {
-                dashboard.AddItem = AddItem;
+                dashboard.AddItem = (message, terminal_id, finished) => PopMessage.AddItem(this, message, terminal_id, finished);
                 dashboard.UpdateTerminalCards(true);
             }
             current = module;
@@ -242,26 +243,6 @@ namespace BelviFen
                 && delete(listRecords.SelectedItems[0].Tag) != ErrorCode.SAVESUCCEED)
                 ShowError(crm.GetString("DeleteFailed", "Delete failed"));
             ListRecords();
-        }
-
-        /// <summary>Puts a line into the pop-up log window, on the window's thread (the dashboard reports from workers).</summary>
-        private void AddItem(string message, int terminal_id, bool finished)
-        {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new MethodInvoker(() => AddItem(message, terminal_id, finished)));
-                return;
-            }
-            FormPopupNotify frm = FormPopupNotify.Instance(this);
-            if (!frm.Visible)
-            {
-                frm.Show();
-                GlobaVaribles.FrmPopupNotifyShowed = true;
-            }
-            ListViewItem item = new ListViewItem(DateTime.Now.ToString("HH:mm:ss"));
-            item.SubItems.Add(message);
-            item.ForeColor = finished ? Color.Black : Color.Red;
-            frm.AddItems(item);
         }
 
         /// <summary>

@@ -282,21 +282,7 @@ namespace BelviFen.UI.HR
         /// </summary>
         private void AddItem(string message, int terminal_id, bool finished)
         {
-            if (InvokeRequired)
-            {
-                BeginInvoke(new AddItemsToPopWindow(AddItem), message, terminal_id, finished);
-                return;
-            }
-            FormPopupNotify frm = FormPopupNotify.Instance(FindForm());
-            if (!frm.Visible)
-            {
-                frm.Show();
-                GlobaVaribles.FrmPopupNotifyShowed = true;
-            }
-            ListViewItem item = new ListViewItem(DateTime.Now.ToString("HH:mm:ss"));
-            item.SubItems.Add(message);
-            item.ForeColor = finished ? Color.Black : Color.Red;
-            frm.AddItems(item);
+            PopMessage.AddItem(this, message, terminal_id, finished);
         }
     }
 }
