@@ -1757,6 +1757,7 @@ namespace BelviFen.LorriNo
             dataSync.BeginUploadPalm = crm.GetString("BeginUploadPalm", "Begin upload palm to {0}");
             dataSync.BeginUploadFingerVein = crm.GetString("BeginUploadFingerVein", "Begin upload fingervein to {0}");
             dataSync.DownloadFaces = crm.GetString("DownloadFaces", "Get {0} faces from {1}");
+            dataSync.DownloadPalms = crm.GetString("DownloadPalms", "Get {0} palms from {1}");
             dataSync.DownloadFingerVein = crm.GetString("DownloadFingerVein", "Get {0} fingervein from {1}");
             dataSync.MsgSaveNewTemplates = crm.GetString("SaveNewTemplates", "Save new template({0})");
             dataSync.MsgSyncDataFinished = crm.GetString("MsgSyncDataFinished", "SyncData Finished");
