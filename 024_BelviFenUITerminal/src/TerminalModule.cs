@@ -521,7 +521,8 @@ namespace BelviFen.UI.Terminal
         public void cmbTerminalCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             errorProvider1.Clear();
-            if (_terminal == null)
+            // The cleared form is of the first category: clearing on another pick would undo it.
+            if (_terminal == null && cmbTerminalCategory.SelectedIndex == 0)
             {
                 CleanTextEditValue();
             }
