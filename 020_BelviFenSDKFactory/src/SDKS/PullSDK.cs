@@ -258,7 +258,7 @@ namespace BelviFen.SDKFactory.SDKS
             // did not return a negative value. The Valid field is always written as 1.
             foreach (Template tmp in tmps)
             {
-                string sdata = string.Format(field, tmp.employee.emp_pin2.ToString(), tmp.template_index.ToString(), 1, tmp.template_str);
+                string sdata = string.Format(field, string.IsNullOrEmpty(tmp.employee.emp_pin2) ? tmp.employee.id.ToString() : tmp.employee.emp_pin2, tmp.template_index.ToString(), 1, tmp.template_str);
                 if (BelviFen.PullSDK.PullSDK.SetDeviceData(CONNECT_DEVICE_HANDLE, "template", sdata, options) >= 0)
                 {
                     retCount++;
