@@ -42,6 +42,10 @@ namespace BelviFen.Tests.TerminalUI
             {
                 TerminalModule m = OpenTerminals(main);
                 ErrorProvider errors = Get<ErrorProvider>(m, "errorProvider1");
+                // MT100 picked on the blank editor stays picked (USB); then back to a standalone terminal.
+                Get<ComboBoxEdit>(m, "cmbTerminalCategory").SelectedIndex = 1;
+                Assert.Equal(1, Get<RadioGroup>(m, "rdgConnectionModel").SelectedIndex);
+                Get<ComboBoxEdit>(m, "cmbTerminalCategory").SelectedIndex = 0;
                 Type(m, "txtTerminalName", "TUI-81 Door");
                 Type(m, "txtTerminalIP", "127.0.0.81");
 
