@@ -27,7 +27,7 @@ namespace BelviFen.Tests.Terminals
             string message;
             int faces;
             Assert.Equal(1, sdk.SetEmps(new List<Employee> { emp }, false, false, out message));
-            Assert.Equal(1, sdk.SetTmps(new List<Template> { new Template { employee = emp, template_index = 3, template_str = "ocoTEMPLATE" } }, false, out message, false, out faces));
+            Assert.Equal(2, sdk.SetTmps(new List<Template> { new Template { employee = emp, template_index = 3, template_str = "ocoTEMPLATE" }, new Template { employee = new Employee { id = 8 }, template_index = 1, template_str = "ocoNOPIN2" } }, false, out message, false, out faces));
 
             var user = Assert.Single(sdk.GetEmps());
             Assert.Equal("PA1", user.emp_pin);
