@@ -97,6 +97,7 @@ namespace TerminalDevice
             IPAddress ip;
             if (IPAddress.TryParse(address, out ip))
             {
+                t.IP = address;
                 t.channel = Serve(address, t.Port);
                 RemotingServices.Marshal(t, address);
                 AnswerSearches();
