@@ -42,7 +42,7 @@ namespace BelviFen.UI.Access
             lstSettings.Items.AddRange(new object[] { UploadSettingsThread.empInfo, UploadSettingsThread.TemFingerprint, UploadSettingsThread.acTimezone,
                 UploadSettingsThread.acGroup, UploadSettingsThread.acUnlockComb, UploadSettingsThread.acUserGroup, UploadSettingsThread.acHoliday });
             btnUpload.Name = "btnUpload";
-            btnUpload.Text = crm.GetString("UploadDataToTerminal", "Upload data to terminal");
+            btnUpload.Text = crm.GetString("btnUpload.Text", "Upload data to terminal");
             btnUpload.SetBounds(324, 184, 240, 28);
             btnUpload.Click += btnUpload_Click;
             this.Controls.Add(lstTerminals);
