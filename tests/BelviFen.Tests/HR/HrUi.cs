@@ -128,14 +128,7 @@ namespace BelviFen.Tests.HR
 
         public static bool WaitFor(Func<bool> condition, int seconds = 10)
         {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return true;
+            return UI.Ui.WaitFor(condition, seconds);
         }
     }
 }
