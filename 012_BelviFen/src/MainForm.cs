@@ -69,8 +69,12 @@ namespace BelviFen
             };
             listMenu.SelectedIndexChanged += (s, e) =>
             {
-                AskToSave();
-                if (listMenu.SelectedItem != null)
+                // A failed save keeps the edited record, and its row, in place.
+                if (listMenu.SelectedItem == Entities.System.Menu.CurrentMenu)
+                    return;
+                if (!AskToSave())
+                    listMenu.SelectedItem = Entities.System.Menu.CurrentMenu;
+                else if (listMenu.SelectedItem != null)
                     OpenModule((Menu)listMenu.SelectedItem);
             };
             linkFeedback.Name = "linkFeedback";
@@ -95,11 +99,10 @@ namespace BelviFen
             listRecords.Visible = false;
             listRecords.ItemSelectionChanged += (s, e) =>
             {
-                if (e.IsSelected)
-                {
-                    AskToSave();
+                if (e.IsSelected && AskToSave())
                     Action.LoadData(e.Item.Tag);
-                }
+                else if (e.IsSelected)
+                    e.Item.Selected = false;
             };
             this.Controls.Add(listRecords);
             toolActions.Name = "toolActions";
@@ -205,13 +208,15 @@ namespace BelviFen
         /// <summary>
         /// Before another record or menu row replaces the one being edited: when the module finds it
         /// changed, asks whether to save it, and saves through the module's save action on Yes.
+        /// False when that save fails.
         /// </summary>
-        private void AskToSave()
+        private bool AskToSave()
         {
             bool valid, isNew;
             if (current is ICheckData && current is IActionBase && ((ICheckData)current).ChangedData(out valid)
                 && XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgSaveChanges", "Save the changes?")) == DialogResult.Yes)
-                Action.SaveData(out isNew);
+                return Action.SaveData(out isNew) != null;
+            return true;
         }
 
         /// <summary>Fills the record list of the current menu row anew.</summary>

@@ -99,6 +99,9 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Null(Answering(() => Save(m, out isNew), On<FrmInformation>(f => { refused = f.Controls.Find("labMessage", true)[0].Text; Press(f, "btnOK"); })));
                 Assert.Equal("because the license limit,can not search more device!", refused);
 
+                // Saving the refused one on Yes fails, and it stays in place.
+                Answering(() => { Pick(main, "TUI-81 Door"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")), On<FrmInformation>(f => Press(f, "btnOK")));
+                Assert.Equal("TUI-81 Gate", Get<TextEdit>(m, "txtTerminalName").Text);
                 // Reopened from the window's list and renamed; the window first asks whether to save the refused one (No).
                 bool asked = false;
                 Answering(() => { Pick(main, "TUI-81 Door"); return 0; }, On<FrmConfirm>(f => { asked = true; Press(f, "btnNo"); }));
