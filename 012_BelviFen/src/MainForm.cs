@@ -19,6 +19,7 @@ using BelviFen.Entities.HR;
 using BelviFen.Entities.Payroll;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
+using BelviFen.Global.Utilities;
 using BelviFen.Log;
 using BelviFen.LorriNo;
 using BelviFen.UI.Base;
@@ -37,6 +38,7 @@ namespace BelviFen
         private ToolStrip toolActions = new ToolStrip();
         private Control current;
         private ListView listRecords = new ListView();
+        private TerminalCardList dashboard;
 
         // The records a menu row lists, and how the window deletes one whose module leaves that to
         // it (DeleteData returns false).
@@ -100,10 +102,24 @@ namespace BelviFen
             listRecords.ItemSelectionChanged += (s, e) =>
             {
                 if (e.IsSelected && AskToSave())
-                    Action.LoadData(e.Item.Tag);
+                {
+                    if (e.Item.ListView == listRecords)
+                        Action.LoadData(e.Item.Tag);
+                    else
+                        // The save refilled the list: the record picked is picked again there.
+                        listRecords.Items.Cast<ListViewItem>().First(i => i.Text == e.Item.Text).Selected = true;
+                }
                 else if (e.IsSelected)
                     e.Item.Selected = false;
             };
+            // The terminals that the LAN search adds join the list.
+            ObserverMidModule.MessageHandler refresh = (s, message) =>
+            {
+                if ("refreshTerminal".Equals(message) && IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(ListRecords));
+            };
+            ObserverMidModule.OnMessage += refresh;
+            this.Disposed += (s, e) => ObserverMidModule.OnMessage -= refresh;
             this.Controls.Add(listRecords);
             toolActions.Name = "toolActions";
             toolActions.Visible = false;
@@ -138,8 +154,8 @@ namespace BelviFen
 
         /// <summary>
         /// Shows the module of a menu row, made anew at each showing so that its own loading shows
-        /// the current data; the one it replaces is disposed. A row whose class cannot be found or
-        /// made shows an error.
+        /// the current data (the dashboard, made once, brings its cards up to date); the one it
+        /// replaces is disposed. A row whose class cannot be found or made shows an error.
         /// </summary>
         public Control OpenModule(Menu menu)
         {
@@ -150,10 +166,11 @@ namespace BelviFen
                 ShowError(string.Format("{0}: {1}", crm.GetString("ModuleNotFound", "Module not found"), menu.type));
                 return null;
             }
+            Menu shown = Entities.System.Menu.CurrentMenu;
             Entities.System.Menu.CurrentMenu = menu;
             try
             {
-                module = (Control)Activator.CreateInstance(type);
+                module = type == typeof(TerminalCardList) && dashboard != null ? dashboard : (Control)Activator.CreateInstance(type);
                 if (module is Form)
                 {
                     // A dialog (the import and export wizards) opens over the window.
@@ -161,7 +178,7 @@ namespace BelviFen
                     {
                         ((Form)module).ShowDialog(this);
                     }
-                    return null;
+                    module = null;
                 }
             }
             catch (Exception ex)
@@ -169,6 +186,13 @@ namespace BelviFen
                 Exception inner = ex.InnerException ?? ex;
                 LogHelper.Error(inner.Message, inner);
                 ShowError(inner.Message);
+                module = null;
+            }
+            if (module == null)
+            {
+                // The row of the module still shown is picked again.
+                Entities.System.Menu.CurrentMenu = shown;
+                listMenu.SelectedItem = shown;
                 return null;
             }
             // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
@@ -178,9 +202,14 @@ namespace BelviFen
             {
                 panModule.Controls.Remove(current);
                 ModuleBase old = current as ModuleBase;
+                // The dashboard lives on, hidden, and monitors in the background when the user
+                // chose so; the others are disposed.
+                if (current == dashboard)
+                    dashboard.Visible = false;
                 if (old != null)
                     old.LossParent();
-                current.Dispose();
+                if (current != dashboard)
+                    current.Dispose();
             }
             if (module.Parent != panModule)
                 panModule.Controls.Add(module);
@@ -188,9 +217,9 @@ namespace BelviFen
             // A module may wait hidden until the window shows it; the dashboard then lays out a
             // card, with its monitor, for each stored terminal.
             module.Visible = true;
-            TerminalCardList dashboard = module as TerminalCardList;
-            if (dashboard != null)
+            if (module is TerminalCardList)
             {
+                dashboard = (TerminalCardList)module;
                 dashboard.AddItem = (message, terminal_id, finished) => PopMessage.AddItem(this, message, terminal_id, finished);
                 dashboard.UpdateTerminalCards(true);
             }
@@ -215,7 +244,11 @@ namespace BelviFen
             bool valid, isNew;
             if (current is ICheckData && current is IActionBase && ((ICheckData)current).ChangedData(out valid)
                 && XtraMessageBoxHelper.ConfirmYesNo(crm.GetString("MsgSaveChanges", "Save the changes?")) == DialogResult.Yes)
-                return Action.SaveData(out isNew) != null;
+            {
+                if (Action.SaveData(out isNew) == null)
+                    return false;
+                ListRecords();
+            }
             return true;
         }
 

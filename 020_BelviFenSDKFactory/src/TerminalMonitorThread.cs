@@ -151,8 +151,15 @@ namespace BelviFen.SDKFactory
             // The loop sees the cleared flag only after its current sleep, so it can wait up to
             // PollInterval seconds before it exits.
             Active = false;
-            if ((SDK?.IsConnected).Val())
-                SDK?.Disconnect();
+            BaseSDK sdk = SDK;
+            if ((sdk?.IsConnected).Val())
+                sdk.Disconnect();
+            // A stopped monitor no longer hears the cached driver; Reset subscribes it again.
+            if (sdk != null)
+            {
+                sdk.NewPunch -= monitor_NewPunch;
+                sdk.NewPunchPhoto -= SDK_NewPunchPhoto;
+            }
         }
         public void Reset()
         {

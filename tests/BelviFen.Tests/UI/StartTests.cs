@@ -105,5 +105,51 @@ namespace BelviFen.Tests.UI
                 Assert.Same(menu, Menu.CurrentMenu);
             }
         }
+
+        /// <summary>
+        /// After a dialog row the row of the module still shown is picked again; the Real Time
+        /// dashboard is made once and shown again, so a punch made after two returns is stored once.
+        /// </summary>
+        [Fact]
+        public void DialogRowsGiveBackTheRowAndTheDashboardLivesOn()
+        {
+            BelviFen.Tests.HR.HrUi.Seed();
+            TerminalDevice.StandaloneTerminal device;
+            var ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.87", "MF-87", out device);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                ListBox rows = Ui.Field<ListBox>(main, "listMenu");
+                Menu employees = rows.Items.Cast<Menu>().First(r => r.MenuName == "Employees");
+                rows.SelectedItem = employees;
+                Ui.WhileOpen<LorriNo.ImportWizard, int>(() => { rows.SelectedItem = rows.Items.Cast<Menu>().First(r => r.MenuName == "Import Employees"); return 0; }, f => f.Close());
+                Assert.Same(employees, rows.SelectedItem);
+                Assert.Same(employees, Menu.CurrentMenu);
+
+                Menu realTime = rows.Items.Cast<Menu>().First(r => r.MenuFlag == "RealTime");
+                rows.SelectedItem = realTime;
+                var dashboard = Ui.Field<LorriNo.TerminalCardList>(main, "current");
+                Func<BelviFen.SDKFactory.TerminalMonitorThread> monitor = () => Ui.Field<System.Collections.Generic.List<BelviFen.SDKFactory.TerminalMonitorThread>>(dashboard, "monitorList").Single(m => m.Terminal_Device.Item1.id == ter.id);
+                for (int i = 0; i < 2; i++)
+                {
+                    rows.SelectedItem = employees;
+                    Assert.True(Ui.WaitFor(() => !monitor().Active), "stopped");
+                    rows.SelectedItem = realTime;
+                }
+                Assert.Same(dashboard, Ui.Field<Control>(main, "current"));
+                Assert.True(Ui.WaitFor(() => monitor().Active && monitor().IsOnline), "monitoring");
+                DateTime time = DateTime.Today.AddHours(7);
+                device.Punch("8701", time);
+                Assert.True(Ui.WaitFor(() => Events(ter, time) > 0));
+                Ui.WaitFor(() => false, 2);
+                Assert.Equal(1, Events(ter, time));
+                dashboard.ExitRealTimeMonitor();
+            }
+        }
+
+        private static int Events(Entities.Terminals.Terminal ter, DateTime time)
+        {
+            return new BelviFen.DAL.Terminal.TerminalEventDAL().FindAll().Count(e => e.terminal != null && e.terminal.id == ter.id && e.occurtime == time);
+        }
     }
 }
