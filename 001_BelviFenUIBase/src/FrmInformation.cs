@@ -52,6 +52,13 @@ namespace BelviFen.UI.Base
         public void SetInformation(string msg)
         {
             labMessage.Text = msg;
+            // The box grows with a message that its label cannot hold.
+            int grow = TextRenderer.MeasureText(msg ?? string.Empty, labMessage.Font, new Size(labMessage.Width, 0), TextFormatFlags.WordBreak).Height - labMessage.Height;
+            if (grow > 0)
+            {
+                labMessage.Height += grow;
+                this.ClientSize = new Size(this.ClientSize.Width, this.ClientSize.Height + grow);
+            }
         }
     }
 

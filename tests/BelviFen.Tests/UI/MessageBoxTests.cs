@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using BelviFen.UI.Base;
 using Xunit;
@@ -27,6 +28,17 @@ namespace BelviFen.Tests.UI
                 f => { shown = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });
             Assert.Equal("Cannot connect.", shown);
             Assert.Equal(DialogResult.OK, result);
+
+            // A long message (Upload Access Settings with all its items) is shown whole: the box grows.
+            string longText = string.Join("\r\n", Enumerable.Range(1, 9).Select(i => "Line " + i + " finished."));
+            bool whole = false;
+            Ui.WhileOpen<FrmInformation, DialogResult>(() => XtraMessageBoxHelper.Error(longText, null), f =>
+            {
+                Label label = (Label)f.Controls.Find("labMessage", true)[0];
+                whole = TextRenderer.MeasureText(longText, label.Font).Height <= label.Height && label.Bottom <= f.Controls.Find("btnOK", true)[0].Parent.Top;
+                Ui.Click(f, "btnOK");
+            });
+            Assert.True(whole);
         }
 
         [Fact]
