@@ -120,6 +120,9 @@ namespace BelviFen.Tests.Attendance
                 dates[0].Value = Mon;
                 dates[1].Value = Mon.AddDays(5);
                 module.Controls.OfType<Button>().Single().PerformClick();
+                // The module shown again in the session offers the dates it calculated.
+                module = main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.Calculate.ToString()));
+                Assert.Equal(new[] { Mon, Mon.AddDays(5) }, module.Controls.OfType<DateTimePicker>().Select(d => d.Value));
             }
 
             var s = Summaries(emp, Mon, Mon.AddDays(5));

@@ -16,6 +16,11 @@ namespace BelviFen.Global.Utilities
         /// app.config中appSetting节点下反馈邮件的key
         /// </summary>
         private const string feedbackEmail = "Supports";
+        /// <summary>
+        /// The values SetConfigurations saved in this session: RefreshSection does not reload the
+        /// section under Mono.
+        /// </summary>
+        private static readonly Dictionary<string, string> saved = new Dictionary<string, string>();
 
         /// <summary>
         /// 获取app.config配置文件中，appSetting节点的某个元素值
@@ -24,6 +29,9 @@ namespace BelviFen.Global.Utilities
         {
             try
             {
+                lock (saved)
+                    if (saved.ContainsKey(key))
+                        return saved[key];
                 return ConfigurationManager.AppSettings.Get(key);
             }
             catch
@@ -105,6 +113,8 @@ namespace BelviFen.Global.Utilities
 
             c.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection(AppSettingsString);
+            lock (saved)
+                saved[key] = value;
         }
 
         /// <summary>
