@@ -102,13 +102,7 @@ namespace BelviFen
             listRecords.ItemSelectionChanged += (s, e) =>
             {
                 if (e.IsSelected && AskToSave())
-                {
-                    if (e.Item.ListView == listRecords)
-                        Action.LoadData(e.Item.Tag);
-                    else
-                        // The save refilled the list: the record picked is picked again there.
-                        listRecords.Items.Cast<ListViewItem>().First(i => i.Text == e.Item.Text).Selected = true;
-                }
+                    Action.LoadData(e.Item.Tag);
                 else if (e.IsSelected)
                     e.Item.Selected = false;
             };
@@ -247,7 +241,15 @@ namespace BelviFen
             {
                 if (Action.SaveData(out isNew) == null)
                     return false;
-                ListRecords();
+                // Once the pick is done the list shows the change, with the picked record picked again.
+                BeginInvoke(new MethodInvoker(() =>
+                {
+                    string picked = listRecords.SelectedItems.Count > 0 ? listRecords.SelectedItems[0].Text : null;
+                    ListRecords();
+                    ListViewItem again = listRecords.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == picked);
+                    if (again != null)
+                        again.Selected = true;
+                }));
             }
             return true;
         }

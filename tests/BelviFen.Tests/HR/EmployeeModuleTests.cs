@@ -185,6 +185,13 @@ namespace BelviFen.Tests.HR
                     }));
                 // The record shown (the first checked one) is loaded again.
                 Assert.Equal(sales.id, ((Department)Get<ComboBoxEdit>(m, "cmbEmpDepartment").SelectedItem).id);
+                // A change saved on Yes as another record is picked shows in the list, and that record stays picked.
+                Type(m, "txtEmpLastName", "Renamed");
+                Answering(() => { Pick(main, "7202"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
+                ListView list = Get<ListView>(main, "listRecords");
+                Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text.StartsWith("7201 ") && i.Text.Contains("Renamed"));
+                Assert.StartsWith("7202 ", list.SelectedItems[0].Text);
+                Assert.Equal("7202", Get<TextEdit>(m, "txtEmpNumber").Text);
             }
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(a.id).department.id);
             Assert.Equal(sales.id, new EmployeeBLL().GetEmployeeByID(b.id).department.id);

@@ -19,13 +19,15 @@ namespace BelviFen.Tests.TerminalUI
         public void FoundTerminalsAreStoredWithinTheLicence()
         {
             Device("127.0.0.87", "TUI-87");
-            StandaloneTerminal known;
-            Terminal stored = BelviFen.Tests.Terminals.Devices.Register("127.0.0.87", "TUI-87", out known);
-            known.Port = 4371;
             Device("127.0.0.88", "TUI-88");
+            Terminal stored;
             using (MainForm main = new MainForm())
             {
                 TerminalModule m = OpenTerminals(main);
+                // Stored after the window listed its terminals: the search's refresh lists it.
+                StandaloneTerminal known;
+                stored = BelviFen.Tests.Terminals.Devices.Register("127.0.0.87", "TUI-87", out known);
+                known.Port = 4371;
                 string shown = string.Empty;
                 Answering(() =>
                 {
@@ -46,6 +48,7 @@ namespace BelviFen.Tests.TerminalUI
                     shown = f.Controls.Find("labMessage", true).Single().Text;
                     Press(f, "btnOK");
                 }));
+                Assert.True(WaitFor(() => Get<ListView>(main, "listRecords").Items.Cast<ListViewItem>().Any(i => i.Text.StartsWith("TUI-87"))));
             }
 
             TerminalBLL bll = new TerminalBLL();
