@@ -129,7 +129,8 @@ namespace BelviFen.SDKFactory.SDKS
             {
                 pin = log.Pin,
                 occurtime = log.Time,
-                device = (Device)para,
+                actionname = TerminalAction.Identify,
+                device = device,
                 verifycode = log.Verify,
                 attstate = log.State,
                 workcode = log.Workcode,

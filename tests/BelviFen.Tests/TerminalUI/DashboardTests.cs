@@ -63,10 +63,16 @@ namespace BelviFen.Tests.TerminalUI
                 ListView log = Get<ListView>(FormPopupNotify.Instance(), "listView1");
                 Assert.True(WaitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[1].Text == connected)), "logged");
 
-                // The live monitor lists a punch made on the terminal and stores it.
+                // The live monitor lists a punch made on the terminal (an identification on that
+                // terminal), counts it on the card and stores it.
                 DateTime live = DateTime.Today.AddHours(8);
+                int logs = card.TerminalCardModel.attLogs;
                 device.Punch("8901", live);
                 Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8901")), "listed");
+                MonitorDetail row = Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Single(d => d.pin == "8901");
+                Assert.Equal(TerminalAction.Identify, row.actionname);
+                Assert.Equal("TUI-89", row.device.terminal_name);
+                Assert.True(WaitFor(() => card.TerminalCardModel.attLogs == logs + 1), "counted " + card.TerminalCardModel.attLogs);
                 Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, live)));
 
                 Choose(card, "barBtnSyncTime");
