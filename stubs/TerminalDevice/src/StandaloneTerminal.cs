@@ -9,6 +9,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -272,13 +275,33 @@ namespace TerminalDevice
             Options["IPAddress"] = "";
         }
 
-        /// <summary>Someone punches on the terminal.</summary>
-        public LogRecord Punch(string pin, DateTime time, int state = 0, int verify = 1, int workcode = 0)
+        /// <summary>Someone punches on the terminal; with photo its camera also takes a picture (stored under the punch's name).</summary>
+        public LogRecord Punch(string pin, DateTime time, int state = 0, int verify = 1, int workcode = 0, bool photo = false)
         {
             var log = new LogRecord { Pin = pin, Time = time, State = state, Verify = verify, Workcode = workcode };
-            lock (this) Logs.Add(log);
+            lock (this)
+            {
+                Logs.Add(log);
+                if (photo) Photos[time.ToString("yyyyMMddHHmmss") + "-" + pin] = Picture(pin, time);
+            }
             Raise(e => e.OnPunched(log));
             return log;
+        }
+
+        /// <summary>The camera's picture of a punch: a small JPEG drawn in memory with the pin and the time.</summary>
+        static byte[] Picture(string pin, DateTime time)
+        {
+            using (var bitmap = new Bitmap(96, 72))
+            using (var ms = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.SlateGray);
+                    g.DrawString(pin + "\n" + time.ToString("HH:mm:ss"), SystemFonts.DefaultFont, Brushes.White, 4, 4);
+                }
+                bitmap.Save(ms, ImageFormat.Jpeg);
+                return ms.ToArray();
+            }
         }
 
         string enrollPin;

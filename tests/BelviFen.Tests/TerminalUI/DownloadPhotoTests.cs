@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
 using BelviFen.DAL.System;
@@ -26,16 +26,8 @@ namespace BelviFen.Tests.TerminalUI
             Device("127.0.0.86", "TUI-86");
             StandaloneTerminal device;
             Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.86", "TUI-86", out device);
-            byte[] jpeg;
-            using (Bitmap bitmap = new Bitmap(16, 12))
-            using (MemoryStream ms = new MemoryStream())
-            {
-                bitmap.SetPixel(3, 4, Color.Red);
-                bitmap.Save(ms, ImageFormat.Jpeg);
-                jpeg = ms.ToArray();
-            }
-            device.Photos["20260105083000-8601"] = jpeg;
-            string path = GlobaVaribles.AttPhotoDirectory + "\\TUI-86\\20260105083000-8601.jpg";
+            DateTime time = DateTime.Today;
+            string name = time.ToString("yyyyMMddHHmmss") + "-8601", path = GlobaVaribles.AttPhotoDirectory + "\\TUI-86\\" + name + ".jpg";
             if (File.Exists(path)) File.Delete(path);
 
             using (MainForm main = new MainForm())
@@ -45,19 +37,24 @@ namespace BelviFen.Tests.TerminalUI
                 var dashboard = (TerminalCardList)main.OpenModule(new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.RealTime.ToString()));
                 TerminalCard card = Get<List<TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
                 Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected));
+                // The terminal's camera takes a photo with the punch (as `punch 8601 photo` on its console).
+                device.Punch("8601", time, photo: true);
+                Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8601")), "listed");
                 DashboardTests.Choose(card, "barBtnDownloadPhoto");
                 Assert.True(WaitFor(() => File.Exists(path)));
+                // Picking the punch's row in the monitor shows its photo.
+                GridView rows = Get<GridView>(dashboard, "gridViewMonitorDetails");
+                rows.ClearSelection();
+                rows.SelectRow(rows.FocusedRowHandle);
+                Assert.Equal(96, Get<PictureEdit>(dashboard, "picAttPhoto").Image?.Width);
                 dashboard.ExitRealTimeMonitor();
             }
 
+            byte[] jpeg = device.Photos[name];
             byte[] stored = global::Utils.ImageHelper.GetImageDataFromPath(path);
             Assert.NotEqual(jpeg, stored);
             byte[] shown = global::Utils.ImageHelper.GetDecryptImageAsJpeg(stored);
             Assert.Equal(jpeg, shown);
-            using (Image image = Image.FromStream(new MemoryStream(shown)))
-            {
-                Assert.Equal(16, image.Width);
-            }
         }
     }
 }
