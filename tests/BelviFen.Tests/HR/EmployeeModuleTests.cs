@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -254,6 +255,27 @@ namespace BelviFen.Tests.HR
                 Assert.Equal("FP-SENSOR", Fingerprints(e).Single(t => t.template_no == 5).template_data);
                 Answering(() => { Click(m, "picEdtFinger5"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Empty(Fingerprints(e));
+            }
+        }
+
+        [Fact]
+        public void EnrolmentPicturesCanBeSeen()
+        {
+            Employee e = NewEmployee("7702");
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                Pick(main, e.emp_pin);
+                LabelControl connect = Get<LabelControl>(m, "btnConnect1");
+                Assert.Equal(new Size(28, 28), DevExpress.Utils.ImageCollection.GetImage(connect.Appearance.ImageList, connect.Appearance.ImageIndex).Size);
+                Answering(() => { Press(main, "btnFPEnroll"); return 0; }, On<FrmBase>(f =>
+                {
+                    LabelControl finger = Get<LabelControl>(f.Controls.OfType<FPEnroll>().Single(), "picEdtFinger3");
+                    Bitmap image = (Bitmap)finger.Image;
+                    Assert.Equal(finger.Size, image.Size);
+                    Assert.Equal(255, image.GetPixel(image.Width / 2, image.Height / 2).A);
+                    f.Close();
+                }));
             }
         }
 
