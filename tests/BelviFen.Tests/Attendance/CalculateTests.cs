@@ -13,10 +13,8 @@ using BelviFen.DAL.System;
 using BelviFen.DAL.Terminal;
 using BelviFen.Entities.Attendance;
 using BelviFen.Entities.HR;
-using BelviFen.Entities.System;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
-using BelviFen.Global.Utilities;
 using BelviFen.Tests.Data;
 using BelviFen.UI.AttAlgorithm;
 using netDumbster.smtp;
@@ -164,14 +162,10 @@ namespace BelviFen.Tests.Attendance
             Employee emp = NewEmployee("C3", 0, "c3@example.com");
             GiveShift(emp);
             Punch(emp, Mon.AddHours(9).AddMinutes(30), Mon.AddHours(17));
-            SimpleSmtpServer server = SimpleSmtpServer.Start(25253);
+            // The seed rows' e-mail settings: the local SMTP server at 127.0.0.1:2525.
+            SimpleSmtpServer server = SimpleSmtpServer.Start(2525);
             try
             {
-                new ConfigDAL().Create(new Config { ConfigType = (short)ConfigType.EmailSet, Data = SerializationHelper.SerializeToBytes(new EmailSetEntity
-                {
-                    smtpServer = "127.0.0.1", smtpPort = 25253, sendEmail = "att@example.com", Alias = "BelviFen", sendLate = true
-                }) });
-
                 CalculateModule.Calculate(new List<Employee> { emp }, Mon, Mon);
 
                 for (int i = 0; i < 100 && server.ReceivedEmailCount == 0; i++)

@@ -115,7 +115,7 @@ namespace BelviFen.Tests.UI
         {
             BelviFen.Tests.HR.HrUi.Seed();
             TerminalDevice.StandaloneTerminal device;
-            var ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.87", "MF-87", out device);
+            var ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.79", "MF-79", out device);
             using (MainForm main = new MainForm())
             {
                 main.Show();
@@ -139,7 +139,7 @@ namespace BelviFen.Tests.UI
                 Assert.Same(dashboard, Ui.Field<Control>(main, "current"));
                 Assert.True(Ui.WaitFor(() => monitor().Active && monitor().IsOnline), "monitoring");
                 DateTime time = DateTime.Today.AddHours(7);
-                device.Punch("8701", time);
+                device.Punch("7901", time);
                 Assert.True(Ui.WaitFor(() => Events(ter, time) > 0));
                 Ui.WaitFor(() => false, 2);
                 Assert.Equal(1, Events(ter, time));
