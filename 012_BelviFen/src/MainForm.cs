@@ -138,6 +138,7 @@ namespace BelviFen
             this.Controls.Add(new Splitter { Dock = DockStyle.Left });
             this.Controls.Add(panLeft);
             TerminalModule.ListenForPhotoDownloads();
+            TerminalCardList.LoadConfiguration();
             listMenu.Items.AddRange(new MenuDAL().FindAll().OrderBy(m => m.MenuNo, StringComparer.Ordinal).ToArray());
         }
 

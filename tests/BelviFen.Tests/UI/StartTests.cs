@@ -143,6 +143,15 @@ namespace BelviFen.Tests.UI
                 Assert.True(Ui.WaitFor(() => Events(ter, time) > 0));
                 Ui.WaitFor(() => false, 2);
                 Assert.Equal(1, Events(ter, time));
+
+                // With "running background" ticked its monitors go on while another row is shown.
+                var background = BelviFen.Tests.HR.HrUi.Get<DevExpress.XtraEditors.CheckEdit>(dashboard, "ckbRunningBackground");
+                Assert.True(background.Visible);
+                background.Checked = true;
+                rows.SelectedItem = employees;
+                device.Punch("7901", time.AddHours(1));
+                Assert.True(Ui.WaitFor(() => Events(ter, time.AddHours(1)) == 1), "stored");
+                background.Checked = false;
                 dashboard.ExitRealTimeMonitor();
             }
         }
