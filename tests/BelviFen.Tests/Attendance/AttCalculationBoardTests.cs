@@ -23,7 +23,7 @@ using Xunit;
 namespace BelviFen.Tests.Attendance
 {
     /// <summary>The "who is in today" board, opened from the main window's AttCalculation row, exported as
-    /// .csv without the phone, and opened again after a punch.</summary>
+    /// .csv and .pdf without the phone, and opened again after a punch.</summary>
     [Collection("Database")]
     public class AttCalculationBoardTests
     {
@@ -42,7 +42,7 @@ namespace BelviFen.Tests.Attendance
             }
             DateTime punched = DateTime.Now.AddSeconds(-30);
             new PunchesDAL().Create(new Punches { employee = came, punch_time = punched, punch_type = "0", workstate = 0, verifycode = "1" });
-            string file = Path.Combine(Path.GetTempPath(), "board391.csv");
+            string file = Path.Combine(Path.GetTempPath(), "board391.csv"), pdf = Path.ChangeExtension(file, ".pdf");
 
             using (MainForm main = new MainForm())
             {
@@ -56,23 +56,29 @@ namespace BelviFen.Tests.Attendance
                 Assert.Equal(1, entity.Absent);
 
                 bool printed = false;
+                // Exported as .csv, then as .pdf (which goes through the wizard's grid).
+                foreach (var to in new[] { Tuple.Create(2, file), Tuple.Create(3, pdf) })
                 Ui.WhileOpen<ExportWizard, bool>(() => { export.PerformClick(); return true; }, w =>
                 {
                     var fields = Ui.Field<CheckedListBoxControl>(w, "checkedListBoxControl2");
                     Assert.True(Ui.WaitFor(() => fields.Items.Count > 0, 5));
-                    Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = 2;
-                    Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
+                    Ui.Field<RadioGroup>(w, "rgFileType").SelectedIndex = to.Item1;
+                    Ui.Field<TextEdit>(w, "edtSourceFile").Text = to.Item2;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "wizardControl1"), "btnNext");
                     next.PerformClick();
                     next.PerformClick();
                     fields.Items.Single(i => ((ComboxData)i.Value).Value == "emp_phone").CheckState = CheckState.Unchecked;
-                    Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; }, f => Ui.Click(f, "btnOK"));
+                    Ui.WhileOpen<FormExportOptionPdf, bool>(() => Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; }, f => Ui.Click(f, "btnOK")), f => Ui.Click(f, "btnOK"));
                     if (w.Visible) w.Close();
                 });
                 Ui.WhileOpen<PrintPreviewFormEx, bool>(() => { print.PerformClick(); return true; }, f => { printed = true; f.Close(); });
                 string csv = File.ReadAllText(file);
                 Assert.Contains(punched.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), csv);
                 Assert.DoesNotContain("5550123", csv);
+                // The .pdf heads its columns with their captions and takes no title from the grid's name.
+                string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+                Assert.Contains("(" + BelviFen.Language.Language.GetLanguageRes().GetString("Employee_Department") + ")", text);
+                Assert.DoesNotContain("(gv1)", text);
                 Assert.True(printed);
 
                 // A punch made since: the board shown again counts it.

@@ -147,6 +147,9 @@ namespace BelviFen.Tests.HR
                 Act(main, "btnNew");
                 Assert.True(pin.Enabled);
                 Assert.Null(hire.EditValue);
+                // The unticked box shows today, not the date shown before, and the user's tick takes it.
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(picker, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, picker.Height / 2, 0) });
+                Assert.Equal(DateTime.Today, hire.EditValue);
                 Type(m, "txtEmpNumber", "7101");
                 Type(m, "txtEmpFirstName", "Bob");
                 Get<ComboBoxEdit>(m, "cmbEmpPrivilege").SelectedIndex = 0;

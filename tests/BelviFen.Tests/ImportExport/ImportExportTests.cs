@@ -209,6 +209,10 @@ namespace BelviFen.Tests.ImportExport
                     Ui.Field<TextEdit>(w, "edtSourceFile").Text = file;
                     Button next = Ui.Field<Button>(Ui.Field<WizardControl>(w, "ImportWizardControl"), "btnNext");
                     Press(next);
+                    // The file's frame shows no caption, and the mapping grid's columns read the wizard's texts.
+                    Assert.Equal("", Ui.Field<GroupControl>(w, "groupControl2").Text);
+                    DataGridView mapping = Ui.Field<Control>(w, "gridControl2").Controls.OfType<DataGridView>().Single();
+                    Assert.Equal(new[] { "FieldName", "ExcelCol" }.Select(k => BelviFen.Language.Language.GetLanguageRes().GetString(k)), mapping.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                     Ui.Field<Button>(w, "btnAutoFill").PerformClick();
                     Ui.WhileOpen<FrmInformation, bool>(() => { Press(next); return true; },
                         f => { error = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });

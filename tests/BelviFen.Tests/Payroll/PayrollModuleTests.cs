@@ -97,6 +97,16 @@ namespace BelviFen.Tests.Payroll
             return found;
         }
 
+        /// <summary>A user's click on a cell of the grid: pressed and released.</summary>
+        static void ClickCell(DataGridView grid, int column, int row)
+        {
+            grid.FirstDisplayedScrollingRowIndex = row;
+            System.Drawing.Rectangle r = grid.GetCellDisplayRectangle(column, row, false);
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            Call(grid, "OnMouseDown", e);
+            Call(grid, "OnMouseUp", e);
+        }
+
         [Fact]
         public void SalarySettings_DepartmentThenEmployee_SavedReloadedAndInherited()
         {
@@ -209,6 +219,8 @@ namespace BelviFen.Tests.Payroll
             int code = 800000 + PayrollCalculatorTests.Rnd.Next(99999);
             Department d = PayrollCalculatorTests.NewDepartment(3, code);
             Employee emp = PayrollCalculatorTests.NewEmployee(d);
+            Employee other = new Employee() { emp_pin = "PZ" + code, emp_Name = new EmployeeName() { emp_firstname = "Other" }, department = d, emp_active = 1 };
+            new BaseDAL<Employee>().Create(other);
             StatisticItem hours = new StatisticItem() { item_code = code, item_Text = "OT" + code, item_Mode = 0 };
             new BaseDAL<StatisticItem>().Create(hours);
             new BaseDAL<DaySummary>().Create(new DaySummary() { employee = emp, att_date = new DateTime(2026, 1, 5), statisticItem = hours, item_results = 12.5M });
@@ -224,7 +236,14 @@ namespace BelviFen.Tests.Payroll
                 // Monthly is the group shown first; pick the employee and January 2026.
                 GridView emps = F<GridView>(module, "gViewEmps");
                 int shown = SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin);
-                Assert.Equal(emp.emp_Name.Fullname, emps.GridControl.Controls.OfType<DataGridView>().Single().Rows[shown].Cells["gColName"].FormattedValue);
+                DataGridView empList = emps.GridControl.Controls.OfType<DataGridView>().Single();
+                Assert.Equal(emp.emp_Name.Fullname, empList.Rows[shown].Cells["gColName"].FormattedValue);
+                // A click on another row's check box ticks it beside the first; a second click unticks it.
+                int second = Enumerable.Range(0, emps.RowCount).Single(i => ((Employee)emps.GetRow(i)).emp_pin == other.emp_pin);
+                ClickCell(empList, 0, second);
+                Assert.Equal(new[] { shown, second }.OrderBy(i => i), emps.GetSelectedRows());
+                ClickCell(empList, 0, second);
+                Assert.Equal(new[] { shown }, emps.GetSelectedRows());
                 F<NumericUpDown>(module, "numMonthlyYear").Value = 2026;
                 F<ComboBox>(module, "comMonthly").SelectedIndex = 0;
                 Call(module, "btnCalculate_Click", null, EventArgs.Empty);
@@ -232,6 +251,8 @@ namespace BelviFen.Tests.Payroll
                 DataTable dt = (DataTable)F<DevExpress.XtraGrid.GridControl>(module, "gridMainControl").DataSource;
                 DataRow row = dt.Rows.Cast<DataRow>().Single(r => (string)r["ePin"] == emp.emp_pin);
                 Assert.Equal(125M, (decimal)row["f_" + pay.Id]);
+                DataGridView shownRecords = F<DevExpress.XtraGrid.GridControl>(module, "gridMainControl").Controls.OfType<DataGridView>().Single();
+                Assert.Equal(emp.emp_Name.Fullname, shownRecords.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem).Row == row).Cells["colEName"].FormattedValue);
                 Assert.Equal(40M, (decimal)row["RepaymentTotal"]);
                 Assert.True(new LoanDetailBLL().GetEntityByID(loan.id).settled);
 
@@ -242,6 +263,16 @@ namespace BelviFen.Tests.Payroll
                     modify.Show();
                     Application.DoEvents();
                     F<List<OtherComponent>>(modify, "otherEarnings").Add(new OtherComponent() { otherType = "Bonus", otherAmount = 30, otherSaveType = OtherSaveType.Temporary, EarnFrom = 1 });
+                    F<BindingSource>(modify, "bindingSourceEarning").ResetBindings(false);
+                    // An amount the cell refuses is told to the user, who stays on the cell; the amount keeps its value.
+                    DataGridView earnings = F<DevExpress.XtraGrid.GridControl>(modify, "gCEarnings").Controls.OfType<DataGridView>().Single();
+                    earnings.CurrentCell = earnings.Rows[earnings.Rows.Count - 1].Cells["gColAmount"];
+                    earnings.BeginEdit(true);
+                    earnings.EditingControl.Text = "abc";
+                    Form told = null;
+                    Assert.False(Answering(() => earnings.EndEdit(), On<Form>(f => { told = f; f.Close(); })));
+                    Assert.True(told != null && earnings.IsCurrentCellInEditMode);
+                    earnings.CancelEdit();
                     Call(modify, "btnCalaulateAndSave_Click", null, EventArgs.Empty);
                 }
                 PayrollRecord saved = Assert.Single(new PayrollRecordBLL().getPayrollRecords(new List<Employee>() { emp }));

@@ -68,6 +68,11 @@ namespace BelviFen.Tests.TerminalUI
                 device.Punch("8901", live);
                 Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8901")), "listed");
                 Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, live)));
+                // The next punch's pin stays on the Pin/Name panel.
+                device.Punch("8902", live.AddMinutes(1));
+                Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8902")), "listed 8902");
+                Application.DoEvents();
+                Assert.Equal("8902", Get<Control>(dashboard, "lblPinData").Text);
 
                 Choose(card, "barBtnSyncTime");
                 Assert.True(WaitFor(() => Math.Abs(device.ClockOffset.TotalMinutes) < 1));

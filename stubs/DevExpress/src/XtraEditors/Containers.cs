@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        public override string Text { get { return caption; } set { caption = value ?? ""; base.Text = showCaption ? caption : ""; } }
+        public override string Text { get { return showCaption ? caption : ""; } set { caption = value ?? ""; base.Text = showCaption ? caption : ""; } }
         public bool ShowCaption { get { return showCaption; } set { showCaption = value; base.Text = value ? caption : ""; } }
 
         public void BeginInit() { }

@@ -137,8 +137,8 @@ namespace DevExpress.XtraEditors
             set
             {
                 object v = value is string s && DateTime.TryParse(s, out DateTime d) ? d : value == DBNull.Value ? null : value;
-                // No date clears the tick, also when the value was already none.
-                if (v == null && Picker != null) Picker.Checked = false;
+                // No date clears the tick (and shows today), also when the value was already none.
+                if (v == null && Picker != null) { syncing = true; ShowValue(null); syncing = false; }
                 base.EditValue = v;
             }
         }
@@ -159,7 +159,12 @@ namespace DevExpress.XtraEditors
                 Picker.Value = d;
                 Picker.Checked = true;
             }
-            else Picker.Checked = false;
+            else
+            {
+                // No date shows today unticked, as a tick then takes it.
+                Picker.Value = DateTime.Today < Picker.MinDate ? Picker.MinDate : DateTime.Today > Picker.MaxDate ? Picker.MaxDate : DateTime.Today;
+                Picker.Checked = false;
+            }
         }
 
         protected override void ApplyProperties()

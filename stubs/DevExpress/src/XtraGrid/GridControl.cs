@@ -40,7 +40,8 @@ namespace DevExpress.XtraGrid
                 BackgroundColor = SystemColors.Window,
                 BindingContext = new BindingContext(),
             };
-            Grid.DataError += (s, e) => e.ThrowException = false;
+            // As DevExpress, a value the cell's editor refuses is reported and the user stays on the cell.
+            Grid.DataError += (s, e) => { e.ThrowException = false; if ((e.Context & DataGridViewDataErrorContexts.Commit) == 0) return; e.Cancel = true; MessageBox.Show(Grid, "Invalid value", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error); };
             Controls.Add(Grid);
             Size = new Size(400, 200);
         }

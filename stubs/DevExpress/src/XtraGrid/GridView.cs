@@ -125,13 +125,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             var props = ListBindingHelper.GetListItemProperties(DataSource);
             int i = 0;
             foreach (PropertyDescriptor p in props)
-                Columns.Add(new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Name = "col" + p.Name, VisibleIndex = i++ });
+                Columns.Add(new GridColumn { FieldName = p.Name, Caption = (DataSource as DataView)?.Table.Columns[p.Name]?.Caption ?? p.DisplayName, Name = "col" + p.Name, VisibleIndex = i++ });
         }
 
         public override void LayoutChanged()
         {
-            // The columns of a bound grid are rebuilt at its next binding.
-            if (binding || grid == null || grid.DataSource != null) return;
+            // The columns of a bound grid are rebuilt at its next binding; their captions show at once.
+            if (binding || grid == null) return;
+            foreach (DataGridViewColumn dc in grid.Columns) if (dc.Tag is GridColumn c) dc.HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : "";
+            if (grid.DataSource != null) return;
             BuildColumns();
         }
 
@@ -139,6 +141,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             grid = g;
             g.CellPainting += OnCellPainting;
+            // The grid binds no path ("a.b"): such a cell shows the field through the object in field a.
+            g.CellFormatting += (s, e) => { var c = ColumnOf(e.ColumnIndex); if (e.RowIndex >= 0 && c != null && c.FieldName.Contains(".")) e.Value = GetRowCellValue(e.RowIndex, c); };
             g.CurrentCellChanged += (s, e) => { if (!binding && g.CurrentCell != null) SetFocusedRow(g.CurrentCell.RowIndex, false); };
             g.SelectionChanged += (s, e) => { if (!binding) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); };
             g.CellBeginEdit += (s, e) => { var c = new CancelEventArgs(); ShowingEditor?.Invoke(this, c); e.Cancel = c.Cancel; };
@@ -146,7 +150,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             g.CurrentCellDirtyStateChanged += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             g.CellMouseClick += (s, e) => { if (e.RowIndex >= 0) RowClick?.Invoke(this, new RowClickEventArgs(e, e.RowIndex)); };
             // The check box column shows and toggles each row's selection, keeping the others.
-            g.CellMouseDown += (s, e) => selectionBeforeClick = IsSelector(e.ColumnIndex) && e.RowIndex >= 0 ? GetSelectedRows() : null;
+            // Taken at the press itself: Mono selects the clicked row alone before its CellMouseDown.
+            g.MouseDown += (s, e) => { var hit = g.HitTest(e.X, e.Y); selectionBeforeClick = IsSelector(hit.ColumnIndex) && hit.RowIndex >= 0 ? GetSelectedRows() : null; };
             g.CellMouseUp += (s, e) =>
             {
                 if (selectionBeforeClick == null || e.RowIndex < 0) return;
@@ -239,8 +244,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (grid == null) return;
             int focused = focusedRowHandle;
+            int[] selected = GetSelectedRows();
             Bind();
-            if (focused >= 0 && focused < RowCount) FocusedRowHandle = focused;
+            // The focused row and the selection stay; as in DevExpress, no SelectionChanged comes unless the selection changed.
+            binding = true;
+            try
+            {
+                if (focused >= 0 && focused < RowCount) FocusedRowHandle = focused;
+                if (OptionsSelection.MultiSelect) foreach (DataGridViewRow r in grid.Rows) r.Selected = selected.Contains(r.Index);
+            }
+            finally { binding = false; }
+            if (!selected.SequenceEqual(GetSelectedRows())) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
         }
 
         // ---- rows ----
@@ -295,12 +309,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return column == null ? null : GetRowCellValue(rowHandle, column.FieldName); }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        public object GetRowCellValue(int rowHandle, string fieldName) { return FieldValue(GetRow(rowHandle), fieldName); }
+
+        /// <summary>A field of the row; "a.b" is field b of the object in field a.</summary>
+        static object FieldValue(object row, string fieldName)
         {
-            object row = GetRow(rowHandle);
-            if (row == null) return null;
-            if (row is DataRowView drv) return drv.Row.Table.Columns.Contains(fieldName) ? drv[fieldName] : null;
-            return TypeDescriptor.GetProperties(row).Find(fieldName, true)?.GetValue(row);
+            if (row == null || row == DBNull.Value) return null;
+            if (row is DataRowView drv && drv.Row.Table.Columns.Contains(fieldName)) return drv[fieldName];
+            var p = row is DataRowView ? null : TypeDescriptor.GetProperties(row).Find(fieldName, true);
+            int dot = fieldName.IndexOf('.');
+            return p == null && dot > 0 ? FieldValue(FieldValue(row, fieldName.Substring(0, dot)), fieldName.Substring(dot + 1)) : p?.GetValue(row);
         }
 
         public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focusedRowHandle, column); }
@@ -402,7 +420,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal ExportTable GetExportTable()
         {
             var cols = Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-            var table = new ExportTable { Title = Name };
+            var table = new ExportTable();
             table.Headers.AddRange(cols.Select(c => c.GetCaption()));
             for (int r = 0; r < RowCount; r++)
             {
