@@ -74,6 +74,11 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal("TUI-89", row.device.terminal_name);
                 Assert.True(WaitFor(() => card.TerminalCardModel.attLogs == logs + 1), "counted " + card.TerminalCardModel.attLogs);
                 Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, live)));
+                // The next punch's pin stays on the Pin/Name panel.
+                device.Punch("8902", live.AddMinutes(1));
+                Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8902")), "listed 8902");
+                Application.DoEvents();
+                Assert.Equal("8902", Get<Control>(dashboard, "lblPinData").Text);
 
                 Choose(card, "barBtnSyncTime");
                 Assert.True(WaitFor(() => Math.Abs(device.ClockOffset.TotalMinutes) < 1));
