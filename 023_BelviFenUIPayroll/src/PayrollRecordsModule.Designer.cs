@@ -882,7 +882,7 @@ namespace BelviFen.UI.Payroll
             this.panSearch.Controls.Add(this.dateTo);
             this.panSearch.Controls.Add(this.dateFrom);
             this.panSearch.Controls.Add(this.labFrom);
-            this.panSearch.Location = new System.Drawing.Point(345, 36);
+            this.panSearch.Location = new System.Drawing.Point(271, 36);
             this.panSearch.Name = "panSearch";
             this.panSearch.Size = new System.Drawing.Size(420, 30);
             this.panSearch.TabIndex = 16;

@@ -249,6 +249,12 @@ namespace BelviFen.Tests.Payroll
                 Assert.Equal(125M + 50M - 40M, saved.NetPay);
                 Assert.Single(new LoanRepaymentBLL().getRepayments(loan.id));
 
+                // The View panel's OK button lies within the window's visible module area.
+                Call(module, "btnViewPayrecordResult_MouseHover", null, EventArgs.Empty);
+                Control area = main.Controls.Find("panModule", false).Single(), ok = F<Control>(module, "btnOK");
+                System.Drawing.Rectangle okShown = area.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle));
+                Assert.True(ok.Visible && okShown.Left >= 0 && okShown.Right <= area.ClientSize.Width, okShown + " in " + area.ClientSize);
+
                 // View January's records, then delete the record: the loan and the component open again.
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateFrom").DateTime = new DateTime(2026, 1, 1);
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateTo").DateTime = new DateTime(2026, 1, 31);
