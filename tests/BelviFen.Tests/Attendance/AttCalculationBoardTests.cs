@@ -56,6 +56,7 @@ namespace BelviFen.Tests.Attendance
                 Assert.Equal(1, entity.Absent);
 
                 bool printed = false;
+                int offered = 0;
                 Ui.WhileOpen<ExportWizard, bool>(() => { export.PerformClick(); return true; }, w =>
                 {
                     var fields = Ui.Field<CheckedListBoxControl>(w, "checkedListBoxControl2");
@@ -66,6 +67,7 @@ namespace BelviFen.Tests.Attendance
                     next.PerformClick();
                     next.PerformClick();
                     fields.Items.Single(i => ((ComboxData)i.Value).Value == "emp_phone").CheckState = CheckState.Unchecked;
+                    offered = fields.Items.Count(i => i.CheckState == CheckState.Checked);
                     Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; }, f => Ui.Click(f, "btnOK"));
                     if (w.Visible) w.Close();
                 });
@@ -73,6 +75,8 @@ namespace BelviFen.Tests.Attendance
                 string csv = File.ReadAllText(file);
                 Assert.Contains(punched.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), csv);
                 Assert.DoesNotContain("5550123", csv);
+                // Each field ticked in the list is a column of the file.
+                Assert.Equal(offered, csv.Split('\n')[0].Split(',').Length);
                 Assert.True(printed);
 
                 // A punch made since: the board shown again counts it.
