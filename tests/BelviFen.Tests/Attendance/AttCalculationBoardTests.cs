@@ -56,6 +56,7 @@ namespace BelviFen.Tests.Attendance
                 Assert.Equal(1, entity.Absent);
 
                 bool printed = false;
+                int offered = 0;
                 // Exported as .csv, then as .pdf (which goes through the wizard's grid).
                 foreach (var to in new[] { Tuple.Create(2, file), Tuple.Create(3, pdf) })
                 Ui.WhileOpen<ExportWizard, bool>(() => { export.PerformClick(); return true; }, w =>
@@ -68,6 +69,7 @@ namespace BelviFen.Tests.Attendance
                     next.PerformClick();
                     next.PerformClick();
                     fields.Items.Single(i => ((ComboxData)i.Value).Value == "emp_phone").CheckState = CheckState.Unchecked;
+                    offered = fields.Items.Count(i => i.CheckState == CheckState.Checked);
                     Ui.WhileOpen<FormExportOptionPdf, bool>(() => Ui.WhileOpen<FrmInformation, bool>(() => { next.PerformClick(); return true; }, f => Ui.Click(f, "btnOK")), f => Ui.Click(f, "btnOK"));
                     if (w.Visible) w.Close();
                 });
@@ -75,6 +77,8 @@ namespace BelviFen.Tests.Attendance
                 string csv = File.ReadAllText(file);
                 Assert.Contains(punched.ToString("MM/dd/yyyy HH:mm", CultureInfo.InvariantCulture), csv);
                 Assert.DoesNotContain("5550123", csv);
+                // Each field ticked in the list is a column of the file.
+                Assert.Equal(offered, csv.Split('\n')[0].Split(',').Length);
                 // The .pdf heads its columns with their captions and takes no title from the grid's name.
                 string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
                 Assert.Contains("(" + BelviFen.Language.Language.GetLanguageRes().GetString("Employee_Department") + ")", text);
