@@ -155,8 +155,9 @@ namespace BelviFen.Language
                 try
                 {
                     string resourceStringChecker = GetResourceFileString("Resource");
-                    // Full path is StartupPath\Resources\<prefix><suffix>.resx.
-                    crm = new ResourcesManagement(Application.StartupPath + "\\Resources\\" + resourceStringChecker + ".resx");
+                    // Full path is <program folder>\Resources\<prefix><suffix>.resx (the folder of BelviFen.exe,
+                    // or of the assembly a test host loads it with).
+                    crm = new ResourcesManagement(AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\" + resourceStringChecker + ".resx");
                 }
                 catch (Exception)
                 {
@@ -176,7 +177,7 @@ namespace BelviFen.Language
             try
             {
                 string resourceStringChecker = GetResourceFileString("Resource");
-                crm = new ResourcesManagement(Application.StartupPath + "\\Resources\\" + resourceStringChecker + ".resx");
+                crm = new ResourcesManagement(AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\" + resourceStringChecker + ".resx");
             }
             catch (Exception)
             {
