@@ -1,5 +1,6 @@
 // Base form of the program's dialogs (missing from the first commit), written from its callers:
 // an XtraForm with the language texts (crm), a caption and the message helpers.
+using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using BelviFen.Language;
@@ -13,6 +14,16 @@ namespace BelviFen.UI.Base
         public FrmBase()
         {
             this.StartPosition = FormStartPosition.CenterParent;
+        }
+
+        /// <summary>
+        /// Each control takes the language file's text for its name (Language.SetFormLanguage)
+        /// before the form's own Load handlers set the texts they choose.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            Language.Language.SetFormLanguage(this);
+            base.OnLoad(e);
         }
 
         public string FormCaption

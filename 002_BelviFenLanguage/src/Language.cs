@@ -312,8 +312,8 @@ namespace BelviFen.Language
         /// <summary>
         /// 设置窗体语言
         /// </summary>
-        /// <param name="frm"></param>
-        public static void SetFormLanguage(Form frm)
+        /// <param name="frm">a form, or a module the main window hosts</param>
+        public static void SetFormLanguage(Control frm)
         {
             // Unlike SetLanguage, this does not check crm for null.
             crm.ApplyResources(frm, frm.Name);

@@ -171,6 +171,8 @@ namespace BelviFen
                 ShowError(inner.Message);
                 return null;
             }
+            // Its controls take the language file's texts by name before its own Load sets others.
+            Language.Language.SetFormLanguage(module);
             // A module keeps the width it was designed for; the window scrolls to what lies past its edge.
             module.MinimumSize = new Size(module.Width, 0);
             module.Dock = DockStyle.Fill;
