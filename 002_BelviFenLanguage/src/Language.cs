@@ -155,8 +155,9 @@ namespace BelviFen.Language
                 try
                 {
                     string resourceStringChecker = GetResourceFileString("Resource");
-                    // Full path is StartupPath\Resources\<prefix><suffix>.resx.
-                    crm = new ResourcesManagement(Application.StartupPath + "\\Resources\\" + resourceStringChecker + ".resx");
+                    // Full path is <program folder>\Resources\<prefix><suffix>.resx (the folder of BelviFen.exe,
+                    // or of the assembly a test host loads it with).
+                    crm = new ResourcesManagement(AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\" + resourceStringChecker + ".resx");
                 }
                 catch (Exception)
                 {
@@ -176,7 +177,7 @@ namespace BelviFen.Language
             try
             {
                 string resourceStringChecker = GetResourceFileString("Resource");
-                crm = new ResourcesManagement(Application.StartupPath + "\\Resources\\" + resourceStringChecker + ".resx");
+                crm = new ResourcesManagement(AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\" + resourceStringChecker + ".resx");
             }
             catch (Exception)
             {
@@ -311,8 +312,8 @@ namespace BelviFen.Language
         /// <summary>
         /// 设置窗体语言
         /// </summary>
-        /// <param name="frm"></param>
-        public static void SetFormLanguage(Form frm)
+        /// <param name="frm">a form, or a module the main window hosts</param>
+        public static void SetFormLanguage(Control frm)
         {
             // Unlike SetLanguage, this does not check crm for null.
             crm.ApplyResources(frm, frm.Name);
