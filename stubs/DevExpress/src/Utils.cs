@@ -53,6 +53,7 @@ namespace DevExpress.Utils
         Font font;
         Image image;
         int imageIndex = -1;
+        object imageList;
 
         public event EventHandler Changed;
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
@@ -67,7 +68,7 @@ namespace DevExpress.Utils
         public LinearGradientMode GradientMode { get; set; }
         public Image Image { get { return image; } set { image = value; OnChanged(); } }
         public int ImageIndex { get { return imageIndex; } set { imageIndex = value; OnChanged(); } }
-        public object ImageList { get; set; }
+        public object ImageList { get { return imageList; } set { imageList = value; if (value is ImageCollection c) c.Changed += (s, e) => OnChanged(); OnChanged(); } }
         public Image HoverImage { get; set; }
         public int HoverImageIndex { get; set; } = -1;
 
@@ -103,6 +104,8 @@ namespace DevExpress.Utils
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
 
+        /// <summary>Raised when the images are loaded (ImageStream), so those showing one by index take it.</summary>
+        public event EventHandler Changed;
         public ImageList.ImageCollection Images { get { return list.Images; } }
         public Size ImageSize { get { return list.ImageSize; } set { list.ImageSize = value; } }
         public ImageList ImageList { get { return list; } }
@@ -110,7 +113,7 @@ namespace DevExpress.Utils
         public ImageCollectionStreamer ImageStream
         {
             get { var s = new ImageCollectionStreamer(); foreach (Image i in list.Images) s.Images.Add(i); return s; }
-            set { if (value != null) foreach (var i in value.Images) list.Images.Add(i); }
+            set { if (value != null) foreach (var i in value.Images) list.Images.Add(i); Changed?.Invoke(this, EventArgs.Empty); }
         }
 
         /// <summary>ImageList for a WinForms control from an ImageCollection or ImageList.</summary>

@@ -277,9 +277,11 @@ namespace BelviFen.Tests.HR
                 EmployeeModule m = OpenEmployees(main);
                 Pick(main, e.emp_pin);
                 LabelControl connect = Get<LabelControl>(m, "btnConnect1");
-                Assert.Equal(new Size(28, 28), DevExpress.Utils.ImageCollection.GetImage(connect.Appearance.ImageList, connect.Appearance.ImageIndex).Size);
+                // Shown at once, not only once the mouse has passed over it.
+                Assert.Equal(new Size(28, 28), connect.Image?.Size);
                 Answering(() => { Press(main, "btnFPEnroll"); return 0; }, On<FrmBase>(f =>
                 {
+                    Assert.NotNull(Get<LabelControl>(f.Controls.OfType<FPEnroll>().Single(), "btnConnect1").Image);
                     LabelControl finger = Get<LabelControl>(f.Controls.OfType<FPEnroll>().Single(), "picEdtFinger3");
                     Bitmap image = (Bitmap)finger.Image;
                     Assert.Equal(finger.Size, image.Size);

@@ -233,6 +233,9 @@ namespace BelviFen.Tests.Payroll
             using (MainForm main = new MainForm())
             {
                 PayrollRecordsModule module = Open<PayrollRecordsModule>(main);
+                // The toolbar's Calculate button shows its picture, with room for it.
+                DevExpress.XtraEditors.LabelControl calculate = F<DevExpress.XtraEditors.LabelControl>(module, "btnPayrollCalculate");
+                Assert.True(calculate.Image != null && calculate.Width >= calculate.Image.Width, calculate.Width + " wide");
                 // Monthly is the group shown first; pick the employee and January 2026.
                 GridView emps = F<GridView>(module, "gViewEmps");
                 int shown = SelectOnly(emps, r => ((Employee)r).emp_pin == emp.emp_pin);

@@ -60,6 +60,18 @@ namespace DevExpress.XtraEditors
 
         public string ToolTip { get { return toolTip; } set { toolTip = value; tips.SetToolTip(this, value); } }
 
+        /// <summary>The text's size with room for the image beside, above or behind it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            Image image = Appearance.Image ?? ImageCollection.GetImage(Appearance.ImageList, Appearance.ImageIndex);
+            if (image == null) return size;
+            bool beside = ImageAlignToText >= ImageAlignToText.LeftTop && ImageAlignToText <= ImageAlignToText.RightBottom, above = ImageAlignToText >= ImageAlignToText.TopLeft;
+            int gap = Text.Length > 0 ? IndentBetweenImageAndText : 0;
+            return new Size(beside ? size.Width + image.Width + gap : Math.Max(size.Width, image.Width + Padding.Horizontal),
+                above ? size.Height + image.Height + gap : Math.Max(size.Height, image.Height + Padding.Vertical));
+        }
+
         void ApplyAppearance()
         {
             var a = Appearance;
