@@ -148,9 +148,6 @@ namespace BelviFen.SDKFactory
         }
         public void Stop()
         {
-            // The loop sees the cleared flag only after its current sleep, so it can wait up to
-            // PollInterval seconds before it exits.
-            Active = false;
             BaseSDK sdk = SDK;
             if ((sdk?.IsConnected).Val())
                 sdk.Disconnect();
@@ -160,6 +157,9 @@ namespace BelviFen.SDKFactory
                 sdk.NewPunch -= monitor_NewPunch;
                 sdk.NewPunchPhoto -= SDK_NewPunchPhoto;
             }
+            // Cleared last, so a monitor found inactive has stopped. The loop sees the cleared flag
+            // only after its current sleep, so it can wait up to PollInterval seconds before it exits.
+            Active = false;
         }
         public void Reset()
         {

@@ -132,6 +132,7 @@ namespace BelviFen.Tests.UI
                 Func<BelviFen.SDKFactory.TerminalMonitorThread> monitor = () => Ui.Field<System.Collections.Generic.List<BelviFen.SDKFactory.TerminalMonitorThread>>(dashboard, "monitorList").Single(m => m.Terminal_Device.Item1.id == ter.id);
                 for (int i = 0; i < 2; i++)
                 {
+                    Assert.True(Ui.WaitFor(() => monitor().Active && monitor().IsOnline), "monitoring");
                     rows.SelectedItem = employees;
                     Assert.True(Ui.WaitFor(() => !monitor().Active), "stopped");
                     rows.SelectedItem = realTime;
