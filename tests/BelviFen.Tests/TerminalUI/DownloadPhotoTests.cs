@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
@@ -46,7 +48,12 @@ namespace BelviFen.Tests.TerminalUI
                 GridView rows = Get<GridView>(dashboard, "gridViewMonitorDetails");
                 rows.ClearSelection();
                 rows.SelectRow(rows.FocusedRowHandle);
-                Assert.Equal(96, Get<PictureEdit>(dashboard, "picAttPhoto").Image?.Width);
+                PictureEdit photo = Get<PictureEdit>(dashboard, "picAttPhoto");
+                Assert.Equal(96, photo.Image?.Width);
+                // It is shown whole beside the monitor: each panel holding it, up to the dashboard, takes it in.
+                Rectangle area = photo.RectangleToScreen(photo.ClientRectangle);
+                for (Control c = photo.Parent; c != dashboard.Parent; c = c.Parent)
+                    Assert.True(c.RectangleToScreen(c.ClientRectangle).Contains(area), c.GetType().Name + " " + c.Name);
                 dashboard.ExitRealTimeMonitor();
             }
 

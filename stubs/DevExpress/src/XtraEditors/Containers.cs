@@ -144,7 +144,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); ApplyPosition(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); split.Size = ClientSize; ApplyPosition(); }
 
         public void BeginInit() { }
         public void EndInit() { ApplyPosition(); }
