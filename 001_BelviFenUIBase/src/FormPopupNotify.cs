@@ -87,7 +87,9 @@ namespace BelviFen.UI.Base
 
         private void FormPopupNotify_Load(object sender, EventArgs e)
         {
-            // Place the window in the bottom-right corner of the primary screen's working area.
+            // Place the window in the bottom-right corner of the primary screen's working area,
+            // not where the dialogs' start position would centre it.
+            this.StartPosition = FormStartPosition.Manual;
             Point pos = new Point(Screen.PrimaryScreen.WorkingArea.Width - this.Width,
                 Screen.PrimaryScreen.WorkingArea.Height - this.Height);
             this.Location = pos;

@@ -407,7 +407,8 @@ namespace BelviFen.LorriNo
                             }
                         }
                         // Any card that is not Disabled must have a live monitor. A missing
-                        // monitor is created, and an inactive one is reset.
+                        // monitor is created, an inactive one is reset, and one that kept running
+                        // is asked again, so the new model shows its state and counts.
                         if (terminalCardControl.TerminalCardModel.status != TerminalStatus.Disabled)
                         {
                             TerminalMonitorThread monitor = getMonitor(terminal);
@@ -418,6 +419,10 @@ namespace BelviFen.LorriNo
                             else if (!monitor.Active)
                             {
                                 monitor.Reset();
+                            }
+                            else
+                            {
+                                new Thread(o => (o as TerminalMonitorThread).Connect()).Start(monitor);
                             }
                         }
                     }

@@ -604,7 +604,8 @@ namespace BelviFen.UI.HR
         public bool DeleteData(bool cancel = false)
         {
             // This method always returns false. With cancel set, it reloads historyEmployee or, if
-            // there is none, leaves the form empty with delete disabled.
+            // there is none, leaves the form empty with delete disabled; a deleted record is dropped
+            // with the form's values.
             ClearTextEditValue();
             if (cancel)
             {
@@ -617,6 +618,10 @@ namespace BelviFen.UI.HR
                     _employee = null;
                     CCurrentRecord.AllowDelete = false;
                 }
+            }
+            else
+            {
+                _employee = null;
             }
             return false;
         }

@@ -347,6 +347,10 @@ namespace BelviFen.UI.Terminal
                     UI.Base.CCurrentRecord.AllowDelete = false;
                 }
             }
+            else
+            {
+                _terminal = null;
+            }
             return false;
         }
 

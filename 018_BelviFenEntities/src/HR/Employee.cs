@@ -57,26 +57,32 @@ namespace BelviFen.Entities.HR
         }
 
         /// <summary>
-        /// Same stored values (lists and photo left out); the edit form uses it to see a change.
+        /// Same stored values (lists and photo left out, a null text as an empty one, as the edit
+        /// form writes it); the edit form uses it to see a change.
         /// </summary>
         public virtual bool Equals(Employee o)
         {
             if (o == null) return false;
-            return id == o.id && emp_pin == o.emp_pin && emp_pin2 == o.emp_pin2
+            return id == o.id && Same(emp_pin, o.emp_pin) && Same(emp_pin2, o.emp_pin2)
                 && Equals(emp_Name, o.emp_Name)
-                && emp_cardNumber == o.emp_cardNumber && emp_pwd == o.emp_pwd && emp_privilege == o.emp_privilege
-                && emp_group == o.emp_group && emp_gender == o.emp_gender && emp_active == o.emp_active
+                && Same(emp_cardNumber, o.emp_cardNumber) && Same(emp_pwd, o.emp_pwd) && Same(emp_privilege, o.emp_privilege)
+                && Same(emp_group, o.emp_group) && emp_gender == o.emp_gender && emp_active == o.emp_active
                 && emp_operationmode == o.emp_operationmode && emp_hiredate == o.emp_hiredate
                 && emp_firedate == o.emp_firedate && emp_birthday == o.emp_birthday
-                && emp_firereason == o.emp_firereason && emp_title == o.emp_title && emp_phone == o.emp_phone
-                && emp_email == o.emp_email && emp_address == o.emp_address && emp_city == o.emp_city
-                && emp_state == o.emp_state && emp_country == o.emp_country && emp_postal == o.emp_postal
-                && emp_fax == o.emp_fax && emp_ssn == o.emp_ssn && emp_reserve1 == o.emp_reserve1
-                && emp_reserve2 == o.emp_reserve2 && emp_emergencyname == o.emp_emergencyname
-                && emp_emergencyaddress == o.emp_emergencyaddress && emp_emergencyphone1 == o.emp_emergencyphone1
-                && emp_emergencyphone2 == o.emp_emergencyphone2 && middleware_id == o.middleware_id
+                && Same(emp_firereason, o.emp_firereason) && Same(emp_title, o.emp_title) && Same(emp_phone, o.emp_phone)
+                && Same(emp_email, o.emp_email) && Same(emp_address, o.emp_address) && Same(emp_city, o.emp_city)
+                && Same(emp_state, o.emp_state) && Same(emp_country, o.emp_country) && Same(emp_postal, o.emp_postal)
+                && Same(emp_fax, o.emp_fax) && Same(emp_ssn, o.emp_ssn) && Same(emp_reserve1, o.emp_reserve1)
+                && Same(emp_reserve2, o.emp_reserve2) && Same(emp_emergencyname, o.emp_emergencyname)
+                && Same(emp_emergencyaddress, o.emp_emergencyaddress) && Same(emp_emergencyphone1, o.emp_emergencyphone1)
+                && Same(emp_emergencyphone2, o.emp_emergencyphone2) && middleware_id == o.middleware_id
                 && (department == null ? 0 : department.id) == (o.department == null ? 0 : o.department.id)
                 && (position == null ? 0 : position.id) == (o.position == null ? 0 : o.position.id);
+        }
+
+        internal static bool Same(string a, string b)
+        {
+            return (a ?? "") == (b ?? "");
         }
     }
 }

@@ -24,7 +24,7 @@ namespace BelviFen.Entities.HR
         public override bool Equals(object obj)
         {
             EmployeeName o = obj as EmployeeName;
-            return o != null && emp_firstname == o.emp_firstname && emp_lastname == o.emp_lastname;
+            return o != null && Employee.Same(emp_firstname, o.emp_firstname) && Employee.Same(emp_lastname, o.emp_lastname);
         }
 
         public override int GetHashCode()

@@ -166,6 +166,7 @@ namespace BelviFen.Tests.HR
                 Assert.Null(new EmployeeBLL().GetEmployeeByID(saved.id));
                 Assert.Equal(string.Empty, pin.Text);
                 Assert.DoesNotContain(Get<ListView>(main, "listRecords").Items.Cast<ListViewItem>(), i => i.Text.StartsWith("7101 "));
+                Assert.False(m.ChangedData(out bool valid));
             }
         }
     

@@ -63,8 +63,8 @@ namespace BelviFen.Tests.ImportExport
             string[][] rows =
             {
                 new[] { "PIN", "First", "Last", "Department", "Position" },
-                new[] { ext + "1", "Ann", "Lee", "Dept " + ext, "Pos " + ext },
-                new[] { ext + "2", "Bob", "Kim", "Dept " + ext, "Pos " + ext },
+                new[] { "5" + fileType + "1", "Ann", "Lee", "Dept " + ext, "Pos " + ext },
+                new[] { "5" + fileType + "2", "Bob", "Kim", "Dept " + ext, "Pos " + ext },
             };
             string file = Path.Combine(dir, "employees." + ext);
             WriteFile(file, rows);
@@ -72,11 +72,18 @@ namespace BelviFen.Tests.ImportExport
             string error = Import("Employees", fileType, file);
 
             Assert.Null(error);
-            Employee emp = new EmployeeBLL().GetEmployeeByPin(ext + "2");
+            Employee emp = new EmployeeBLL().GetEmployeeByPin("5" + fileType + "2");
             Assert.Equal("Bob", emp.emp_Name.emp_firstname);
             Assert.Equal("Dept " + ext, emp.department.dept_name);
             Assert.Equal("Pos " + ext, emp.position.posi_name);
             Assert.NotNull(new DepartmentBLL().GetDepartmentByName("Dept " + ext));
+            // Opened in the editor and left untouched, it counts as unchanged.
+            using (MainForm main = new MainForm())
+            {
+                var module = BelviFen.Tests.HR.HrUi.OpenEmployees(main);
+                BelviFen.Tests.HR.HrUi.Pick(main, emp.emp_pin + " ");
+                Assert.False(module.ChangedData(out bool valid));
+            }
         }
 
         [Fact]

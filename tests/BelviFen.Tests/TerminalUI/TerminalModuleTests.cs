@@ -124,6 +124,7 @@ namespace BelviFen.Tests.TerminalUI
                 Answering(() => { Act(main, "btnDelete"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Null(bll.GetTerminalZoneByID(saved.id));
                 Assert.Equal(string.Empty, Get<TextEdit>(m, "txtTerminalName").Text);
+                Assert.False(m.ChangedData(out valid));
             }
         }
     }

@@ -152,6 +152,10 @@ namespace BelviFen.Tests.UI
                 rows.SelectedItem = employees;
                 device.Punch("7901", time.AddHours(1));
                 Assert.True(Ui.WaitFor(() => Events(ter, time.AddHours(1)) == 1), "stored");
+                // Shown again, its card reads the running monitor's state and the terminal's counts.
+                rows.SelectedItem = realTime;
+                var card = Ui.Field<System.Collections.Generic.List<LorriNo.TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
+                Assert.True(Ui.WaitFor(() => card.TerminalCardModel.status == Global.Core.TerminalStatus.Connected && card.TerminalCardModel.attLogs == device.Logs.Count), "shown again");
                 background.Checked = false;
                 dashboard.ExitRealTimeMonitor();
             }
