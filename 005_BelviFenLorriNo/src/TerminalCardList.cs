@@ -1184,6 +1184,7 @@ namespace BelviFen.LorriNo
                     userItem.emp_Name.emp_firstname = detail.pin;
                     userItem.emp_Name.emp_lastname = detail.pin;
                     userItem.emp_active = 1;
+                    userItem.emp_privilege = "0";
                     userItem.emp_pin = detail.pin;
                     userItem.emp_hiredate = DateTime.Now.Date;
                     if (defaultDepartment != null)

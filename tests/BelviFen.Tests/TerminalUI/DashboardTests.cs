@@ -104,6 +104,10 @@ namespace BelviFen.Tests.TerminalUI
                 Choose(card, "barBtnReboot");
                 Assert.True(WaitFor(() => device.RebootCount == 1));
                 dashboard.ExitRealTimeMonitor();
+                // The employee the unknown pin became, opened and left untouched, counts as unchanged.
+                var employees = OpenEmployees(main);
+                Pick(main, "8902 ");
+                Assert.False(employees.ChangedData(out bool valid));
             }
         }
     }
