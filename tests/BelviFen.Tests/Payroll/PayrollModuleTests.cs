@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -121,6 +122,11 @@ namespace BelviFen.Tests.Payroll
                 FieldInfo selectedObj = typeof(SalarySettingModule).GetField("selectedObj", BindingFlags.Instance | BindingFlags.NonPublic);
                 FieldInfo selectedModel = typeof(SalarySettingModule).GetField("selectedModel", BindingFlags.Instance | BindingFlags.NonPublic);
                 GridView codes = F<GridView>(module, "gridView2");
+                // The Save button's picture lies beside its caption, not over it.
+                DevExpress.XtraEditors.LabelControl save = F<DevExpress.XtraEditors.LabelControl>(module, "btnSave");
+                int inner = save.ClientSize.Width - save.Padding.Horizontal, text = TextRenderer.MeasureText(save.Text, save.Font, Size.Empty, TextFormatFlags.NoPadding).Width;
+                Func<ContentAlignment, int, int> left = (a, w) => a.ToString().EndsWith("Left") ? 0 : a.ToString().EndsWith("Right") ? inner - w : (inner - w) / 2;
+                Assert.True(left(save.ImageAlign, save.Image.Width) + save.Image.Width <= left(save.TextAlign, text), save.ImageAlign + " " + save.TextAlign);
 
                 // Department: monthly from the 5th, no day rounding, one work code at 12.5 an hour.
                 selectedObj.SetValue(module, d);
@@ -292,6 +298,10 @@ namespace BelviFen.Tests.Payroll
                 // View January's records, then delete the record: the loan and the component open again.
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateFrom").DateTime = new DateTime(2026, 1, 1);
                 F<DevExpress.XtraEditors.DateEdit>(module, "dateTo").DateTime = new DateTime(2026, 1, 31);
+                // Each date shows whole between its check box and its drop-down button.
+                DateTimePicker to = (DateTimePicker)F<DevExpress.XtraEditors.DateEdit>(module, "dateTo").Controls[0];
+                Func<string, Rectangle> part = n => (Rectangle)typeof(DateTimePicker).GetProperty(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(to);
+                Assert.True(TextRenderer.MeasureText(to.Text, to.Font).Width <= part("drop_down_arrow_rect").Left - part("CheckBoxRect").Right, to.Text + " in " + to.Width);
                 // The records scrolled sideways (to Net pay) before the reload.
                 DataGridView grid = F<DevExpress.XtraGrid.GridControl>(module, "gridMainControl").Controls.OfType<DataGridView>().Single();
                 ScrollBar bar = (ScrollBar)typeof(DataGridView).GetProperty("HorizontalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);

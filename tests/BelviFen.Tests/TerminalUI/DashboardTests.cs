@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelviFen.BLL.HR;
 using BelviFen.BLL.Terminal;
@@ -79,6 +80,15 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.True(WaitFor(() => Get<List<MonitorDetail>>(dashboard, "monitorDetailList").Any(d => d.pin == "8902")), "listed 8902");
                 Application.DoEvents();
                 Assert.Equal("8902", Get<Control>(dashboard, "lblPinData").Text);
+                // A click on a punch's row shows its pin (the focus was on the first punch's).
+                var view = Get<DevExpress.XtraGrid.Views.Grid.GridView>(dashboard, "gridViewMonitorDetails");
+                DataGridView grid = view.GridControl.Controls.OfType<DataGridView>().Single();
+                foreach (string pin in new[] { "8902", "8901" })
+                {
+                    var r = grid.GetRowDisplayRectangle(Enumerable.Range(0, view.RowCount).Single(i => ((MonitorDetail)view.GetRow(i)).pin == pin), false);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+                    Assert.Equal(pin, Get<Control>(dashboard, "lblPinData").Text);
+                }
 
                 Choose(card, "barBtnSyncTime");
                 Assert.True(WaitFor(() => Math.Abs(device.ClockOffset.TotalMinutes) < 1));

@@ -114,7 +114,8 @@ namespace DevExpress.XtraEditors
 
     public class DateEdit : ButtonEdit
     {
-        public DateEdit() : base(new RepositoryItemDateEdit(), new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false })
+        // A narrow font, so that beside the check box a short date shows whole in the width the designers give (95 px).
+        public DateEdit() : base(new RepositoryItemDateEdit(), new DateTimePicker { Format = DateTimePickerFormat.Short, ShowCheckBox = true, Checked = false, Font = new Font("Arial Narrow", 8.25f) })
         {
             Picker.ValueChanged += (s, e) => TakeValue(TextToValue(null));
             // Mono ticks the box on a mouse press (or the space bar) and raises no ValueChanged for it.

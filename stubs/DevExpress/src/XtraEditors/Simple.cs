@@ -27,6 +27,7 @@ namespace DevExpress.XtraEditors
     {
         static readonly ToolTip tips = new ToolTip();
         LabelAutoSizeMode autoSizeMode;
+        ImageAlignToText imageAlignToText;
         BorderStyles borderStyle;
         string toolTip;
         bool hover;
@@ -43,7 +44,7 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public object HtmlImages { get; set; }
         public int IndentBetweenImageAndText { get; set; }
-        public ImageAlignToText ImageAlignToText { get; set; }
+        public ImageAlignToText ImageAlignToText { get { return imageAlignToText; } set { imageAlignToText = value; ApplyAppearance(); } }
         public bool AllowHtmlString { get; set; }
 
         public LabelAutoSizeMode AutoSizeMode
@@ -76,11 +77,13 @@ namespace DevExpress.XtraEditors
         {
             var a = Appearance;
             a.ApplyTo(this);
-            if (a.Options.UseTextOptions || a.TextOptions.HAlignment != HorzAlignment.Default || a.TextOptions.VAlignment != VertAlignment.Default)
-                TextAlign = Align.Of(a.TextOptions.HAlignment, a.TextOptions.VAlignment);
             Image image = hover ? a.HoverImage ?? ImageCollection.GetImage(a.ImageList, a.HoverImageIndex) : null;
             Image = image ?? a.Image ?? ImageCollection.GetImage(a.ImageList, a.ImageIndex);
             ImageAlign = ImageAlignToText == ImageAlignToText.None ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
+            if (a.Options.UseTextOptions || a.TextOptions.HAlignment != HorzAlignment.Default || a.TextOptions.VAlignment != VertAlignment.Default)
+                TextAlign = Align.Of(a.TextOptions.HAlignment, a.TextOptions.VAlignment);
+            // Else a caption beside the picture (drawn at the left) takes the far side, which the label's size leaves it.
+            else if (Image != null && ImageAlignToText != ImageAlignToText.None) TextAlign = ContentAlignment.MiddleRight;
         }
     }
 

@@ -144,7 +144,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             // The grid binds no path ("a.b"): such a cell shows the field through the object in field a.
             g.CellFormatting += (s, e) => { var c = ColumnOf(e.ColumnIndex); if (e.RowIndex >= 0 && c != null && c.FieldName.Contains(".")) e.Value = GetRowCellValue(e.RowIndex, c); };
             g.CurrentCellChanged += (s, e) => { if (!binding && g.CurrentCell != null) SetFocusedRow(g.CurrentCell.RowIndex, false); };
-            g.SelectionChanged += (s, e) => { if (!binding) SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); };
+            // A click raises SelectionChanged before CurrentCellChanged (Mono): the focused row moves first, as in DevExpress.
+            g.SelectionChanged += (s, e) => { if (binding) return; if (g.CurrentCell != null) SetFocusedRow(g.CurrentCell.RowIndex, false); SelectionChanged?.Invoke(this, new SelectionChangedEventArgs()); };
             g.CellBeginEdit += (s, e) => { var c = new CancelEventArgs(); ShowingEditor?.Invoke(this, c); e.Cancel = c.Cancel; };
             g.CellValueChanged += (s, e) => { if (!binding && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !IsSelector(e.ColumnIndex)) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, ColumnOf(e.ColumnIndex), g[e.ColumnIndex, e.RowIndex].Value)); };
             g.CurrentCellDirtyStateChanged += (s, e) => { if (g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit); };
