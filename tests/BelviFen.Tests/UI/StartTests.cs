@@ -130,15 +130,20 @@ namespace BelviFen.Tests.UI
                 rows.SelectedItem = realTime;
                 var dashboard = Ui.Field<LorriNo.TerminalCardList>(main, "current");
                 Func<BelviFen.SDKFactory.TerminalMonitorThread> monitor = () => Ui.Field<System.Collections.Generic.List<BelviFen.SDKFactory.TerminalMonitorThread>>(dashboard, "monitorList").Single(m => m.Terminal_Device.Item1.id == ter.id);
+                // Online comes before the terminal's punches are heard; the monitor's report of the
+                // connection (a new Terminal_Device) comes after, once for each start.
+                object reported = null;
+                Func<bool> monitoring = () => monitor().Active && monitor().Terminal_Device.Item2 != null && monitor().Terminal_Device != reported && monitor().IsOnline;
                 for (int i = 0; i < 2; i++)
                 {
-                    Assert.True(Ui.WaitFor(() => monitor().Active && monitor().IsOnline), "monitoring");
+                    Assert.True(Ui.WaitFor(monitoring), "monitoring");
+                    reported = monitor().Terminal_Device;
                     rows.SelectedItem = employees;
                     Assert.True(Ui.WaitFor(() => !monitor().Active), "stopped");
                     rows.SelectedItem = realTime;
                 }
                 Assert.Same(dashboard, Ui.Field<Control>(main, "current"));
-                Assert.True(Ui.WaitFor(() => monitor().Active && monitor().IsOnline), "monitoring");
+                Assert.True(Ui.WaitFor(monitoring), "monitoring");
                 DateTime time = DateTime.Today.AddHours(7);
                 device.Punch("7901", time);
                 Assert.True(Ui.WaitFor(() => Events(ter, time) > 0));
