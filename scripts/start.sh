@@ -6,6 +6,8 @@ set -e
 cd "$(dirname "$0")/.."
 need=""
 command -v mono >/dev/null || need="$need mono-complete"
+# The date boxes ask for Arial Narrow, which fontconfig maps to Liberation Sans Narrow.
+ls /usr/share/fonts/truetype/liberation/LiberationSansNarrow-Regular.ttf >/dev/null 2>&1 || need="$need fonts-liberation"
 [ -z "$DISPLAY" ] && ! command -v xvfb-run >/dev/null && need="$need xvfb xauth"
 if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null

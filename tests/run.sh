@@ -1,10 +1,12 @@
 #!/bin/bash
-# Builds everything and runs all tests: installs what is missing (Mono, Xvfb, PostgreSQL),
+# Builds everything and runs all tests: installs what is missing (Mono, Xvfb, PostgreSQL, fonts),
 # starts the throwaway PostgreSQL cluster, then runs the xunit tests under Mono and Xvfb.
 set -e
 cd "$(dirname "$0")/.."
 need=""
 command -v mono >/dev/null || need="$need mono-complete"
+# The date boxes ask for Arial Narrow, which fontconfig maps to Liberation Sans Narrow.
+ls /usr/share/fonts/truetype/liberation/LiberationSansNarrow-Regular.ttf >/dev/null 2>&1 || need="$need fonts-liberation"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
 ls /usr/lib/postgresql/*/bin/initdb >/dev/null 2>&1 || need="$need postgresql"
 if [ -n "$need" ]; then
