@@ -186,11 +186,16 @@ namespace BelviFen.UI.HR
                 _employee.emp_Name.emp_lastname = strr;
             }
             // If anything was rewritten, it is saved and then read back, so the form shows the
-            // stored record.
+            // stored record; the record read back keeps the lists LoadData loaded, as its own are
+            // lazy and its session is closed.
             if (!flg)
             {
                 empBLL.UpdateEmployee(_employee, true);
-                _employee = empBLL.GetEmployeeByID(_employee.id);
+                Employee stored = empBLL.GetEmployeeByID(_employee.id);
+                stored.zoneList = _employee.zoneList;
+                stored.templateList = _employee.templateList;
+                stored.bioTemplateList = _employee.bioTemplateList;
+                _employee = stored;
             }
         }
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BelviFen.BLL.HR;
 using BelviFen.DAL.Terminal;
+using BelviFen.DAL.System;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
@@ -171,6 +172,27 @@ namespace BelviFen.Tests.HR
         }
     
         [Fact]
+        public void AnEmployeeWhosePinAndNameAreCorrectedOpensAtTheFirstPick()
+        {
+            Zone zone = new Zone { zone_code = 78, zoneName = "HR78" };
+            new ZoneDAL().Create(zone);
+            Employee e = NewEmployee("A7801", zone);
+            e.emp_Name.emp_firstname = "Gina;Semi";
+            new EmployeeBLL().UpdateEmployee(e, false);
+            new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 2, bio_type = 1, template_data = "T2", version = "10.0", valid_flag = 1 }, false);
+            using (MainForm main = new MainForm())
+            {
+                EmployeeModule m = OpenEmployees(main);
+                Pick(main, "A7801");
+                Assert.Equal("7801", Get<TextEdit>(m, "txtEmpNumber").Text);
+                Assert.Equal("GinaSemi", new EmployeeBLL().GetEmployeeByID(e.id).emp_Name.emp_firstname);
+                Assert.Equal(zone.id, ((Zone)Get<CheckedComboBoxEdit>(m, "cmblTerminalZone").Properties.Items.GetCheckedValues().Single()).id);
+                Assert.Equal("1", Get<LabelControl>(m, "valFPNum").Text);
+                Assert.False(m.ChangedData(out bool valid));
+            }
+        }
+
+        [Fact]
         public void BatchUpdateMovesTheSelectedEmployees()
         {
             var sales = new Department { dept_code = 72, dept_name = "Sales72", company = new CompanyBLL().GetDefaultCompany() };
@@ -215,6 +237,9 @@ namespace BelviFen.Tests.HR
             ListView log = Get<ListView>(popup, "listView1");
             using (MainForm main = new MainForm())
             {
+                // A row without the shell's actions shown first hides them all; Employees shows its own again.
+                main.Show();
+                main.OpenModule(new MenuDAL().FindAll().Single(r => r.MenuFlag == "PayrollSettings"));
                 OpenEmployees(main);
                 Check(main, "7301");
                 Act(main, "btn" + OperateType.DeleteFingerprint);
