@@ -222,9 +222,11 @@ namespace BelviFen
             }
             current = module;
             toolActions.Visible = module is IActionBase;
-            toolActions.Items["btnBatchUpdate"].Available = menu.FunctionBtnVisiable && module is IBatchUpdata;
+            // Visible, not Available: under Mono an item made unavailable while the strip is hidden
+            // stays hidden when made available again.
+            toolActions.Items["btnBatchUpdate"].Visible = menu.FunctionBtnVisiable && module is IBatchUpdata;
             foreach (OperateType operate in Enum.GetValues(typeof(OperateType)))
-                toolActions.Items["btn" + operate].Available = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
+                toolActions.Items["btn" + operate].Visible = menu.FunctionBtnVisiable && module is IDeleteEmpExtInfo;
             listRecords.Visible = menu.GridListVisiable && records.ContainsKey(menu.MenuFlag);
             listRecords.CheckBoxes = menu.GLCheckBoxVisiable;
             ListRecords();

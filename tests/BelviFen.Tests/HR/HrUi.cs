@@ -26,10 +26,12 @@ namespace BelviFen.Tests.HR
             return module;
         }
 
-        /// <summary>A click on one of the main window's action buttons.</summary>
+        /// <summary>A click on one of the main window's action buttons, which the user sees.</summary>
         public static void Act(MainForm main, string button)
         {
-            Get<ToolStrip>(main, "toolActions").Items[button].PerformClick();
+            ToolStripItem item = Get<ToolStrip>(main, "toolActions").Items[button];
+            if (!item.Visible) throw new InvalidOperationException(button + " is not shown");
+            item.PerformClick();
             Application.DoEvents();
         }
 
