@@ -106,11 +106,14 @@ namespace BelviFen
                 else if (e.IsSelected)
                     e.Item.Selected = false;
             };
-            // The terminals that the LAN search adds join the list.
+            // The terminals that the LAN search adds join the list; the employees saved, imported
+            // or synced while the program runs join the dashboard's (its monitor, log download and sync).
             ObserverMidModule.MessageHandler refresh = (s, message) =>
             {
                 if ("refreshTerminal".Equals(message) && IsHandleCreated)
                     BeginInvoke(new MethodInvoker(ListRecords));
+                else if (message is ChangedEmployee && IsHandleCreated)
+                    BeginInvoke(new MethodInvoker(() => dashboard?.RefreshEmployeeList((ChangedEmployee)message)));
             };
             ObserverMidModule.OnMessage += refresh;
             this.Disposed += (s, e) => ObserverMidModule.OnMessage -= refresh;
@@ -155,6 +158,7 @@ namespace BelviFen
         public Control OpenModule(Menu menu)
         {
             Control module;
+            bool dialog = false;
             Type type = string.IsNullOrWhiteSpace(menu.type) ? null : Type.GetType(menu.type, false);
             if (type == null)
             {
@@ -174,6 +178,7 @@ namespace BelviFen
                         ((Form)module).ShowDialog(this);
                     }
                     module = null;
+                    dialog = true;
                 }
             }
             catch (Exception ex)
@@ -185,9 +190,12 @@ namespace BelviFen
             }
             if (module == null)
             {
-                // The row of the module still shown is picked again.
+                // The row of the module still shown is picked again; after a dialog its module is
+                // made anew, to show what the dialog changed (the employees it imported).
                 Entities.System.Menu.CurrentMenu = shown;
                 listMenu.SelectedItem = shown;
+                if (dialog && current != null)
+                    OpenModule(shown);
                 return null;
             }
             // Its controls take the language file's texts by name before its own Load sets others.

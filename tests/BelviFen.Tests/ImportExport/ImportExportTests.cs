@@ -69,21 +69,21 @@ namespace BelviFen.Tests.ImportExport
             string file = Path.Combine(dir, "employees." + ext);
             WriteFile(file, rows);
 
-            string error = Import("Employees", fileType, file);
+            Employee emp = null;
+            string error = Import("Employees", fileType, file, main =>
+            {
+                emp = new EmployeeBLL().GetEmployeeByPin("5" + fileType + "2");
+                // The Employees list, shown before the import, lists it once the wizard closes;
+                // opened in the editor and left untouched, it counts as unchanged.
+                BelviFen.Tests.HR.HrUi.Pick(main, emp.emp_pin + " ");
+                Assert.False(((BelviFen.UI.HR.EmployeeModule)Ui.Field<Control>(main, "current")).ChangedData(out bool valid));
+            });
 
             Assert.Null(error);
-            Employee emp = new EmployeeBLL().GetEmployeeByPin("5" + fileType + "2");
             Assert.Equal("Bob", emp.emp_Name.emp_firstname);
             Assert.Equal("Dept " + ext, emp.department.dept_name);
             Assert.Equal("Pos " + ext, emp.position.posi_name);
             Assert.NotNull(new DepartmentBLL().GetDepartmentByName("Dept " + ext));
-            // Opened in the editor and left untouched, it counts as unchanged.
-            using (MainForm main = new MainForm())
-            {
-                var module = BelviFen.Tests.HR.HrUi.OpenEmployees(main);
-                BelviFen.Tests.HR.HrUi.Pick(main, emp.emp_pin + " ");
-                Assert.False(module.ChangedData(out bool valid));
-            }
         }
 
         [Fact]
@@ -201,13 +201,16 @@ namespace BelviFen.Tests.ImportExport
             Assert.Contains(emp.emp_pin, ReadBack(file, password));
         }
 
-        /// <summary>Opens the import wizard from the main window's menu row and imports the file; returns the error shown, if any.</summary>
-        private string Import(string menuFlag, int fileType, string file)
+        /// <summary>
+        /// Opens the import wizard from the main window's menu row, with Employees shown, and imports
+        /// the file; then runs after on the window. Returns the error shown, if any.
+        /// </summary>
+        private string Import(string menuFlag, int fileType, string file, Action<MainForm> after = null)
         {
             string error = null;
             using (MainForm main = new MainForm())
             {
-                main.Show();
+                BelviFen.Tests.HR.HrUi.OpenEmployees(main);
                 Menu menu = new MenuDAL().FindAll().First(m => m.MenuFlag == menuFlag && m.type.StartsWith("BelviFen.LorriNo.ImportWizard"));
                 Ui.WhileOpen<ImportWizard, Control>(() => main.OpenModule(menu), w =>
                 {
@@ -225,6 +228,7 @@ namespace BelviFen.Tests.ImportExport
                         f => { error = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });
                     if (w.Visible) w.Close();
                 });
+                after?.Invoke(main);
             }
             return error;
         }

@@ -120,5 +120,43 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.False(employees.ChangedData(out bool valid));
             }
         }
+
+        /// <summary>
+        /// An employee saved in the editor after Real Time was first shown is known to its monitor:
+        /// back on Real Time, a punch of that employee on the terminal is stored.
+        /// </summary>
+        [Fact]
+        public void APunchOfAnEmployeeSavedAfterRealTimeWasShownIsStored()
+        {
+            Seed();
+            StandaloneTerminal device;
+            Terminal ter = BelviFen.Tests.Terminals.Devices.Register("127.0.0.90", "TUI-90", out device);
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                var realTime = new MenuDAL().FindAll().Single(m => m.MenuFlag == EnumSecondMenu.RealTime.ToString());
+                var dashboard = (TerminalCardList)main.OpenModule(realTime);
+                TerminalCard card = Get<List<TerminalCard>>(dashboard, "terminalCardControlList").Single(c => c.TerminalCardModel.terminal_id == ter.id);
+                Assert.True(WaitFor(() => card.TerminalCardModel.status == TerminalStatus.Connected), "connected");
+
+                var editor = OpenEmployees(main);
+                Act(main, "btnNew");
+                Get<Control>(editor, "txtEmpNumber").Text = "9001";
+                Get<Control>(editor, "txtEmpFirstName").Text = "Ann";
+                Get<DevExpress.XtraEditors.ComboBoxEdit>(editor, "cmbEmpPrivilege").SelectedIndex = 0;
+                Get<DevExpress.XtraEditors.DateEdit>(editor, "dateHireDate").DateTime = DateTime.Today;
+                Act(main, "btnSave");
+                Employee emp = new EmployeeBLL().GetEmployeeByPin("9001");
+                Assert.NotNull(emp);
+
+                main.OpenModule(realTime);
+                var monitor = Get<List<BelviFen.SDKFactory.TerminalMonitorThread>>(dashboard, "monitorList").Single(m => m.Terminal_Device.Item1.id == ter.id);
+                Assert.True(WaitFor(() => monitor.Active && monitor.IsOnline && monitor.Terminal_Device.Item2 != null), "monitoring");
+                DateTime time = DateTime.Today.AddHours(10);
+                device.Punch("9001", time);
+                Assert.True(WaitFor(() => new PunchesBLL().IsPunchesExist(emp.id, time)), "stored");
+                dashboard.ExitRealTimeMonitor();
+            }
+        }
     }
 }
