@@ -107,13 +107,17 @@ namespace BelviFen
                     e.Item.Selected = false;
             };
             // The terminals that the LAN search adds join the list; the employees saved, imported
-            // or synced while the program runs join the dashboard's (its monitor, log download and sync).
+            // or synced while the program runs join the dashboard's (its monitor, log download and
+            // sync), at once on the window's thread, as the U-disk import empties its lists after.
             ObserverMidModule.MessageHandler refresh = (s, message) =>
             {
+                MethodInvoker take = () => dashboard?.RefreshEmployeeList((ChangedEmployee)message);
                 if ("refreshTerminal".Equals(message) && IsHandleCreated)
                     BeginInvoke(new MethodInvoker(ListRecords));
-                else if (message is ChangedEmployee && IsHandleCreated)
-                    BeginInvoke(new MethodInvoker(() => dashboard?.RefreshEmployeeList((ChangedEmployee)message)));
+                else if (message is ChangedEmployee && InvokeRequired && IsHandleCreated)
+                    BeginInvoke(take);
+                else if (message is ChangedEmployee)
+                    take();
             };
             ObserverMidModule.OnMessage += refresh;
             this.Disposed += (s, e) => ObserverMidModule.OnMessage -= refresh;

@@ -48,6 +48,8 @@ namespace BelviFen.Tests.TerminalUI
             {
                 Seed();
                 main.Show();
+                // Real Time, shown before, learns the imported employees.
+                var dashboard = main.OpenModule(new MenuDAL().FindAll().Single(r => r.MenuFlag == "RealTime"));
                 var m = (ImportEmployeeModule)main.OpenModule(new MenuDAL().FindAll().Single(r => r.MenuFlag == "ImportExport" && r.type.Contains("ImportEmployeeModule")));
                 // Refresh finds no removable drive here: no files.
                 GridView files = Get<GridView>(m, "gvDiskFile");
@@ -58,6 +60,8 @@ namespace BelviFen.Tests.TerminalUI
                 Assert.Equal(1, files.RowCount);
                 files.SelectRow(0);
                 Press(m, "btnImportEmployee");
+                System.Windows.Forms.Application.DoEvents();
+                Assert.Contains(Get<System.Collections.Generic.List<Employee>>(dashboard, "employeeList"), e => e.emp_pin == "TU91");
             }
 
             Employee one = new EmployeeBLL().GetEmployeeByPin("TU91");
