@@ -134,7 +134,12 @@ namespace BelviFen.UI.Base
                             this.listView1.BeginUpdate();
                             // Iterate over a copy because each item is removed from itemList inside
                             // the loop.
-                            foreach (ListViewItem item in new List<ListViewItem>(itemList))
+                            List<ListViewItem> pending;
+                            lock (itemList)
+                            {
+                                pending = new List<ListViewItem>(itemList);
+                            }
+                            foreach (ListViewItem item in pending)
                             {
                                 // A ListViewItem that already belongs to a ListView cannot be
                                 // added again, so an item that was already added is skipped.
@@ -148,7 +153,10 @@ namespace BelviFen.UI.Base
                                 {
                                     this.listView1.Items.RemoveAt(0);
                                 }
-                                itemList.Remove(item);
+                                lock (itemList)
+                                {
+                                    itemList.Remove(item);
+                                }
                             }
                             this.listView1.EndUpdate();
                             // The columns are added in Load, so a tick before that has no column 1
@@ -189,7 +197,10 @@ namespace BelviFen.UI.Base
             {//先不要这么急于添加，先设置一个timer，目前来说应该一秒一次为好。当数据量大理时不会影响到实时数据的处理与刷新
                 // Items are only buffered here; Timer_Elapsed flushes them into the list once a
                 // second.
-                itemList.Add(items);
+                lock (itemList)
+                {
+                    itemList.Add(items);
+                }
             }
         }
 
