@@ -25,6 +25,7 @@ namespace BelviFen.UI.Base
         {
             InitializeComponent();
             AutoSize = false;
+            Size = new Size(150, 150);
 
             AutoScaleMode = AutoScaleMode.None;
             // All painting goes through OnPaint into a buffer to avoid flicker. ResizeRedraw
@@ -36,7 +37,6 @@ namespace BelviFen.UI.Base
 
         private void UCMultipleRowsCellBase_Load(object sender, EventArgs e)
         {
-            Size = new Size(150, 150);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace BelviFen.UI.Base
         void IDisposable.Dispose()
         {
             _isDisposeState = true;
-            base.Dispose(true);
+            base.Dispose();
         }
 
         /// <summary>   
