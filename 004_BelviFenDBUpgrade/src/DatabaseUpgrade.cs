@@ -262,9 +262,19 @@ namespace BelviFen.DBUpgrade
                         // BuildSourceConfiguration.
                         DBName = strArr[0];
                         DBServer = strArr[1];
-                        DBPort = strArr[2];
-                        DBUsername = strArr[3];
-                        DBPassword = strArr[4];
+                        if (strArr.Length > 4)
+                        {
+                            DBPort = strArr[2];
+                            DBUsername = strArr[3];
+                            DBPassword = strArr[4];
+                        }
+                        else
+                        {
+                            // Without a port the parts are database, server, user, password.
+                            DBPort = string.Empty;
+                            DBUsername = strArr[2];
+                            DBPassword = strArr[3];
+                        }
                     }
 
                 }
@@ -292,7 +302,14 @@ namespace BelviFen.DBUpgrade
                     cfgSource = GetPostgreSQLConfiguration(string.Format("Server={0};Database={1};User Id={2};Password={3};", DBServer, DBName, DBUsername, DBPassword), bolIsSourceDB);
                     break;
                 case DatabaseKind.MySQL:
-                    cfgSource = GetMySQLConfiguration(string.Format("Database={0};Server={1};Port={2};Uid={3};Pwd={4}", DBName, DBServer, DBPort, DBUsername, DBPassword), bolIsSourceDB);
+                    if (string.IsNullOrEmpty(DBPort))
+                    {
+                        cfgSource = GetMySQLConfiguration(string.Format("Database={0};Server={1};Uid={2};Pwd={3}", DBName, DBServer, DBUsername, DBPassword), bolIsSourceDB);
+                    }
+                    else
+                    {
+                        cfgSource = GetMySQLConfiguration(string.Format("Database={0};Server={1};Port={2};Uid={3};Pwd={4}", DBName, DBServer, DBPort, DBUsername, DBPassword), bolIsSourceDB);
+                    }
                     break;
 
             }
