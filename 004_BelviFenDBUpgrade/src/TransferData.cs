@@ -724,6 +724,7 @@ namespace BelviFen.DBUpgrade
             try
             {
                 shiftList.Clear();
+                tempShiftList.Clear();
                 System.Collections.Generic.IList<BelviFen.DomainModel.Entities.Schedule> shifts = DBHelper.GetEntityAll<BelviFen.DomainModel.Entities.Schedule>(_FromSessionFactory);
                 if (shifts.Count == 0)
                     return true;
@@ -731,10 +732,15 @@ namespace BelviFen.DBUpgrade
                 Oa.Shift shift;
                 foreach (BelviFen.DomainModel.Entities.Schedule item in shifts)
                 {
-                    // Only public schedules become shifts. Private, per-employee schedules are
-                    // handled in TransferShiftDetails and TransferEmployee instead.
+                    // Only public schedules become stored shifts. Private, per-employee schedules
+                    // are kept in tempShiftList only, for TransferShiftDetails and TransferEmployee.
                     if (!item.is_public)
+                    {
+                        shift = new Oa.Shift();
+                        shift.shift_name = item.schedule_name;
+                        tempShiftList.Add(shift);
                         continue;
+                    }
                     shift = new Oa.Shift();
                     shift.shift_name = item.schedule_name;
                     // start_date must be set on public schedules. If it is null, .Value throws,
@@ -1665,7 +1671,7 @@ namespace BelviFen.DBUpgrade
                                 emp = employeeList.Find(delegate(Oh.Employee e) { return e.middleware_id == empList[i].middleware_id; });
                                 if (emp != null)
                                 {
-                                    sqlp = string.Format("insert into att_employee_zone(employee_id,zone_id) values({0},{1})", emp.id, item.id);
+                                    sqlp = string.Format("insert into att_employee_zone(employee_id,zone_id) values({0},{1})", emp.id, zone.id);
                                     DBHelper.CreateSQLQuery(_ToSessionFactory, sqlp, null);
                                 }
                             }
@@ -1727,6 +1733,7 @@ namespace BelviFen.DBUpgrade
                     message.start_time = item.start_time;
                     message.title = item.title;
                     sitems.Add(message);
+                    messageList.Add(message);
                 }
                 if (sitems.Count > 0)
                 {
@@ -1761,6 +1768,7 @@ namespace BelviFen.DBUpgrade
                 System.Collections.Generic.List<object> sitems = new System.Collections.Generic.List<object>();
                 foreach (BelviFen.DomainModel.Entities.Message2Entity item in items)
                 {
+                    emp = null;
                     if (item.employee != null)
                     {
                         // The employee is matched by middleware_id. Rows whose employee was not
@@ -1776,7 +1784,7 @@ namespace BelviFen.DBUpgrade
                         me.employee = emp;
                         me.message = message;
                         me.readed = item.readed;
-                        sitems.Add(message);
+                        sitems.Add(me);
                     }
                 }
                 if (sitems.Count > 0)
