@@ -334,7 +334,9 @@ namespace BelviFen.LorriNo
             List<object> lstPunch = new List<object>();
             BelviFen.Entities.HR.Employee emp = null;
             // Rows before the skip count are ignored. The default of 1 skips a header row.
-            for (int i = Convert.ToInt32(edtSkipLine.Text); i < dt.Rows.Count; i++)
+            int skipLine;
+            int.TryParse(edtSkipLine.Text, out skipLine);
+            for (int i = skipLine; i < dt.Rows.Count; i++)
             {
                 DataRow row = dt.Rows[i];
                 string empPin = string.Empty;
@@ -462,12 +464,16 @@ namespace BelviFen.LorriNo
                 try
                 {
                     pBll.BatchCreatePunhces(lstPunch, true);
-                    // The count is set only if the batch call does not throw. The method returns
-                    // true either way, so Finish closes the wizard once the mapping check has
-                    // passed.
+                    // The count is set only if the batch call does not throw. A failed batch is
+                    // reported and returns false, so Finish keeps the wizard open.
                     succeedRecords = lstPunch.Count;
                 }
-                catch { }
+                catch (System.Exception exp)
+                {
+                    LogHelper.Error(exp.Message);
+                    XtraMessageBoxHelper.Error(exp.Message);
+                    return false;
+                }
             }
             return true;
         }
@@ -532,7 +538,9 @@ namespace BelviFen.LorriNo
             // The card lookup is loaded only when a card column is mapped. It is non-null wherever
             // iEmpCard >= 0 is checked below.
             Dictionary<string, BelviFen.BLL.HR.EmployeeCard> employeeCardDict = iEmpCard >= 0 ? empBll.GetCardNumberDict() : null;
-            for (int i = Convert.ToInt32(edtSkipLine.Text); i < dt.Rows.Count; i++)
+            int skipLine;
+            int.TryParse(edtSkipLine.Text, out skipLine);
+            for (int i = skipLine; i < dt.Rows.Count; i++)
             {
                 DataRow row = dt.Rows[i];
                 string empPin = string.Empty;
@@ -838,7 +846,12 @@ namespace BelviFen.LorriNo
                 succeedRecords = lstEmpUpdate.Count + lstEmpInsert.Count;
                 BelviFen.Global.Utilities.ObserverMidModule.SendMessage(null, changedEmployees);
             }
-            catch{ }
+            catch (System.Exception exp)
+            {
+                LogHelper.Error(exp.Message);
+                XtraMessageBoxHelper.Error(exp.Message);
+                return false;
+            }
 
             return true;
         }
