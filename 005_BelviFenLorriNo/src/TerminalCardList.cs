@@ -1657,6 +1657,8 @@ namespace BelviFen.LorriNo
                         NewEvent(terminal, string.Format(powerOFFSuccess, terminal.terminal_tcpip));
                         // After a successful power off the monitor leaves the list, and the card
                         // shows Disconnected.
+                        UnregThreadEvent(monitor);
+                        monitor.Stop();
                         monitorList.Remove(monitor);
                         terminal.connectStatus = Convert.ToInt32(TerminalStatus.Disconnected);
                         SetTerminalStatus(terminal.IsTCPIPConnection ? terminal.id : 0, TerminalStatus.Disconnected);
