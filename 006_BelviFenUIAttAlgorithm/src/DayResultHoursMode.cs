@@ -152,12 +152,12 @@ namespace BelviFen.UI.AttAlgorithm
                         }
                     }
                     // Earliest and latest punches form one pair only when the span reaches
-                    // attr.minimumTime. For example, with a minimum of 30, punches at 08:00 and
+                    // hourlyMinimumTime. For example, with a minimum of 30, punches at 08:00 and
                     // 08:20 leave 08:00 with no checkout.
                     if (timePunches.Count > 1)
                     {
                         TimeSpan ts = timePunches[timePunches.Count - 1].punch_time - timePunches[0].punch_time;
-                        if (ts.TotalMinutes >= attr.minimumTime)
+                        if (ts.TotalMinutes >= attr.hourlyModeInfo.hourlyMinimumTime)
                         {
                             if (p.ContainsKey(timePunches[0].punch_time))
                             {
