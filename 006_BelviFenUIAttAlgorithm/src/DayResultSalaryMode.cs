@@ -742,7 +742,7 @@ namespace BelviFen.UI.AttAlgorithm
 
                 // The work code comes from a record whose time equals the pair's in time; when
                 // none matches, it is 0.
-                Punches punches_t = records.Find(delegate(Punches itemr) { return itemr.punch_time == itPair.Key; });
+                Punches punches_t = records.Find(delegate(Punches itemr) { return itemr.punch_time == itPairRaw.Key; });
                 DayDetails dayDetails = new DayDetails()
                 {
                     breakDetailList = new List<BreakDetails>(),
@@ -2147,12 +2147,12 @@ namespace BelviFen.UI.AttAlgorithm
         /// <summary>
         /// Creates at most one automatic punch for a leave lying inside the scheduled span. A leave
         /// starting after the scheduled start gets a go-out punch at its start. Otherwise a leave
-        /// ending before the scheduled end gets a check-in punch at its end. Flexible timetables
-        /// get none.
+        /// ending before the scheduled end gets a check-in punch at its end. Flexible timetables,
+        /// or a missing timetable, get none.
         /// </summary>
         private void ExceptionAutoPunch(ExceptionAssign exception, DateTime currentDate, Employee currentEmployee, List<Punches> punches)
         {
-            if (exception.timetable.timetable_flexible)
+            if (exception.timetable == null || exception.timetable.timetable_flexible)
             {
                 return;
             }
