@@ -120,7 +120,7 @@ namespace BelviFen.UI.AttAlgorithm
                 empIndex++;
             }
             // Clearing empList makes Total return zero after the run.
-            empList.Clear();
+            empList = new List<Employee>();
             Notification.Publish();
             return result;
         }
