@@ -25,17 +25,14 @@ namespace BelviFen.Log
 
         public static ILog GetInstance()
         {
-            // Builds a new instance on every call, replacing logHelper and reassigning _logFile
-            // each time.
-            logHelper = new LogHelper(null);
-            return _logFile;
+            // Goes through LogFile, so the config is loaded on first use.
+            return LogFile;
         }
         private static ILog LogFile
         {
             get
             {
-                // Only the first call loads the config; GetInstance sets logHelper without loading
-                // it, so after GetInstance this check is skipped and the file is never read.
+                // Only the first call loads the config; GetInstance also comes through here.
                 if (logHelper == null)
                 {
                     logHelper = new LogHelper(configPath);
