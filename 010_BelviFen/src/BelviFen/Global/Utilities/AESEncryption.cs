@@ -44,7 +44,9 @@ namespace BelviFen.Global.Utilities
             byte[] decryptBytes = new byte[cipherText.Length];
             MemoryStream ms = new MemoryStream(cipherText);
             CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Read);
-            cs.Read(decryptBytes, 0, decryptBytes.Length);
+            int total = 0, n;
+            while ((n = cs.Read(decryptBytes, total, decryptBytes.Length - total)) > 0) total += n;
+            System.Array.Resize(ref decryptBytes, total);
             cs.Close();
             ms.Close();
             return decryptBytes;
