@@ -301,6 +301,7 @@ namespace BelviFen.Global.Utilities
                 NewDate = DateTime.Now;
                 return false;
             }
+            int century = aYear - aYear % 100;
             aYear = aYear % 100;
 
             if (aYear % 4 == 0)
@@ -394,9 +395,10 @@ namespace BelviFen.Global.Utilities
             if (aYear >= 100)
             {
                 aYear = aYear - 100;
+                century = century + 100;
             }
 
-            NewDate = new DateTime(aYear + 2000, hejrim, hejrid);
+            NewDate = new DateTime(aYear + (century >= 1000 ? century + 600 : 2000), hejrim, hejrid);
             return true;
         }
 
