@@ -187,7 +187,7 @@ namespace BelviFen.Global.Utilities
             if (pos >= 0)
             {
                 int ePos = encrypted.IndexOf(";");
-                string pwd = ePos > 0 ? encrypted.Substring(0, ePos) : encrypted;
+                string pwd = ePos >= 0 ? encrypted.Substring(0, ePos) : encrypted;
 
                 string encryptedSearch = DESEncryption.Encrypt(newPassword??pwd, "KEY_HERE");
                 string subStr = connectionStr.Substring(pos);
@@ -277,7 +277,7 @@ namespace BelviFen.Global.Utilities
             if (pos >= 0)
             {
                 int ePos = encrypted.IndexOf(";");
-                if (ePos <= 0)
+                if (ePos < 0)
                 {
                     return encrypted;
                 }
