@@ -230,10 +230,17 @@ namespace Utils
                 }
                 catch (WebException ex)
                 {
-                    // Only WebException is caught here. On failure the callback gets ResultI -1
+                    // On failure the callback gets ResultI -1
                     // and the same "-1,<message>," text.
                     result = "-1," + ex.Message + "," + result;
-                    callback?.Invoke(result, new CallBackEventArgs { ResultI = -1, ResultS = result, Url = url, Content = postDataStr });
+                    try { callback?.Invoke(result, new CallBackEventArgs { ResultI = -1, ResultS = result, Url = url, Content = postDataStr }); }
+                    catch (Exception) { }
+                }
+                catch (Exception ex)
+                {
+                    result = "-1," + ex.Message + "," + result;
+                    try { callback?.Invoke(result, new CallBackEventArgs { ResultI = -1, ResultS = result, Url = url, Content = postDataStr }); }
+                    catch (Exception) { }
                 }
             });
         }
@@ -247,10 +254,10 @@ namespace Utils
         {
             // The boundary is the current tick count in hex, so it differs on each call.
             string boundary = "------" + DateTime.Now.Ticks.ToString("x");
-            byte[] beginBoundary = Encoding.ASCII.GetBytes("--" + boundary + "\r\n");
+            byte[] beginBoundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
             byte[] endBoundary = Encoding.ASCII.GetBytes("\r\n--" + boundary + "--");
             string stringHeaderTemplate = "\r\n--" + boundary + "\r\n" +
-            "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}\r\n";
+            "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
             string fileHeaderTemplate = "Content-Disposition: form-data; name=\"{0}\"; " +
             "filename=\"{1}\"\r\nContent-Type:application/octet-stream\r\n\r\n";
             HttpWebRequest request = null;
@@ -376,13 +383,13 @@ namespace Utils
             return flag;
         }
         /// <summary>
-        /// The callback is kept in a field shared by the instance. httpCallback calls whichever one
-        /// is stored when the reply arrives.
+        /// The callback is kept in a field shared by the instance. Each reply goes to the callback
+        /// given with its own request.
         /// </summary>
         public void Send<T>(string url, string data, string cType, string httpVerb, string author, CallBackEventHandler<T> callback = null)
         {
             Callback = callback;
-            PostData<T>(Domain + url, data, cType, httpVerb, author, httpCallback<T>, newCookie: true, keepAlive: false);
+            PostData<T>(Domain + url, data, cType, httpVerb, author, (s, e) => httpCallback(s, e, callback), newCookie: true, keepAlive: false);
         }
 
         object Callback;
@@ -392,7 +399,11 @@ namespace Utils
         /// </summary>
         void httpCallback<T>(object sender, CallBackEventArgs e)
         {
-            var cb = Callback as CallBackEventHandler<T>;
+            httpCallback(sender, e, Callback as CallBackEventHandler<T>);
+        }
+
+        private void httpCallback<T>(object sender, CallBackEventArgs e, CallBackEventHandler<T> cb)
+        {
             if (e != null)
             {
                 var argss = new CallBackEventArgs() { ResultI = e.ResultI, ResultS = e.ResultS, Url = e.Url, Content = e.Content };
