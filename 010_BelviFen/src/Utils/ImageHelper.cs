@@ -40,6 +40,7 @@ namespace Utils
 
             // Jpeg.ThumbnailData is prefixed to the result. If the first parse fails and no second
             // payload replaces it, data1 stays null here.
+            if (data1 == null) return null;
             List<byte> list = new List<byte>(Jpeg.ThumbnailData);
             list.AddRange(data1);
             return list.ToArray();
@@ -81,8 +82,8 @@ namespace Utils
             using (MemoryStream stream = new MemoryStream())
             {
                 // Saving with RawFormat keeps the image's decoded format, so callers get bytes in
-                // the format it was loaded from.
-                image.Save(stream, image.RawFormat);
+                // the format it was loaded from. In-memory bitmaps have no encoder and are saved as PNG.
+                image.Save(stream, image.RawFormat.Guid == System.Drawing.Imaging.ImageFormat.MemoryBmp.Guid ? System.Drawing.Imaging.ImageFormat.Png : image.RawFormat);
                 return stream.ToArray();
             }
         }
