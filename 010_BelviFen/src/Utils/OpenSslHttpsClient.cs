@@ -413,7 +413,8 @@ namespace Utils
         private HttpResponse ParseHttpResponse(byte[] rawResponse)
         {
             HttpResponse resp = new HttpResponse();
-            string raw = Encoding.UTF8.GetString(rawResponse);
+            int headerEnd = IndexOfHeaderEnd(rawResponse);
+            string raw = Encoding.UTF8.GetString(rawResponse, 0, headerEnd < 0 ? rawResponse.Length : headerEnd);
             string[] headerBody = raw.Split(new string[] { "\r\n\r\n" }, StringSplitOptions.None);
             // headers
             string[] headers = headerBody[0].Split(new string[] { "\r\n" }, StringSplitOptions.None);
@@ -432,14 +433,54 @@ namespace Utils
                     resp.Headers.Add(key, val);
             }
             // Http body
-            if (headerBody.Length >= 2)
+            if (headerEnd >= 0)
             {
-                string body = headerBody[1];
-                resp.BodyBytes = Encoding.UTF8.GetBytes(body);
+                byte[] body = new byte[rawResponse.Length - headerEnd - 4];
+                Array.Copy(rawResponse, headerEnd + 4, body, 0, body.Length);
+                bool chunked = false;
+                foreach (var kv in resp.Headers)
+                    if (string.Equals(kv.Key, "Transfer-Encoding", StringComparison.OrdinalIgnoreCase)
+                        && Convert.ToString(kv.Value).IndexOf("chunked", StringComparison.OrdinalIgnoreCase) >= 0)
+                        chunked = true;
+                resp.BodyBytes = chunked ? DecodeChunked(body) : body;
             }
             else
                 resp.BodyBytes = new byte[0];
             return resp;
+        }
+
+        private static int IndexOfHeaderEnd(byte[] data)
+        {
+            for (int i = 0; i + 3 < data.Length; i++)
+                if (data[i] == 13 && data[i + 1] == 10 && data[i + 2] == 13 && data[i + 3] == 10)
+                    return i;
+            return -1;
+        }
+
+        private static byte[] DecodeChunked(byte[] data)
+        {
+            MemoryStream ms = new MemoryStream();
+            int pos = 0;
+            while (pos < data.Length)
+            {
+                int lineEnd = pos;
+                while (lineEnd + 1 < data.Length && !(data[lineEnd] == 13 && data[lineEnd + 1] == 10))
+                    lineEnd++;
+                if (lineEnd + 1 >= data.Length)
+                    break;
+                string sizeLine = Encoding.ASCII.GetString(data, pos, lineEnd - pos);
+                int semi = sizeLine.IndexOf(';');
+                if (semi >= 0)
+                    sizeLine = sizeLine.Substring(0, semi);
+                int size = Convert.ToInt32(sizeLine.Trim(), 16);
+                if (size <= 0)
+                    break;
+                pos = lineEnd + 2;
+                int count = Math.Min(size, data.Length - pos);
+                ms.Write(data, pos, count);
+                pos += count + 2;
+            }
+            return ms.ToArray();
         }
 
         /// <summary>
@@ -492,7 +533,16 @@ namespace Utils
         /// </summary>
         private HttpResponse ExecuteRequest(string host, int port, string httpRawReq)
         {
+            return ExecuteRequest(host, port, httpRawReq, null);
+        }
+
+        private HttpResponse ExecuteRequest(string host, int port, string httpRawReq, byte[] body)
+        {
             InitOpenSslLib();
+
+            if (_ssl != IntPtr.Zero) { SSL_free(_ssl); _ssl = IntPtr.Zero; }
+            if (_sslCtx != IntPtr.Zero) { SSL_CTX_free(_sslCtx); _sslCtx = IntPtr.Zero; }
+            if (_tcpClient != null) { _tcpClient.Close(); _tcpClient = null; }
 
             // create TCP（support proxy）
             _tcpClient = ConnectTcp(host, port);
@@ -520,6 +570,13 @@ namespace Utils
 
             // send request
             byte[] reqBytes = Encoding.UTF8.GetBytes(httpRawReq);
+            if (body != null)
+            {
+                byte[] full = new byte[reqBytes.Length + body.Length];
+                Buffer.BlockCopy(reqBytes, 0, full, 0, reqBytes.Length);
+                Buffer.BlockCopy(body, 0, full, reqBytes.Length, body.Length);
+                reqBytes = full;
+            }
             if (SSL_write(_ssl, reqBytes, reqBytes.Length) <= 0)
                 throw new Exception("SSL request sent failed:" + GetOpenSslError());
 
@@ -568,10 +625,7 @@ namespace Utils
                 sb.AppendLine ($"Content-Length: {(data == null ? 0 : data.Length)}");
             sb.AppendLine("Connection: close");
             sb.AppendLine();
-            if (data != null)
-                sb.Append(Encoding.UTF8.GetString(data));
-
-            return ExecuteRequest(host, port, sb.ToString());
+            return ExecuteRequest(host, port, sb.ToString(), data);
         }
 
         /// <summary>
@@ -589,7 +643,7 @@ namespace Utils
             Dictionary<string, string> headers = null, int port = 443)
         {
             headers = headers ?? new Dictionary<string, string>();
-            headers.Add("Content-Type", "application/x-www-form-urlencoded");
+            headers["Content-Type"] = "application/x-www-form-urlencoded";
 
             StringBuilder sb = new StringBuilder();
             foreach (var kv in formData)
@@ -609,7 +663,7 @@ namespace Utils
             Dictionary<string, string> headers = null, int port = 443)
         {
             headers = headers ?? new Dictionary<string, string>();
-            headers.Add("Content-Type", "application/json;charset=utf-8");
+            headers["Content-Type"] = "application/json;charset=utf-8";
 
             byte[] body = Encoding.UTF8.GetBytes(jsonBody);
             return PostData(host, path, "POST", port, headers, body);
@@ -626,7 +680,7 @@ namespace Utils
             string boundary;
 
             multipartBody = BuildMultipartBody(uploadFiles, formKv, out boundary);
-            headers.Add("Content-Type", "multipart/form-data; boundary=" + boundary);
+            headers["Content-Type"] = "multipart/form-data; boundary=" + boundary;
 
             return PostData(host, path, "POST", port, headers, multipartBody);
         }
