@@ -33,10 +33,11 @@ namespace BelviFen.BLL.Terminal
             list_DBEmps = empDAL.GetAllEmployee();
             foreach (BelviFen.Entities.HR.Employee emp in list_DBEmps)
             {
-                // Employees with no pin2 or a zero pin2 fall back to their id. int.Parse throws on
-                // a non-numeric pin2.
+                // Employees with no pin2 or a zero pin2 fall back to their id. A non-numeric pin2
+                // is kept as it is.
+                int pin2Value;
                 if (string.IsNullOrEmpty(emp.emp_pin2)) emp.emp_pin2 = emp.id.ToString();
-                else if (int.Parse(emp.emp_pin2) == 0) emp.emp_pin2 = emp.id.ToString();
+                else if (int.TryParse(emp.emp_pin2, out pin2Value) && pin2Value == 0) emp.emp_pin2 = emp.id.ToString();
             }
             return list_DBEmps;
         }
@@ -218,7 +219,7 @@ namespace BelviFen.BLL.Terminal
                     tmpemp.emp_pwd = tuser.emp_pwd;
                     tmpemp.emp_privilege = tuser.emp_privilege;
                     tmpemp.emp_Name = tuser.emp_Name;
-                    tmpemp.emp_pin2 = tuser.emp_pin2;
+                    if (!string.IsNullOrEmpty(tuser.emp_pin2)) tmpemp.emp_pin2 = tuser.emp_pin2;
                     list_chgDbEmps.Add(tmpemp);
                 }
                 else //没有找到,执行新建操作.
