@@ -167,14 +167,14 @@ namespace BelviFen.BLL.Payroll
                 {
                     Employee emp = obj as Employee;
                     // A self-parented department counts as a root and ends the walk here.
-                    if (emp.department != null && emp.department.dept_parentcode != emp.department.dept_code)
+                    if (emp.department != null)
                     {
                         if (dSalarySettings.ContainsKey(emp.department.dept_code) && (dSalarySettings[emp.department.dept_code] != null))
                         {
                             defSalarySettings.Add(dSalarySettings[emp.department.dept_code]);
                             return defSalarySettings;
                         }
-                        else if (emp.department.dept_parentcode != 0 && departs != null && departs.Count > 0)
+                        else if (emp.department.dept_parentcode != 0 && emp.department.dept_parentcode != emp.department.dept_code && departs != null && departs.Count > 0)
                         {
                             Department department = departs.Find((Department tmpItem) => { return tmpItem.dept_code == emp.department.dept_parentcode; });
                             return GetInheritedSalarySetting(dSalarySettings, departs, department);
@@ -184,14 +184,14 @@ namespace BelviFen.BLL.Payroll
                 else if (obj is Department)
                 {
                     Department dep = obj as Department;
-                    if (dep.dept_parentcode != dep.dept_code)
+                    if (dep != null)
                     {
                         if (dSalarySettings.ContainsKey(dep.dept_code) && (dSalarySettings[dep.dept_code] != null))
                         {
                             defSalarySettings.Add(dSalarySettings[dep.dept_code]);
                             return defSalarySettings;
                         }
-                        else if (dep.dept_parentcode != 0 && departs != null && departs.Count > 0)
+                        else if (dep.dept_parentcode != 0 && dep.dept_parentcode != dep.dept_code && departs != null && departs.Count > 0)
                         {
                             Department department = departs.Find((Department tmpItem) => { return tmpItem.dept_code == dep.dept_parentcode; });
                             return GetInheritedSalarySetting(dSalarySettings, departs, department);
