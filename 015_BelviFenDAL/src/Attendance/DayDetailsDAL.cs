@@ -102,7 +102,7 @@ namespace BelviFen.DAL.Attendance
             }
             // Ordered by employee id so each person's days come out together.
             sql += " order by e.id ";
-            return GetEntities(sql, ht).ToListExt();
+            return GetEntities(sql, ht).ToListExt().Distinct().ToList();
         }
     }
 }
