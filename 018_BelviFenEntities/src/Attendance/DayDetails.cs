@@ -187,10 +187,9 @@ namespace BelviFen.Entities.Attendance
                                                     {
                                                         if (o.breakRealMinutes.Equals(breakRealMinutes))
                                                         {
-                                                            // cuser1-3 and remark are called on the other
-                                                            // object, so a null value there throws rather than
-                                                            // comparing unequal.
-                                                            if (o.cuser1.Equals(cuser1) && o.cuser2.Equals(cuser2) && o.cuser3.Equals(cuser3))
+                                                            // cuser1-3 and remark match when both are null or
+                                                            // both hold the same text.
+                                                            if (string.Equals(o.cuser1, cuser1) && string.Equals(o.cuser2, cuser2) && string.Equals(o.cuser3, cuser3))
                                                             {
                                                                 if (o.iuser1.Equals(iuser1))
                                                                 {
@@ -198,7 +197,7 @@ namespace BelviFen.Entities.Attendance
                                                                     {
                                                                         if (o.iuser3.Equals(iuser3))
                                                                         {
-                                                                            if (o.remark.Equals(remark))
+                                                                            if (string.Equals(o.remark, remark))
                                                                             {
                                                                                 return true;
                                                                             }
