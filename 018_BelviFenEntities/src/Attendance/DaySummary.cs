@@ -79,12 +79,11 @@ namespace BelviFen.Entities.Attendance
                                 {
                                     if (o.item_results.Equals(item_results))
                                     {
-                                        // remark uses == so two null remarks compare equal, unlike
-                                        // the cuser fields below, which throw on a null in the
-                                        // other object.
+                                        // remark uses == so two null remarks compare equal, as
+                                        // do the cuser fields below.
                                         if (o.remark == remark)
                                         {
-                                            if (o.cuser1.Equals(cuser1) && o.cuser2.Equals(cuser2) && o.cuser3.Equals(cuser3))
+                                            if (o.cuser1 == cuser1 && o.cuser2 == cuser2 && o.cuser3 == cuser3)
                                             {
                                                 if (o.iuser1.Equals(iuser1))
                                                 {
