@@ -125,18 +125,18 @@ namespace BelviFen.Entities.HR
 
         #region Method
         /// <summary>
-        /// Each field on this side is compared after its null is turned into an empty string, while
-        /// the other side's field is not converted. A null field on both sides therefore counts as
-        /// different. The logos are compared byte by byte, and id and cmp_operationmode are not
+        /// Each field on both sides is compared after its null is turned into an empty string, so
+        /// a null field and an empty field count as the same. A null field on both sides therefore
+        /// counts as equal. The logos are compared byte by byte, and id and cmp_operationmode are not
         /// compared. Passing a null entity throws.
         /// </summary>
         public bool Equals(Company entity)
         {
-            if ((this.cmp_code ?? String.Empty) != entity.cmp_code || (this.cmp_name ?? String.Empty) != entity.cmp_name || (this.cmp_address1 ?? String.Empty)
-                != entity.cmp_address1 || (this.cmp_address2 ?? String.Empty) != entity.cmp_address2 || (this.cmp_city ?? String.Empty) != entity.cmp_city ||
-                (this.cmp_state ?? String.Empty) != entity.cmp_state || (this.cmp_country ?? String.Empty) != entity.cmp_country || (this.cmp_postal ?? String.Empty) != entity.cmp_postal
-                || (this.cmp_phone ?? String.Empty) != entity.cmp_phone || (this.cmp_fax ?? String.Empty) != entity.cmp_fax || (this.cmp_email ?? String.Empty) != entity.cmp_email
-                || (this.cmp_website ?? String.Empty) != entity.cmp_website || this.cmp_showlogoInreport != entity.cmp_showlogoInreport
+            if ((this.cmp_code ?? String.Empty) != (entity.cmp_code ?? String.Empty) || (this.cmp_name ?? String.Empty) != (entity.cmp_name ?? String.Empty) || (this.cmp_address1 ?? String.Empty)
+                != (entity.cmp_address1 ?? String.Empty) || (this.cmp_address2 ?? String.Empty) != (entity.cmp_address2 ?? String.Empty) || (this.cmp_city ?? String.Empty) != (entity.cmp_city ?? String.Empty) ||
+                (this.cmp_state ?? String.Empty) != (entity.cmp_state ?? String.Empty) || (this.cmp_country ?? String.Empty) != (entity.cmp_country ?? String.Empty) || (this.cmp_postal ?? String.Empty) != (entity.cmp_postal ?? String.Empty)
+                || (this.cmp_phone ?? String.Empty) != (entity.cmp_phone ?? String.Empty) || (this.cmp_fax ?? String.Empty) != (entity.cmp_fax ?? String.Empty) || (this.cmp_email ?? String.Empty) != (entity.cmp_email ?? String.Empty)
+                || (this.cmp_website ?? String.Empty) != (entity.cmp_website ?? String.Empty) || this.cmp_showlogoInreport != entity.cmp_showlogoInreport
                 || SerializationHelper.CompareByteArray(this.cmp_logo, entity.cmp_logo) == false)
                 return false;
             return true;
