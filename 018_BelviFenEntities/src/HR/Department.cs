@@ -134,7 +134,7 @@ namespace BelviFen.Entities.HR
                 if (this.id != d.id ||
                     this.dept_code != d.dept_code ||
                     this.dept_name != d.dept_name ||
-                    (this.description??string.Empty) != d.description)
+                    (this.description??string.Empty) != (d.description??string.Empty))
                 {
                     z = false;
                 }
