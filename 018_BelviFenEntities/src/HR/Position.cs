@@ -52,9 +52,8 @@ namespace BelviFen.Entities.HR
         }
 
         /// <summary>
-        /// The description is compared after this side's null is turned into an empty string, while
-        /// the other side's description is not converted. A null description on both sides
-        /// therefore counts as different. Passing a null entity throws.
+        /// The description is compared after a null on either side is turned into an empty string.
+        /// A null description on both sides therefore counts as equal. Passing a null entity throws.
         /// </summary>
         public bool Equals(Position entity)
         {
@@ -62,7 +61,7 @@ namespace BelviFen.Entities.HR
             if (result)
             {
                 if (this.id != entity.id || this.posi_code != entity.posi_code || this.posi_name != entity.posi_name ||
-                    this.posi_parentcode != entity.posi_parentcode || (this.description ?? String.Empty) != entity.description)
+                    this.posi_parentcode != entity.posi_parentcode || (this.description ?? String.Empty) != (entity.description ?? String.Empty))
                     result = false;
             }
             return result;
