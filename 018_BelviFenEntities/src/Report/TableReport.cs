@@ -377,9 +377,10 @@ namespace BelviFen.Entities.Report
             {
                 return false;
             }
-            // The field's report must be set on both sides for this comparison. Fields are equal
-            // only when they belong to the same report id.
-            if (this.report.id != entity.report.id)
+            // A field with no report set matches only another field with no report set. Otherwise
+            // fields are equal only when they belong to the same report id.
+            if ((this.report == null) != (entity.report == null)
+                || (this.report != null && this.report.id != entity.report.id))
             {
                 return false;
             }
