@@ -71,7 +71,7 @@ namespace BelviFen.Entities.System
         public bool Equals(Role entity)
         {
 
-            if ((role_name != entity.role_name) || ((remark == null ? string.Empty : remark) != entity.remark)
+            if ((role_name != entity.role_name) || ((remark == null ? string.Empty : remark) != (entity.remark == null ? string.Empty : entity.remark))
                 || defaultRole != entity.defaultRole)
             {
                 return false;
