@@ -64,8 +64,8 @@ namespace BelviFen.Entities.System
         /// <returns></returns>
         public bool Equals(User entity)
         {
-            if ((username == null ? string.Empty : username) != entity.username || ((user_pwd == null ? string.Empty : user_pwd) != entity.user_pwd)
-                || ((user_email == null ? string.Empty : user_email) != entity.user_email) || ((remark == null ? string.Empty : remark) != entity.remark))
+            if ((username == null ? string.Empty : username) != (entity.username ?? string.Empty) || ((user_pwd == null ? string.Empty : user_pwd) != (entity.user_pwd ?? string.Empty))
+                || ((user_email == null ? string.Empty : user_email) != (entity.user_email ?? string.Empty)) || ((remark == null ? string.Empty : remark) != (entity.remark ?? string.Empty)))
             {
                 return false;
             }
