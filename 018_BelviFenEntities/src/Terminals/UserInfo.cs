@@ -27,7 +27,7 @@ namespace BelviFen.Entities.Terminals
         {
             get
             {
-                // Null or non-numeric userNo gives 0, because TryParse overwrites id on failure.
+                // Null or non-numeric userNo gives -1.
                 // Text that parses but prints differently, such as "0012", gives -1.
                 int id = -1;
                 if (int.TryParse(userNo, out id))
@@ -36,6 +36,10 @@ namespace BelviFen.Entities.Terminals
                     {
                         id = -1;
                     }
+                }
+                else
+                {
+                    id = -1;
                 }
                 return id;
             }
