@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BelviFen.BLL.System;
@@ -569,6 +570,7 @@ namespace BelviFen.UI.HR
             catch
             {
                 this.SDK = null;
+                return false;
             }
             // A Connect result above 0 means the terminal is connected. The three events are
             // hooked only then. disconnect_Net removes the same three handlers.
@@ -808,7 +810,11 @@ namespace BelviFen.UI.HR
                         LogBLL.CreateLog("Template", "Delete", string.Format(this.crm.GetString("logDeleteFP"), this._employee.emp_Name.Fullname));
                         if (this.isAndroid)
                         {
-                            SyncQueue.DTemp(this._employee.templateList[i], this._employee.zoneList);
+                            Template template = this._employee.templateList == null ? null : this._employee.templateList.FirstOrDefault((Template t) => t.flag == 2 && t.template_index == FingerID);
+                            if (template != null)
+                            {
+                                SyncQueue.DTemp(template, this._employee.zoneList);
+                            }
                         }
                         this.FingersStatus[FingerID] = 0;
                         this.ChangeFingerPic(FingerID, 0);
