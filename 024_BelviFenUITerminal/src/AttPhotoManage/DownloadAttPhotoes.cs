@@ -132,8 +132,8 @@ namespace BelviFen.UI.Terminal.AttPhotoManage
                                                 try
                                                 {
 
-                                                    bRet = sdk.GetAttPhotoByName(photoName, ref photoBuffer, out photoLength);
-                                                    if (bRet)
+                                                    bool gotPhoto = sdk.GetAttPhotoByName(photoName, ref photoBuffer, out photoLength);
+                                                    if (gotPhoto)
                                                     {
                                                         // The device may return a buffer larger than the
                                                         // photo, so only the first photoLength bytes are
@@ -147,6 +147,10 @@ namespace BelviFen.UI.Terminal.AttPhotoManage
                                                         photoBuffer = null;
                                                         photoLength = 0;
                                                     }
+                                                    else
+                                                    {
+                                                        bRet = false;
+                                                    }
                                                 }
                                                 catch (Exception e)
                                                 {
@@ -155,9 +159,8 @@ namespace BelviFen.UI.Terminal.AttPhotoManage
                                                 }
                                             }
 
-                                            // bRet only reflects the last photo's result, so an
-                                            // earlier failure followed by a success still lets
-                                            // photos be cleared.
+                                            // bRet stays false once any photo fails, so photos are
+                                            // cleared only when every one was saved.
                                             if (bRet && deletePhoto)
                                             {
                                                 sdk.ClearAttPhotoByTime(start, end, iFlag);
