@@ -81,10 +81,10 @@ namespace BelviFen.BLL.Terminal
             return terminalDAL.GetMainFields(" select t.id, t.terminal_no from Terminal t ").Count;
         }
 
-        /// <summary>The next free terminal number.</summary>
+        /// <summary>The highest stored terminal number, 0 when there is none.</summary>
         public int GetMaxNumber()
         {
-            return terminalDAL.GetMainFields(" select t.id, t.terminal_no from Terminal t ").Select(r => (int)r[1]).DefaultIfEmpty(0).Max() + 1;
+            return terminalDAL.GetMainFields(" select t.id, t.terminal_no from Terminal t ").Select(r => (int)r[1]).DefaultIfEmpty(0).Max();
         }
 
         public int countP2PTeimnal()

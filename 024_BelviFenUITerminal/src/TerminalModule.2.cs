@@ -153,9 +153,9 @@ namespace BelviFen.UI.Terminal
                     {
                         terminal.connection_model = (int)ST_ConnectMode.TCP;
                     }
-                    // Numbers are handed out one after another, starting from the stored maximum
+                    // Numbers are handed out one after another, starting just after the stored maximum
                     // that GetMaxNumber returns.
-                    terminal.terminal_no = terminal_no++;
+                    terminal.terminal_no = ++terminal_no;
                     try
                     {
                         BaseSDK bizSDK;
