@@ -418,6 +418,13 @@ namespace BelviFen.UI.Terminal
                 return false;
             }
 
+            long snValue;
+            if (isAndroid && !long.TryParse(txtTerminalSN.Text.Trim(), out snValue))
+            {
+                errorProvider1.SetError(txtTerminalSN, invalidValue);
+                return false;
+            }
+
             if (terminalBLL.SNExist(txtTerminalSN.Text.Trim(), _terminal.id))
             {
                 errorProvider1.SetError(txtTerminalSN, crm.GetString("MsgSNExist"));
@@ -446,8 +453,10 @@ namespace BelviFen.UI.Terminal
                     errorProvider1.SetError(edtUID, shouldInput);
                     return false;
                 }
-                // The add is refused only when the existing P2P count is exactly supportP2PMax.
-                if (this.terminalBLL.countP2PTeimnal() == Global.Core.GlobaVaribles.supportP2PMax)
+                // A new P2P terminal is refused once the existing P2P count reaches supportP2PMax;
+                // a stored terminal that is already P2P may still be edited.
+                if (!(_terminal.id != 0 && _terminal.connection_model == 2)
+                    && this.terminalBLL.countP2PTeimnal() >= Global.Core.GlobaVaribles.supportP2PMax)
                 {
                     XtraMessageBoxHelper.Error(maxP2PConnection);
                     return false;
