@@ -115,7 +115,7 @@ namespace BelviFen.UI.Terminal.UDisk_Manager
                 if (string.IsNullOrWhiteSpace(src))return src??"";
                 int pos = src.IndexOf('\0');
 
-                return src = (pos > 0 ? src.Substring(0, pos) : src);
+                return src = (pos >= 0 ? src.Substring(0, pos) : src);
             }
 
             List<UserInfo> UserInfoList = new List<UserInfo>();
