@@ -324,7 +324,7 @@ namespace BelviFen.WDMSControler
                             if (pq.Content.Contains("template") && listAll.Count > 20)
                             {
                                 listAll = pqs.Take(10).ToList();
-                                j = 0;
+                                j = -1;
                                 strResult = string.Empty;
                                 ids = "0";
                             }
@@ -511,16 +511,16 @@ namespace BelviFen.WDMSControler
 
         private bool PostResult(System.Text.StringBuilder strResult)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + WDMSIP + ":" + WDMSPort + "/iclock/devicecmd?upk=" + upk);
-            request.Timeout = connectTimeout;
             byte[] bytReq = System.Text.Encoding.UTF8.GetBytes(strResult.ToString());
             string res = string.Empty;
-            request.Method = "POST";
-            request.ContentType = "application/x-www-form-urlencoded";
-            request.ContentLength = bytReq.Length;
             bool isok = false; ;
             for (int i = 0; i < 3 && !isok; i++)
             {
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://" + WDMSIP + ":" + WDMSPort + "/iclock/devicecmd?upk=" + upk);
+                request.Timeout = connectTimeout;
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.ContentLength = bytReq.Length;
                 try
                 {
                     using (Stream newStream = request.GetRequestStream())
@@ -538,8 +538,12 @@ namespace BelviFen.WDMSControler
                     //checkResponse
                     isok = res.Contains("OK");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (i == 2)
+                    {
+                        LogHelper.Error(ex.Message, null);
+                    }
                 }
             }
             return isok;
