@@ -122,8 +122,7 @@ namespace BelviFen.VelsaFen5DB {
             conn = BaseConnection.GetConnection(dbType, connectString);
             connected = conn.OpenConnection();
 
-            // When the connection does not open, nothing runs and neither onFinished nor onErrored
-            // is raised.
+            // When the connection does not open, nothing runs and onErrored is raised.
             if (connected) {
                 try {
                     BuildWorkStateDic();
@@ -156,6 +155,8 @@ namespace BelviFen.VelsaFen5DB {
                     onErrored(ex.Message);
                 }
 
+            } else {
+                onErrored("Connection failed.");
             }
 
         }
@@ -333,10 +334,10 @@ namespace BelviFen.VelsaFen5DB {
                     if (!string.IsNullOrEmpty(dr["emp_photo"].ToString())) {
                         employee.emp_photo = (byte[])dr["emp_photo"];
                     }
-                    // Ids below 1 are treated as the root department. Any other id must already be
-                    // in departmentDic, or the indexer throws and the whole transfer stops.
+                    // Ids below 1 and ids missing from departmentDic are treated as the root
+                    // department.
                     defaultDeptid = int.Parse(dr["defaultdeptid"].ToString());
-                    if (defaultDeptid < 1) {
+                    if (defaultDeptid < 1 || !departmentDic.ContainsKey(defaultDeptid)) {
                         defaultDeptid = 1;
                     }
                     if (defaultDeptid == 1) {
@@ -579,16 +580,21 @@ namespace BelviFen.VelsaFen5DB {
                 foreach (DataRow dr in dt.Rows) {
 
                     // A change of shift name means the rows of the previous shift are finished.
-                    // That shift is queued only if no shift with the same name exists yet. Details
-                    // and rest days collected so far are not reset here, so they end up attached
-                    // only to the last shift.
+                    // That shift is queued only if no shift with the same name exists yet. Its
+                    // details and rest days are completed here, and the collected state is reset
+                    // for the next shift.
                     if (dr["shift_name"].ToString() != shift.shift_name) {
                         if (!string.IsNullOrEmpty(shift.shift_name)) {
+                            CloseShift(shift, shiftDetail, timetable, addDetails, restsList);
                             if (shiftList.Find(s => s.shift_name == shift.shift_name) == null) {
                                 addList.Add(shift);
                                 objList.Add(shift);
                             }
                             shift = new Shift();
+                            shiftDetail = new ShiftDetails();
+                            addDetails = new List<ShiftDetails>();
+                            restsList = new List<int>();
+                            schpsn = -1;
                         }
 
                         shift.shift_name = dr["shift_name"].ToString();
@@ -691,7 +697,7 @@ namespace BelviFen.VelsaFen5DB {
                         timetable.break_timetableList = new List<Break>();
 
                         if (shift.cycle_type == 1) {
-                            shiftDetail.shift_date = GetShiftDate(spanDays, shift.start_date);
+                            shiftDetail.shift_date = GetShiftDate(spanDays, shift.start_date, shift.cycle_parameter * 7);
                         } else {
                             shiftDetail.shift_date = shift.start_date.AddDays(spanDays);
                         }
@@ -712,7 +718,7 @@ namespace BelviFen.VelsaFen5DB {
                         timetable.break_timetableList = new List<Break>();
 
                         if (shift.cycle_type == 1) {
-                            shiftDetail.shift_date = GetShiftDate(spanDays, shift.start_date);
+                            shiftDetail.shift_date = GetShiftDate(spanDays, shift.start_date, shift.cycle_parameter * 7);
                         } else {
                             shiftDetail.shift_date = shift.start_date.AddDays(spanDays);
                         }
@@ -729,44 +735,7 @@ namespace BelviFen.VelsaFen5DB {
                 }
 
                
-                //处理最后一天的时间
-                if (addDetails.Find(d => d.shift_date==shiftDetail.shift_date)==null) {
-                    if (timetable != null) {
-                        shiftDetail.timetable = timetableList.Find(t => t.timetable_info.timetable_name == timetable.timetable_info.timetable_name);
-                    } else {
-                        shiftDetail.timetable = null;
-                    }
-                    addDetails.Add(shiftDetail);
-                }
-
-                
-
-                //休息日
-                foreach (int item in restsList) {
-                    shiftDetail = new BelviFen.Entities.Attendance.ShiftDetails();
-                    shiftDetail.shift = shift;
-                    shiftDetail.timetable = null;
-                    
-                    if (shift.cycle_type == 1) {
-                        shiftDetail.shift_date = GetShiftDate(item, shift.start_date);
-                    } else {
-                        shiftDetail.shift_date = shift.start_date.AddDays(item);
-                    }
-                    bool isInsert = false;
-                    for (int i = 0; i < addDetails.Count; i++) {
-                        ShiftDetails details = addDetails[i];
-                        if (details.shift_date.Date > shiftDetail.shift_date.Date) {
-                            addDetails.Insert(i, shiftDetail);
-                            isInsert = true;
-                            break;
-                        } 
-                    }
-                    if (!isInsert) {
-                        addDetails.Add(shiftDetail);
-                    }
-                }
-
-                shift.shift_detailsList = addDetails;
+                CloseShift(shift, shiftDetail, timetable, addDetails, restsList);
                 // The last shift is never closed inside the loop and is queued here. An empty name
                 // means the source had no rows.
                 if (addList.Find(s => s.shift_name == shift.shift_name) == null && !string.IsNullOrEmpty(shift.shift_name)) {
@@ -785,11 +754,45 @@ namespace BelviFen.VelsaFen5DB {
 
         /// <summary>
         /// This treats spanDays as a weekday index and offsets from the start date's weekday.
-        /// Math.Abs makes the offset non-negative. Example: a Wednesday start (3) and spanDays 1
-        /// give the start date plus 2 days.
+        /// A day index before the start weekday falls at the end of the cycle. Example: a Wednesday
+        /// start (3), a one-week cycle and spanDays 1 give the start date plus 5 days.
         /// </summary>
-        private static DateTime GetShiftDate(int spanDays, DateTime shift_startDate) {
-            return shift_startDate.AddDays(Math.Abs(Convert.ToInt32(shift_startDate.DayOfWeek) - spanDays));
+        private static DateTime GetShiftDate(int spanDays, DateTime shift_startDate, int cycleDays) {
+            int offset = spanDays - Convert.ToInt32(shift_startDate.DayOfWeek);
+            return shift_startDate.AddDays(offset < 0 ? offset + cycleDays : offset);
+        }
+
+        private static Timetable GetDetailTimetable(Timetable timetable) {
+            if (timetable == null) {
+                return null;
+            }
+            Timetable found = timetableList.Find(t => t.timetable_info.timetable_name == timetable.timetable_info.timetable_name);
+            if (found == null && !string.IsNullOrEmpty(timetable.timetable_info.timetable_name)) {
+                timetable.id = 0;
+                if (DBHelper.AddEntity(session, timetable)) {
+                    timetableList.Add(timetable);
+                    found = timetable;
+                }
+            }
+            return found;
+        }
+
+        private static void CloseShift(Shift shift, ShiftDetails shiftDetail, Timetable timetable, List<ShiftDetails> addDetails, List<int> restsList) {
+            if (addDetails.Find(d => d.shift_date == shiftDetail.shift_date) == null) {
+                shiftDetail.timetable = GetDetailTimetable(timetable);
+                addDetails.Add(shiftDetail);
+            }
+            foreach (int item in restsList) {
+                ShiftDetails rest = new ShiftDetails { shift = shift, timetable = null };
+                rest.shift_date = shift.cycle_type == 1 ? GetShiftDate(item, shift.start_date, shift.cycle_parameter * 7) : shift.start_date.AddDays(item);
+                int index = addDetails.FindIndex(d => d.shift_date.Date > rest.shift_date.Date);
+                if (index >= 0) {
+                    addDetails.Insert(index, rest);
+                } else {
+                    addDetails.Add(rest);
+                }
+            }
+            shift.shift_detailsList = addDetails.OrderBy(d => d.shift_date).ToList();
         }
 
 
@@ -815,6 +818,7 @@ namespace BelviFen.VelsaFen5DB {
 
                 List<object> objList = new List<object>();
                 HolidayDetails item;
+                int horCode = DBHelper.CreateQuery(" select Max(h.hor_code) from HolidayDetails h ", session, 1);
                 foreach (DataRow dr in dt.Rows) {
                     if (holidayList.Find(h=>h.hor_name==dr["holidayname"].ToString())!=null) {
                         continue;
@@ -826,9 +830,9 @@ namespace BelviFen.VelsaFen5DB {
                     item.hor_date = Convert.ToDateTime(dr["starttime"].ToString());
                     item.company = company;
                     item.hor_cycleType = 0;
-                    // The code comes from the current maximum, but the rows are saved in one batch
-                    // afterwards, so every new holiday in this run may receive the same code.
-                    item.hor_code = DBHelper.CreateQuery(" select Max(h.hor_code) from HolidayDetails h ", session, 1);
+                    // The code starts from the current maximum, and each new holiday in this run
+                    // takes the next number.
+                    item.hor_code = horCode++;
 
                     objList.Add(item);
 
@@ -1070,6 +1074,7 @@ namespace BelviFen.VelsaFen5DB {
 
                 int smstype = 0;
                 Message message;
+                int messageCode = DBHelper.CreateQuery("select Max(m.code) from Message m", session, 1);
                 foreach (DataRow dr in dt.Rows) {
 
                     smstype = int.Parse(dr["smstype"].ToString());
@@ -1091,9 +1096,9 @@ namespace BelviFen.VelsaFen5DB {
                     message.end_time = message.start_time.AddMinutes(Convert.ToInt32(dr["smstmleng"]));
                     message.content = dr["smscontent"].ToString();
                     message.title = dr["smsid"].ToString();
-                    // The code comes from the current maximum before the batch save, so messages
-                    // in one run may share a code.
-                    message.code = DBHelper.CreateQuery("select Max(m.code) from Message m", session, 1);
+                    // The code starts from the current maximum, and each new message in this run
+                    // takes the next number.
+                    message.code = messageCode++;
                     addList.Add(message);
                     objList.Add(message);
 
@@ -1249,9 +1254,9 @@ namespace BelviFen.VelsaFen5DB {
                                 item.acgroup_verifystytle = Convert.ToInt32(dr["verifystyle"]);
 
                             }
-                            item.acgroup_timezone1 = acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone1"]));
-                            item.acgroup_timezone2 = acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone2"]));
-                            item.acgroup_timezone3 = acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone3"]));
+                            item.acgroup_timezone1 = string.IsNullOrEmpty(dr["TimeZone1"].ToString()) ? null : acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone1"]));
+                            item.acgroup_timezone2 = string.IsNullOrEmpty(dr["TimeZone2"].ToString()) ? null : acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone2"]));
+                            item.acgroup_timezone3 = string.IsNullOrEmpty(dr["TimeZone3"].ToString()) ? null : acTimezoneList.Find(ac => ac.timezone_id == Convert.ToInt32(dr["TimeZone3"]));
 
                             if (item.id == 0) {
                                 addList.Add(item);
