@@ -73,6 +73,8 @@ namespace BelviFen.UI.Base
             InitializeComponent();
 
             IsSingle = isSingle;
+            Size = new Size(150, 150);
+            BackColor = Color.White;
 
             // The enter handler swaps itself for the leave handler and back, so only one of the
             // two is subscribed at any time.
@@ -82,10 +84,6 @@ namespace BelviFen.UI.Base
 
         private void UCMultipleRowsCell_Load(object sender, EventArgs e)
         {
-            // Runs on first load, so a Size or BackColor set before the control is first shown is
-            // replaced.
-            Size = new Size(150, 150);
-            BackColor = Color.White;
         }
 
 
