@@ -173,15 +173,14 @@ namespace BelviFen.BLL.Payroll
                 if (obj is Employee)
                 {
                     Employee emp = obj as Employee;
-                    // A department whose parent code equals its own code is treated as a root,
-                    // which stops the walk and avoids recursing on itself.
-                    if (emp.department != null && emp.department.dept_parentcode != emp.department.dept_code)
+                    // A self-parented department counts as a root and ends the walk here.
+                    if (emp.department != null)
                     {
                         if (dicDWorkCode.ContainsKey(emp.department.dept_code) && (dicDWorkCode[emp.department.dept_code] != null))
                         {
                             return dicDWorkCode[emp.department.dept_code];
                         }
-                        else if (emp.department.dept_parentcode != 0 && departs != null && departs.Count > 0)
+                        else if (emp.department.dept_parentcode != 0 && emp.department.dept_parentcode != emp.department.dept_code && departs != null && departs.Count > 0)
                         {
                             Department department = departs.Find((Department tmpItem) => { return tmpItem.dept_code == emp.department.dept_parentcode; });
                             return GetInheritedWorkCode(dicDWorkCode, departs, department);
@@ -191,13 +190,13 @@ namespace BelviFen.BLL.Payroll
                 else if (obj is Department)
                 {
                     Department dep = obj as Department;
-                    if (dep.dept_parentcode != dep.dept_code)
+                    if (dep != null)
                     {
                         if (dicDWorkCode.ContainsKey(dep.dept_code) && (dicDWorkCode[dep.dept_code] != null))
                         {
                             return dicDWorkCode[dep.dept_code];
                         }
-                        else if (dep.dept_parentcode != 0 && departs != null && departs.Count > 0)
+                        else if (dep.dept_parentcode != 0 && dep.dept_parentcode != dep.dept_code && departs != null && departs.Count > 0)
                         {
                             Department department = departs.Find((Department tmpItem) => { return tmpItem.dept_code == dep.dept_parentcode; });
                             return GetInheritedWorkCode(dicDWorkCode, departs, department);
