@@ -98,7 +98,8 @@ namespace BelviFen.Tests.Attendance
             Punch(emp, Mon.AddHours(9).AddMinutes(20), Mon.AddHours(17));                       // Mon: 20 late
             Punch(emp, Mon.AddDays(1).AddHours(9), Mon.AddDays(1).AddHours(15));                // Tue: 120 early
             Punch(emp, Mon.AddDays(2).AddHours(9));                                             // Wed: one punch, absent
-            Punch(emp, Mon.AddDays(3).AddHours(8).AddMinutes(50), Mon.AddDays(3).AddHours(19)); // Thu: 120 overtime
+            new PunchesDAL().Create(new Punches { employee = emp, punch_time = Mon.AddDays(3).AddHours(8).AddMinutes(50).AddSeconds(30), punch_type = "0", verifycode = "1", workcode = 3 });
+            Punch(emp, Mon.AddDays(3).AddHours(19));                                            // Thu: 120 overtime, work code 3
             Punch(emp, Mon.AddDays(5).AddHours(10), Mon.AddDays(5).AddHours(14));               // Sat (holiday): 240
             Punch(hourly, Mon.AddHours(8), Mon.AddHours(12).AddMinutes(30));
             StatisticItem sick = new StatisticItemBLL().GetAllPaycode().Find(s => s.item_code == (int)StatisticItemEnum.Sick);
@@ -132,6 +133,7 @@ namespace BelviFen.Tests.Attendance
             Assert.Equal(new decimal[] { 0, 240, 240 }, new[] { s["06-07/1"], s["06-07/3"], s["06-07/4"] });
             List<DayDetails> details = new DayDetailsDAL().GetDayDetails(Mon, Mon, emp.id.ToString());
             Assert.Equal(460, details.Single().workedMinutes);
+            Assert.Equal(3, new DayDetailsDAL().GetDayDetails(Mon.AddDays(3), Mon.AddDays(3), emp.id.ToString()).Single().wc);
             Assert.Equal(270, Summaries(hourly, Mon, Mon)["06-02/2"]);
         }
 

@@ -41,6 +41,8 @@ namespace BelviFen.Tests.BLL
 
             var inherited = bll.GetInheritedSalarySetting(bll.GetAllDepartmentSalarySettings(departs), departs, new Employee { department = child });
             Assert.Equal(3, inherited[0].salaryMode);
+            // A root department whose parent code is its own code keeps its own setting.
+            Assert.Equal(3, bll.GetInheritedSalarySetting(bll.GetAllDepartmentSalarySettings(departs), departs, new Employee { department = new Department { dept_code = 5010, dept_parentcode = 5010 } })[0].salaryMode);
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace BelviFen.Tests.Data
             var emp = DatabaseFixture.NewEmployee("A1");
             var dd = new DayDetails { employee = emp, att_date = Day, breakDetailList = new List<BreakDetails>() };
             dd.breakDetailList.Add(new BreakDetails { daydetails = dd, minutes = 30 });
+            dd.breakDetailList.Add(new BreakDetails { daydetails = dd, minutes = 15 });
             new DayDetailsDAL().Create(dd);
             new DayDetailsDAL().Create(new DayDetails { employee = emp, att_date = Day.AddDays(1) });
 

@@ -43,6 +43,8 @@ namespace BelviFen.Tests.TerminalUI
             byte[] body = Enumerable.Range(1, 10).Select(i => (byte)i).ToArray();
             byte[] template = new byte[] { 16, 0 }.Concat(BitConverter.GetBytes((ushort)9101)).Concat(new byte[] { 6, 1 }).Concat(body).ToArray();
             File.WriteAllBytes(Path.Combine(folder, "1_template.fp10"), template);
+            // A stored employee whose second pin is not a number.
+            new BelviFen.DAL.HR.EmployeeDAL().Create(new Employee { emp_pin = "TU90", emp_pin2 = "TU90", emp_Name = new EmployeeName { emp_firstname = "Tu", emp_lastname = "Zero" } });
 
             using (MainForm main = new MainForm())
             {
