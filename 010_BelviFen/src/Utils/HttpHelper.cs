@@ -383,25 +383,16 @@ namespace Utils
             return flag;
         }
         /// <summary>
-        /// The callback is kept in a field shared by the instance. Each reply goes to the callback
-        /// given with its own request.
+        /// Each reply goes to the callback given with its own request.
         /// </summary>
         public void Send<T>(string url, string data, string cType, string httpVerb, string author, CallBackEventHandler<T> callback = null)
         {
-            Callback = callback;
             PostData<T>(Domain + url, data, cType, httpVerb, author, (s, e) => httpCallback(s, e, callback), newCookie: true, keepAlive: false);
         }
 
-        object Callback;
         /// <summary>
-        /// If the stored callback was made for a different T, the cast gives null and nothing is
-        /// called. Entity is always null in the args passed on.
+        /// Entity is always null in the args passed on.
         /// </summary>
-        void httpCallback<T>(object sender, CallBackEventArgs e)
-        {
-            httpCallback(sender, e, Callback as CallBackEventHandler<T>);
-        }
-
         private void httpCallback<T>(object sender, CallBackEventArgs e, CallBackEventHandler<T> cb)
         {
             if (e != null)
