@@ -531,11 +531,6 @@ namespace Utils
         /// <summary>
         /// SSL request
         /// </summary>
-        private HttpResponse ExecuteRequest(string host, int port, string httpRawReq)
-        {
-            return ExecuteRequest(host, port, httpRawReq, null);
-        }
-
         private HttpResponse ExecuteRequest(string host, int port, string httpRawReq, byte[] body)
         {
             InitOpenSslLib();
