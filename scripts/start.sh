@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the main program (BelviFen.exe): starts PostgreSQL (scripts/pg.sh), builds 012_BelviFen
+# Starts the main program (BelviFen.exe): starts PostgreSQL (scripts/pg.sh), builds BelviFen
 # and runs it under Mono, inside Xvfb when no display is set. An empty database gets its schema
 # and seed rows on the first start.
 set -e
@@ -13,9 +13,9 @@ if [ -n "$need" ]; then
   apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
 fi
 bash scripts/pg.sh
-dotnet build 012_BelviFen/012_BelviFen.csproj -v q -nologo
+dotnet build BelviFen/BelviFen.csproj -v q -nologo
 export MONO_IOMAP=all
-cd 012_BelviFen/bin/Debug
+cd BelviFen/bin/Debug
 if [ -n "$DISPLAY" ]; then
   exec mono BelviFen.exe "$@"
 else

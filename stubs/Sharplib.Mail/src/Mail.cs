@@ -1,5 +1,5 @@
 // Stands in for Sharplib.Mail (an outside mail library): EmailHelper, MailSetting, IMail and
-// MailKind as 012 Feedback and 006 Notification call them, handing on to MailKit's SmtpClient.
+// MailKind as BelviFen Feedback and BelviFen.UI.AttAlgorithm Notification call them, handing on to MailKit's SmtpClient.
 using System.Collections.Generic;
 using MailKit.Net.Smtp;
 using MailKit.Security;

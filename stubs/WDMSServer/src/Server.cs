@@ -1,4 +1,4 @@
-// Stands in for the WDMS server, the host that commands the program's sync client (025
+// Stands in for the WDMS server, the host that commands the program's sync client (BelviFen.WDMSControler
 // WDMSFunction) over HTTP: a plain server on 127.0.0.1 and a port of the caller's choice. It answers
 // the handshake (GET /iclock/cdata), hands out the command lines queued on it (GET
 // /iclock/getrequest), takes their acknowledgements (POST /iclock/devicecmd) and keeps what the

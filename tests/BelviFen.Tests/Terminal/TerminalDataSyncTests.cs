@@ -20,7 +20,7 @@ namespace BelviFen.Tests.Terminals
                 DBEmployeeList = new EmployeeBLL().GetAllEmployee(),
                 DBBioTemplateList = new BioTemplateBLL().GetAllBioTemplate()
             };
-            // The screen fills every message format before a sync (005 TerminalCardList.SyncData).
+            // The screen fills every message format before a sync (BelviFen.LorriNo TerminalCardList.SyncData).
             foreach (var p in typeof(TerminalDataSync).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite))
                 p.SetValue(sync, p.Name + " {0}");
             var messages = new List<string>();

@@ -18,7 +18,7 @@ using static BelviFen.Tests.HR.HrUi;
 
 namespace BelviFen.Tests.TerminalUI
 {
-    /// <summary>The dashboard (005 TerminalCardList) as the main window's RealTime row opens it.</summary>
+    /// <summary>The dashboard (BelviFen.LorriNo TerminalCardList) as the main window's RealTime row opens it.</summary>
     [Collection("Database")]
     public class DashboardTests
     {

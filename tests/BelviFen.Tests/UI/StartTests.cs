@@ -64,12 +64,12 @@ namespace BelviFen.Tests.UI
             }
         }
 
-        /// <summary>Copies the built program (012_BelviFen/bin/Debug) to a folder of its own.</summary>
+        /// <summary>Copies the built program (BelviFen/bin/Debug) to a folder of its own.</summary>
         private static string CopyProgram()
         {
             DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(root.FullName, "012_BelviFen"))) root = root.Parent;
-            string from = Path.Combine(root.FullName, "012_BelviFen", "bin", "Debug");
+            while (!Directory.Exists(Path.Combine(root.FullName, "BelviFen"))) root = root.Parent;
+            string from = Path.Combine(root.FullName, "BelviFen", "bin", "Debug");
             string to = Path.Combine(Path.GetTempPath(), "belvifen-start-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
             {

@@ -35,8 +35,8 @@ namespace BelviFen.Tests.WDMS
         private static Process StartProgram(out string dir)
         {
             DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(root.FullName, "012_BelviFen"))) root = root.Parent;
-            string from = Path.Combine(root.FullName, "012_BelviFen", "bin", "Debug");
+            while (!Directory.Exists(Path.Combine(root.FullName, "BelviFen"))) root = root.Parent;
+            string from = Path.Combine(root.FullName, "BelviFen", "bin", "Debug");
             dir = Path.Combine(Path.GetTempPath(), "belvifen-wdms-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
             {

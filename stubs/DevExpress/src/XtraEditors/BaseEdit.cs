@@ -9,7 +9,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    /// <summary>The text box inside a TextEdit (002 Language skips it by name).</summary>
+    /// <summary>The text box inside a TextEdit (BelviFen.Language Language skips it by name).</summary>
     public class TextBoxMaskBox : TextBox { }
 
     public abstract class BaseEdit : Control, ISupportInitialize
