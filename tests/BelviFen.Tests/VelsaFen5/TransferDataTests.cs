@@ -58,7 +58,12 @@ insert into departments values (2, 'VF5 Sales', 1, 0);
 insert into userinfo (userid, badgenumber, name, gender, hiredday, defaultdeptid) values
   (1, 'VF5001', 'Ada', 'F', '2020-01-02', 2), (2, 'VF5002', 'Ben', 'M', null, 1);
 insert into machines values (1, 'VF5 Door', 1, '127.0.0.51', 'VF5SN1', 7, 4370, '', true);
-insert into checkinout values (1, '2026-03-02 08:01:00', 'I', 1, 0, 'VF5SN1'), (2, '2026-03-02 17:30:00', 'O', 1, 0, 'VF5SN1');");
+insert into checkinout values (1, '2026-03-02 08:01:00', 'I', 1, 0, 'VF5SN1'), (2, '2026-03-02 17:30:00', 'O', 1, 0, 'VF5SN1');
+insert into userinfo (userid, badgenumber, name, gender, defaultdeptid) values (3, 'VFX003', 'Cy', 'M', 99);
+insert into schclass values (1, 'VF5 Day', '2026-01-01 09:00', '2026-01-01 17:00', 5, 5);
+insert into num_run values (1, 'VF5 A', '2026-03-02', 1, 1), (2, 'VF5 B', '2026-03-04', 1, 1);
+insert into num_run_deil values (1, 1, 1, 1), (1, 1, 2, 2), (2, 1, 1, 1);
+insert into holidays values ('VF5 H1', '2026-05-01', 1), ('VF5 H2', '2026-05-04', 1);");
         }
 
         [Fact]
@@ -91,6 +96,14 @@ insert into checkinout values (1, '2026-03-02 08:01:00', 'I', 1, 0, 'VF5SN1'), (
             var punches = DBHelper.GetEntityAll<Punches>(factory).Where(p => p.employee != null && p.employee.emp_pin.StartsWith("VF5")).ToList();
             Assert.Equal(2, punches.Count);
             Assert.Equal(1, punches.Single(p => p.employee.emp_pin == "VF5002").workstate);
+            // A user of a department the source lacks goes to the default department.
+            Assert.Equal(employees.Single(e => e.emp_pin == "VF5002").department.id, DBHelper.GetEntityAll<Employee>(factory).Single(e => e.emp_pin == "VFX003").department.id);
+            // Each weekly shift keeps its own week; B starts on a Wednesday, so its Monday is the next one.
+            var days = DBHelper.GetEntityAll<BelviFen.Entities.Attendance.ShiftDetails>(factory).Where(d => d.shift.shift_name.StartsWith("VF5")).ToList();
+            Assert.Equal(new[] { 7, 7 }, new[] { "VF5 A", "VF5 B" }.Select(n => days.Count(d => d.shift.shift_name == n)));
+            Assert.Equal(2, days.Count(d => d.shift.shift_name == "VF5 A" && d.timetable != null));
+            Assert.Equal(new DateTime(2026, 3, 9), days.Single(d => d.shift.shift_name == "VF5 B" && d.timetable != null).shift_date);
+            Assert.Equal(2, DBHelper.GetEntityAll<BelviFen.Entities.Attendance.HolidayDetails>(factory).Where(h => h.hor_name.StartsWith("VF5")).Select(h => h.hor_code).Distinct().Count());
         }
     }
 }
