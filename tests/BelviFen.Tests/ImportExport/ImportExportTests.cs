@@ -123,6 +123,9 @@ namespace BelviFen.Tests.ImportExport
             Assert.Null(error);
             List<DateTime> times = new PunchesBLL().GetPunchesByEmp(emp.id).Select(p => p.punch_time).OrderBy(t => t).ToList();
             Assert.Equal(new[] { new DateTime(2026, 12, 1, 8, 1, 0), new DateTime(2026, 12, 1, 17, 2, 0) }, times);
+            // With the skip-line box emptied the header row is read too (no such pin), and the stored punches are not doubled.
+            Assert.Null(Import("Punches", 2, file, skipLine: ""));
+            Assert.Equal(2, new PunchesBLL().GetPunchesByEmp(emp.id).Count);
         }
 
         [Theory]
@@ -205,7 +208,7 @@ namespace BelviFen.Tests.ImportExport
         /// Opens the import wizard from the main window's menu row, with Employees shown, and imports
         /// the file; then runs after on the window. Returns the error shown, if any.
         /// </summary>
-        private string Import(string menuFlag, int fileType, string file, Action<MainForm> after = null)
+        private string Import(string menuFlag, int fileType, string file, Action<MainForm> after = null, string skipLine = null)
         {
             string error = null;
             using (MainForm main = new MainForm())
@@ -224,6 +227,7 @@ namespace BelviFen.Tests.ImportExport
                     DataGridView mapping = Ui.Field<Control>(w, "gridControl2").Controls.OfType<DataGridView>().Single();
                     Assert.Equal(new[] { "FieldName", "ExcelCol" }.Select(k => BelviFen.Language.Language.GetLanguageRes().GetString(k)), mapping.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                     Ui.Field<Button>(w, "btnAutoFill").PerformClick();
+                    if (skipLine != null) Ui.Field<TextEdit>(w, "edtSkipLine").Text = skipLine;
                     Ui.WhileOpen<FrmInformation, bool>(() => { Press(next); return true; },
                         f => { error = Ui.Text(f, "labMessage"); Ui.Click(f, "btnOK"); });
                     if (w.Visible) w.Close();
