@@ -298,8 +298,8 @@ namespace BelviFen.UI.AttAlgorithm
                     }
 
                     // The smart helper chooses the timetable from the candidate timetables and the
-                    // punches. Its result may have no timetable, in which case the day is paired
-                    // without schedule rounding.
+                    // punches. A result with no timetable holds no punches either, so such a day
+                    // has nothing to pair.
                     smartShiftHelperResult = SmartShiftHelper.Get(timetables, punches, currentDate, preTime);
                     timetable = smartShiftHelperResult.Timetable;
                 }
