@@ -853,10 +853,10 @@ namespace BelviFen.BLL.Terminal
                 if (syncOption.uploadMessage)
                 {
                     messageList = messageBll.GetMessagelistByZone(one_zone.id);
+                    // Each zone's terminals get the receivers of that zone's messages only.
+                    msg2EntityList.Clear();
                     foreach (Message msg in messageList)
                     {
-                        // msg2EntityList is never cleared, so entries from earlier zones pile up
-                        // and are also sent to the terminals of later zones.
                         msg2EntityList.AddRange(msg2EntityBll.GetMessage2EntityByMessage(msg.id));
                     }
                 }

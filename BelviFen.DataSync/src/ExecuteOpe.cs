@@ -1036,6 +1036,9 @@ namespace BelviFen.DataSync
             else
             {
                 Message msg = msgDAL.GetMsgWithEntityByMiddleID(Convert.ToInt64(id_Msg));
+                // An unknown message id deletes nothing.
+                if (msg == null)
+                    return;
                 msgDAL.DeleteMessage(msg);
                 this.Notify = string.Format(LOG_DELETE_MSG, _zone.zoneName, msg.title);
             }

@@ -218,11 +218,12 @@ namespace BelviFen.LorriNo
         /// </summary>
         private string departmentIDs = "-1";
         /// <summary>
-        /// Appends the node's id and then its whole subtree's ids, depth-first. Expects every node
-        /// in that subtree to carry a Department tag. Example: 12 with child 15 gives "-1,12,15".
+        /// Appends the node's id and then its whole subtree's ids, depth-first; employee nodes are
+        /// skipped. Example: 12 with child 15 gives "-1,12,15".
         /// </summary>
         private void GetDepartmentIDs(TreeNode node)
         {
+            if (!(node.Tag is Department)) return;
             departmentIDs += "," + (node.Tag as Department).id;
             foreach (TreeNode item in node.Nodes)
             {
@@ -804,6 +805,7 @@ namespace BelviFen.LorriNo
             }
             else
             {
+                allDBEmployeeList = new List<Employee>();
                 foreach (Zone zone in zonelist)
                 {
                     empList = empBLL.GetEmpMainFieldByZone(zone.id);

@@ -169,12 +169,13 @@ namespace BelviFen.SDKFactory
 
         void monitor_OnConnected(bool result)
         {
-            // This dereferences SDK without a null check, so it throws if no driver can be
-            // created.
-            SDK.para.connected = result;
+            // Without a driver (none can be created) the state is reported with no device.
+            BaseSDK sdk = SDK;
+            if (sdk != null)
+                sdk.para.connected = result;
             // The Device snapshot is rebuilt on every state change so that listeners get the
             // current counts.
-            Terminal_Device = new Tuple<Terminal, Device>(this.Terminal_Device.Item1, (Device)SDK?.para);
+            Terminal_Device = new Tuple<Terminal, Device>(this.Terminal_Device.Item1, sdk == null ? null : (Device)sdk.para);
             onConnected?.BeginInvoke(Terminal_Device, result, this, null, null);
         }
 

@@ -68,6 +68,7 @@ namespace BelviFen.UI.HR
                     }
                     // The count returned here fills the batch message; the out value is not read.
                     count = sdk.DeleteEmpsEnrollData(emps, 11, out returnValue);
+                    sdk.Disconnect();
                     // One employee is reported by name. Several are reported by the count the SDK
                     // returned, so with two employees and one removed the message shows 1.
                     if (emps.Count == 1)
@@ -108,6 +109,7 @@ namespace BelviFen.UI.HR
                         continue;
                     }
                     count = sdk.DeleteEmpsEnrollData(emps, 9, out returnValue);
+                    sdk.Disconnect();
                     if (emps.Count == 1)
                     {
                         displayMsg = string.Format(ClearCardStr, emps[0].emp_Name.Fullname, terminalEntity.terminal_name);
@@ -146,6 +148,7 @@ namespace BelviFen.UI.HR
                         continue;
                     }
                     count = sdk.DeleteEmpsEnrollData(emps, 10, out returnValue);
+                    sdk.Disconnect();
                     if (emps.Count == 1)
                     {
                         displayMsg = string.Format(ClearPasswordStr, emps[0].emp_Name.Fullname, terminalEntity.terminal_name);
@@ -182,6 +185,7 @@ namespace BelviFen.UI.HR
                         continue;
                     }
                     count = sdk.DeleteUserFace(emps, out returnValue);
+                    sdk.Disconnect();
                     if (emps.Count == 1)
                     {
                         displayMsg = string.Format(DeleteTemplateStr, emps[0].emp_Name.Fullname, terminalEntity.terminal_name);

@@ -385,9 +385,9 @@ namespace BelviFen.UI.HR
                                 is_duress = 0,
                                 data_format = 0
                             };
-                            // The template is added to the identification cache only if it was
-                            // saved. Even if saving fails, it is still added to the employee's
-                            // list and shown as enrolled below.
+                            // Only a saved template is added to the identification cache and the
+                            // employee's list and shown as enrolled; a failed save is a failed
+                            // enrollment.
                             if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SAVESUCCEED)
                             {
                                 LogBLL.CreateLog("Template", "Create", string.Format(this.crm.GetString("logEnrollFP"), this._employee.emp_Name.Fullname));
@@ -395,23 +395,27 @@ namespace BelviFen.UI.HR
                                 {
                                     this.aZKFPEngX.AddRegTemplateStrToFPCacheDB(this.fpcHandle, bioTemplate.id, aString);
                                 }
+                                if (this._employee.templateList == null)
+                                {
+                                    this._employee.templateList = new List<Template>();
+                                }
+                                if (this._employee.bioTemplateList == null)
+                                {
+                                    this._employee.bioTemplateList = new List<BioTemplate>();
+                                }
+                                this._employee.bioTemplateList.Add(bioTemplate);
+                                // Status 2 marks a finger as enrolled and 0 marks it as free. The same
+                                // codes are passed to ChangeFingerPic.
+                                this.FingersStatus[this.curFinger] = 2;
+                                this.ChangeFingerPic(this.curFinger, 2);
+                                this.position_step = 0;
+                                this.SetControlPosition(0);
+                                this.SetlblFPMessageStr(this.crm.GetString("MsgEnrollSucceed"));
                             }
-                            if (this._employee.templateList == null)
+                            else
                             {
-                                this._employee.templateList = new List<Template>();
+                                flag = false;
                             }
-                            if (this._employee.bioTemplateList == null)
-                            {
-                                this._employee.bioTemplateList = new List<BioTemplate>();
-                            }
-                            this._employee.bioTemplateList.Add(bioTemplate);
-                            // Status 2 marks a finger as enrolled and 0 marks it as free. The same
-                            // codes are passed to ChangeFingerPic.
-                            this.FingersStatus[this.curFinger] = 2;
-                            this.ChangeFingerPic(this.curFinger, 2);
-                            this.position_step = 0;
-                            this.SetControlPosition(0);
-                            this.SetlblFPMessageStr(this.crm.GetString("MsgEnrollSucceed"));
                         }
                         else
                         {
@@ -431,8 +435,8 @@ namespace BelviFen.UI.HR
             {
                 flag = false;
             }
-            // Enrollment counts as failed when the engine reports failure or an exception is
-            // thrown. An empty template string from a successful enrollment leaves flag true, so
+            // Enrollment counts as failed when the engine reports failure, the template is not
+            // saved or an exception is thrown. An empty template string from a successful enrollment leaves flag true, so
             // no message is shown at all.
             if (!flag)
             {

@@ -472,23 +472,27 @@ namespace BelviFen.UI.HR
                                     // a reload.
                                     aZKFPEngX.AddRegTemplateStrToFPCacheDB(fpcHandle, bioTemplate.id, strTmp);
                                 }
+                                // The employee's lists may still be null for someone with no templates
+                                // yet, so they are created before the add.
+                                if (emp.templateList == null)
+                                {
+                                    emp.templateList = new List<Template>();
+                                }
+                                if (emp.bioTemplateList == null)
+                                {
+                                    emp.bioTemplateList = new List<BioTemplate>();
+                                }
+                                emp.bioTemplateList.Add(bioTemplate);
+                                FingersStatus[curFinger] = (byte)2;
+                                ChangeFingerPic(curFinger, 2);
+                                position_step = 0;
+                                SetControlPosition(0);
+                                SetlblFPMessageStr(crm.GetString("MsgEnrollSucceed", ""));
                             }
-                            // The employee's lists may still be null for someone with no templates
-                            // yet, so they are created before the add.
-                            if (emp.templateList == null)
+                            else
                             {
-                                emp.templateList = new List<Template>();
+                                success = false;
                             }
-                            if (emp.bioTemplateList == null)
-                            {
-                                emp.bioTemplateList = new List<BioTemplate>();
-                            }
-                            emp.bioTemplateList.Add(bioTemplate);
-                            FingersStatus[curFinger] = (byte)2;
-                            ChangeFingerPic(curFinger, 2);
-                            position_step = 0;
-                            SetControlPosition(0);
-                            SetlblFPMessageStr(crm.GetString("MsgEnrollSucceed", ""));
                         }
                         else
                         {

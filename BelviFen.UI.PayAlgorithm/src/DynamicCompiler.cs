@@ -138,6 +138,10 @@ namespace BelviFen.UI.PayAlgorithm
             string methodName = METHODNAME;
             // 缓存键含变量签名与返回类型，同一表达式换了变量集合或用途时重新编译
             string key = "double|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
+            if (!IsPlainExpression(vari, vari.ParseExpression(expression)))
+            {
+                return 0;
+            }
 
             var compilerResults = GetCompilerResults(key, ref methodName);
             if (compilerResults==null)
@@ -163,6 +167,21 @@ namespace BelviFen.UI.PayAlgorithm
                 }
             }
             return 0;
+        }
+
+        /// <summary>
+        /// 表达式只能含数字、变量、true/false、运算符和括号，其它代码不编译运行
+        /// </summary>
+        private static bool IsPlainExpression(VariableCollection vari, string expression)
+        {
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(expression, "[A-Za-z_][A-Za-z0-9_]*"))
+            {
+                if (m.Value != "true" && m.Value != "false" && !vari.Cast<Variable>().Any(v => v.name == m.Value))
+                {
+                    return false;
+                }
+            }
+            return System.Text.RegularExpressions.Regex.IsMatch(expression, @"^[A-Za-z0-9_\s.+\-*/()<>=!&|]*$");
         }
         #endregion 编译和运行
 
@@ -482,6 +501,10 @@ namespace BelviFen.UI.PayAlgorithm
         {
             string methodName = METHODNAME;
             string key = "bool|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
+            if (!IsPlainExpression(vari, vari.ParseExpression(expression)))
+            {
+                return false;
+            }
 
             var compilerResults = GetCompilerResults(key, ref methodName);
             if (compilerResults==null)

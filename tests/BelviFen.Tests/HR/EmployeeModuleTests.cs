@@ -10,6 +10,7 @@ using BelviFen.DAL.System;
 using BelviFen.Entities.HR;
 using BelviFen.Entities.Terminals;
 using BelviFen.Global.Core;
+using BelviFen.SDKFactory;
 using BelviFen.UI.Base;
 using BelviFen.UI.HR;
 using TerminalDevice;
@@ -229,7 +230,7 @@ namespace BelviFen.Tests.HR
         {
             StandaloneTerminal device;
             Zone zone;
-            NewTerminal(73, "7301", out device, out zone, true);
+            BelviFen.Entities.Terminals.Terminal terminal = NewTerminal(73, "7301", out device, out zone, true);
             Employee e = NewEmployee("7301", zone);
             device.SetTemplate(new TemplateRecord { Pin = "7301", BioType = 1, No = 0, Data = "T0" });
             new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 0, bio_type = 1, template_data = "T0", version = "10.0", valid_flag = 1 }, false);
@@ -250,6 +251,8 @@ namespace BelviFen.Tests.HR
                 Act(main, "btn" + OperateType.ClearPassword);
                 Assert.True(WaitFor(() => log.Items.Count > lines));
                 Assert.Equal(string.Empty, device.FindUser("7301").Password);
+                // The terminal's connection is closed once the work is done.
+                Assert.False(GetSDK.CreatSDK(terminal).IsConnected);
             }
             popup.Close();
         }
@@ -291,6 +294,15 @@ namespace BelviFen.Tests.HR
                 Assert.Equal("FP-SENSOR", Fingerprints(e).Single(t => t.template_no == 5).template_data);
                 Answering(() => { Click(m, "picEdtFinger5"); return 0; }, On<FrmConfirm>(f => Press(f, "btnYes")));
                 Assert.Empty(Fingerprints(e));
+
+                // A finger stored meanwhile (the screen still shows it free) is refused by the save:
+                // the enrolment fails instead of showing the finger as enrolled.
+                new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 6, bio_type = 1, template_data = "FP-OTHER", version = "10.0", valid_flag = 1 }, false);
+                Click(m, "picEdtFinger6");
+                for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-AGAIN");
+                Application.DoEvents();
+                Assert.Equal(0, Get<byte[]>(m, "FingersStatus")[6]);
+                Assert.Equal("FP-OTHER", Fingerprints(e).Single().template_data);
             }
         }
 

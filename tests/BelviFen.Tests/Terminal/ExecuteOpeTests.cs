@@ -31,6 +31,9 @@ namespace BelviFen.Tests.Terminals
             ope.Update();
             ope.Init(new ZKTOperation { tableName = "attendance_log", info = "punches", value = new Dictionary<string, string> { { "id_employee", "9001" }, { "date", "1893456000" } } });
             ope.Delete();
+            // A message the middleware never sent here deletes nothing.
+            ope.Init(new ZKTOperation { tableName = "personal_message", info = "drop", value = new Dictionary<string, string> { { "_id", "9002" } } });
+            ope.Delete();
 
             Assert.Equal("Max", emps.GetEmpByMiddlewareID(9001).emp_Name.emp_firstname);
             Assert.Empty(punches.GetPunchesByEmp(emp.id));

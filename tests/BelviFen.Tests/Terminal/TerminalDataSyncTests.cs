@@ -13,9 +13,9 @@ namespace BelviFen.Tests.Terminals
     [Collection("Database")]
     public class TerminalDataSyncTests
     {
-        static List<string> Sync(Zone zone)
+        static List<string> Sync(params Zone[] zones)
         {
-            var sync = new TerminalDataSync(new List<Zone> { zone })
+            var sync = new TerminalDataSync(zones.ToList())
             {
                 DBEmployeeList = new EmployeeBLL().GetAllEmployee(),
                 DBBioTemplateList = new BioTemplateBLL().GetAllBioTemplate()
@@ -58,6 +58,25 @@ namespace BelviFen.Tests.Terminals
             Assert.Equal("7.0", face.version);
             Assert.Equal("Al.Bo", device.FindUser("S1").Name);
             Assert.Equal("FPDATA1", device.Templates.Single(t => t.Pin == "S1" && t.BioType == 1).Data);
+        }
+
+        [Fact]
+        public void EachZonesTerminalsGetTheReceiversOfThatZonesMessagesOnly()
+        {
+            Zone a = NewZone("MsgZoneA"), b = NewZone("MsgZoneB");
+            StandaloneTerminal deviceA, deviceB;
+            Devices.Register("127.0.0.23", "SN-SYNC-3", out deviceA, a);
+            Devices.Register("127.0.0.24", "SN-SYNC-4", out deviceB, b);
+            var m1 = new Employee { emp_pin = "MZ1", emp_Name = new EmployeeName { emp_firstname = "Mo", emp_lastname = "Ra" }, zoneList = new List<Zone> { a } };
+            Assert.Equal(BelviFen.Global.Core.ErrorCode.SAVESUCCEED, new EmployeeBLL().CreateEmployee(m1, false));
+            var msg = new Message { code = 7, title = "Hi", content = "Hello", start_time = new System.DateTime(2026, 1, 1), end_time = new System.DateTime(2026, 12, 31), zoneList = new List<Zone> { a } };
+            new MessageBLL().CreateMessage(msg);
+            new Message2EntityBLL().CreateMessage2Entity(new Message2Entity { message = msg, employee = m1 });
+
+            Sync(a, b);
+
+            Assert.Equal(7, deviceA.UserMessages["MZ1"]);
+            Assert.False(deviceB.UserMessages.ContainsKey("MZ1"));
         }
 
         [Fact]

@@ -37,6 +37,13 @@ namespace BelviFen.Tests.Terminals
             Assert.Equal("M1", punch.pin);
             Assert.Equal(2, punch.attstate);
             Assert.Equal("SN-MON-1", punch.device.terminal_sns);
+
+            // A terminal that no driver serves (an Android pad) is reported offline.
+            var pad = new TerminalMonitorThread(new Terminal { terminal_category = 11, connection_model = 0, terminal_tcpip = "127.0.0.32" });
+            bool? online = null;
+            pad.OnConnected += (td, ok, o) => online = ok;
+            Assert.True(pad.Connect() <= 0);
+            Assert.True(SpinWait.SpinUntil(() => online == false, 5000));
         }
     }
 }
