@@ -344,6 +344,11 @@ namespace BelviFen.Tests.HR
                     Get<RadioGroup>(enroll, "rdgEquipmentType").SelectedIndex = 1;
                     Click(enroll, "picEdtFinger2");
                     for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-DIALOG");
+                    // A finger stored meanwhile is refused by the save, so the enrolment fails.
+                    new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 4, bio_type = 1, template_data = "FP-OTHER", version = "10.0", valid_flag = 1 }, false);
+                    Click(enroll, "picEdtFinger4");
+                    for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-AGAIN");
+                    Assert.Equal(0, Get<byte[]>(enroll, "FingersStatus")[4]);
                     f.Close();
                 }));
             }
