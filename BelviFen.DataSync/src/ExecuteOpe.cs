@@ -809,8 +809,10 @@ namespace BelviFen.DataSync
             if (temp == null)
                 return null;
 
-            // The action group, salt and value are copied without setting isChanged. On this path
-            // only the flag 3 comparison below can mark the template as changed.
+            // The template counts as changed when a stored field differs after the update.
+            int group = temp.action_group;
+            string salt = temp.salt, str = temp.template_str;
+            int len = temp.template_len;
             foreach (KeyValuePair<string, string> item in values)
             {
                 switch (item.Key)
@@ -833,20 +835,11 @@ namespace BelviFen.DataSync
             {
                 temp.template_str = temp.template_str.Substring(0, 32);
             }
-            else if (temp.flag == 2)    //人脸模板censum计算需要减一，因为中间件脸模板索引从1开始，而编辑总表中是从0开始
-            {
-                temp.template_index--;
-            }
             else if (temp.flag == 3)
             {
-                // The flag 3 template counts as changed only when its decimal form differs from
-                // the received text.
-                if (temp.template_str != ZenlaLorCommon.HexStrToDec(temp.template_str).ToString())
-                {
-                    isChanged = true;
-                }
                 temp.template_str = ZenlaLorCommon.HexStrToDec(temp.template_str).ToString();
             }
+            isChanged = temp.action_group != group || temp.salt != salt || temp.template_str != str || temp.template_len != len;
 
             return temp;
 
@@ -1012,7 +1005,7 @@ namespace BelviFen.DataSync
                 if (datetime != null)
                 {
                     DateTime time = ZenlaLorCommon.StampToDate(datetime);
-                    sql += " and punch_time<'" + time.ToString("yyyy-MM-dd HH:mm:ss") + "'";
+                    sql += " and punch_time<'" + time.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
                 }
                 return sql;
             }

@@ -634,8 +634,8 @@ namespace BelviFen.UI.HR
         private void zks_OnEnrollFingerEx(string EnrollNumber, int FingerIndex, int ActionResult, int TemplateLength)
         {
             // An ActionResult of 0 means the terminal enrolled the finger. The template is then
-            // read back from the terminal and saved locally. "Succeed" is shown even if that
-            // read-back fails, but in that case the finger is marked as free.
+            // read back from the terminal and saved locally. If that read-back or the save fails,
+            // the failure is shown and the finger is marked as free.
             if (ActionResult.Equals(0))
             {
                 if (this.DownNewTemplate(this.currentStaffCode, this.curFinger))
@@ -650,7 +650,7 @@ namespace BelviFen.UI.HR
                 }
                 this.position_step = 0;
                 this.SetControlPosition(0);
-                this.SetlblFPMessageStr(this.crm.GetString("MsgEnrollSucceed"));
+                this.SetlblFPMessageStr(this.crm.GetString(this.FingersStatus[this.curFinger] == 2 ? "MsgEnrollSucceed" : "MsgEnrollFailed"));
                 // This puts the terminal back into identify mode after enrollment.
                 this.SDK.StartIdentify();
             }
@@ -733,7 +733,7 @@ namespace BelviFen.UI.HR
         /// The template is read back from the terminal for the given staff code and finger, and
         /// saved with version "&lt;template_type&gt;.0". template_type must parse as an integer, or
         /// int.Parse throws. A lookup error leaves templateData empty, and the method then returns
-        /// false.
+        /// false, as it does when the save is refused.
         /// </summary>
         private bool DownNewTemplate(string StaffCode, int FingerID)
         {
@@ -772,10 +772,13 @@ namespace BelviFen.UI.HR
                         is_duress = 0,
                         data_format = 0
                     };
-                    if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) == ErrorCode.SAVESUCCEED)
+                    // A template the database refuses is no enrolment: it is not listed and false
+                    // is returned.
+                    if (this.bioTemplateBll.CreateNewTemplate(bioTemplate, true) != ErrorCode.SAVESUCCEED)
                     {
-                        LogBLL.CreateLog("Template", "Create", string.Format(this.crm.GetString("logEnrollFP"), this._employee.emp_Name.Fullname));
+                        return false;
                     }
+                    LogBLL.CreateLog("Template", "Create", string.Format(this.crm.GetString("logEnrollFP"), this._employee.emp_Name.Fullname));
                     if (this._employee.templateList == null)
                     {
                         this._employee.templateList = new List<Template>();

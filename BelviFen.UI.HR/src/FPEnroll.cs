@@ -284,12 +284,13 @@ namespace BelviFen.UI.HR
                         is_duress = (int)TmplLevel.General,
                         data_format = (int)DataFormat.ZK
                     };
-                    // The in-memory list is updated even when the save to the database fails, so
-                    // the screen can show a finger that was not stored.
-                    if (bioTemplateBll.CreateNewTemplate(template, true) == ErrorCode.SAVESUCCEED)
+                    // A template the database refuses is no enrolment: it is not listed and false
+                    // is returned.
+                    if (bioTemplateBll.CreateNewTemplate(template, true) != ErrorCode.SAVESUCCEED)
                     {
-                        LogBLL.CreateLog("Template", "Create", string.Format(crm.GetString("logEnrollFP", ""), emp.emp_Name.Fullname));
+                        return false;
                     }
+                    LogBLL.CreateLog("Template", "Create", string.Format(crm.GetString("logEnrollFP", ""), emp.emp_Name.Fullname));
                     if (emp.templateList == null)
                     {
                         emp.templateList = new List<Template>();
@@ -548,9 +549,8 @@ namespace BelviFen.UI.HR
                 }
                 position_step = 0;
                 SetControlPosition(0);
-                // The success message is shown even when the download failed. In that case the
-                // finger picture is reset to 0.
-                SetlblFPMessageStr(crm.GetString("MsgEnrollSucceed", ""));
+                // A failed download or save shows the failure, with the finger picture reset to 0.
+                SetlblFPMessageStr(crm.GetString(FingersStatus[curFinger] == 2 ? "MsgEnrollSucceed" : "MsgEnrollFailed", ""));
                 // This returns the terminal to identify mode after the enrollment.
                 SDK.StartIdentify();
             }

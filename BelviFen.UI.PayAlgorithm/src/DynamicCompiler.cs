@@ -136,6 +136,8 @@ namespace BelviFen.UI.PayAlgorithm
         public static double CalculateExpression(VariableCollection vari, string expression)
         {
             string methodName = METHODNAME;
+            // 没有变量集合时按无变量的表达式计算
+            vari = vari ?? new VariableCollection();
             // 缓存键含变量签名与返回类型，同一表达式换了变量集合或用途时重新编译
             string key = "double|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
             if (!IsPlainExpression(vari, vari.ParseExpression(expression)))
@@ -500,6 +502,8 @@ namespace BelviFen.UI.PayAlgorithm
         public static bool CalculateExpressionLogical(VariableCollection vari, string expression)
         {
             string methodName = METHODNAME;
+            // 没有变量集合时按无变量的表达式计算
+            vari = vari ?? new VariableCollection();
             string key = "bool|" + vari.ToParameterString() + "|" + vari.ParseExpression(expression);
             if (!IsPlainExpression(vari, vari.ParseExpression(expression)))
             {

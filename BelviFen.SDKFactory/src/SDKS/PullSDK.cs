@@ -54,9 +54,8 @@ namespace BelviFen.SDKFactory.SDKS
             // the caller passed false.
             checkSN = _checkSN || device.IsTCPIPConnection && _registEvent;
             CONNECT_DEVICE_HANDLE = BelviFen.PullSDK.PullSDK.Connect(Connect_Para);
-            // The returned handle doubles as the result code, so a positive handle is cast
-            // straight to ConnectResult on success. On failure the raw code is kept in
-            // LastConnectError, but the caller receives only Failed.
+            // A positive handle is success. On failure the raw code is kept in LastConnectError,
+            // but the caller receives only Failed.
             if (CONNECT_DEVICE_HANDLE > 0)
             {
                 //检测序列号是否相同
@@ -75,7 +74,8 @@ namespace BelviFen.SDKFactory.SDKS
 
                 //获取终端参数
                 GetParas();
-                return (ConnectResult)CONNECT_DEVICE_HANDLE;
+                LastConnectError = ConnectResult.Succeed;
+                return LastConnectError;
             }
             else
             {

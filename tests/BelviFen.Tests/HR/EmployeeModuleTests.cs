@@ -303,6 +303,13 @@ namespace BelviFen.Tests.HR
                 Application.DoEvents();
                 Assert.Equal(0, Get<byte[]>(m, "FingersStatus")[6]);
                 Assert.Equal("FP-OTHER", Fingerprints(e).Single().template_data);
+                // The same on the terminal.
+                Get<RadioGroup>(m, "rdgEquipmentType").SelectedIndex = 0;
+                Click(m, "btnConnect1");
+                Click(m, "picEdtFinger6");
+                for (int i = 0; i < 3; i++) device.PressFinger("FP-AGAIN");
+                Application.DoEvents();
+                Assert.Equal(0, Get<byte[]>(m, "FingersStatus")[6]);
             }
         }
 
@@ -332,6 +339,9 @@ namespace BelviFen.Tests.HR
         [Fact]
         public void EnrolDialogEnrolsOnTheSensor()
         {
+            StandaloneTerminal device;
+            Zone zone;
+            BelviFen.Entities.Terminals.Terminal terminal = NewTerminal(77, "7701", out device, out zone);
             Employee e = NewEmployee("7701");
             ZKFPEngXControl.FingerSensor.Add();
             using (MainForm main = new MainForm())
@@ -348,6 +358,15 @@ namespace BelviFen.Tests.HR
                     new BioTemplateBLL().CreateNewTemplate(new BioTemplate { employee = e, template_no = 4, bio_type = 1, template_data = "FP-OTHER", version = "10.0", valid_flag = 1 }, false);
                     Click(enroll, "picEdtFinger4");
                     for (int i = 0; i < 3; i++) ZKFPEngXControl.ZKFPEngX.PlaceFinger("FP-AGAIN");
+                    Assert.Equal(0, Get<byte[]>(enroll, "FingersStatus")[4]);
+                    // The same on the terminal.
+                    Get<RadioGroup>(enroll, "rdgEquipmentType").SelectedIndex = 0;
+                    ComboBoxEdit machines = Get<ComboBoxEdit>(enroll, "cmbMachines");
+                    machines.SelectedIndex = machines.Properties.Items.Cast<BelviFen.Entities.Terminals.Terminal>().ToList().FindIndex(t => t.id == terminal.id);
+                    Click(enroll, "btnConnect1");
+                    Click(enroll, "picEdtFinger4");
+                    for (int i = 0; i < 3; i++) device.PressFinger("FP-AGAIN");
+                    Application.DoEvents();
                     Assert.Equal(0, Get<byte[]>(enroll, "FingersStatus")[4]);
                     f.Close();
                 }));

@@ -98,6 +98,8 @@ namespace BelviFen.Tests.Payroll
             Assert.Equal(125M, pr.FormulaResults.Single(r => r.formula.Id == pay.Id).Result);
             Assert.Equal(126M, pr.FormulaResults.Single(r => r.formula.Id == bonus.Id).Result);
             Assert.DoesNotContain(pr.FormulaResults, r => r.formula.Id == skipped.Id || r.formula.Id == weeklyOnly.Id);
+            // Without a variable collection a formula is worked out alone.
+            Assert.Equal(3, BelviFen.UI.PayAlgorithm.DynamicCompiler.CalculateExpression(null, "1+2"));
             Assert.Equal(40M, pr.RepaymentTotal);
             Assert.Equal(20M, pr.TOE_BTax_1);
             Assert.Single(new LoanRepaymentBLL().getRepayments(loan.id));

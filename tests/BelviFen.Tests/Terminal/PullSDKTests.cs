@@ -45,6 +45,9 @@ namespace BelviFen.Tests.Terminals
             Assert.Equal(new[] { "PA1" }, deleted);
             Assert.Empty(sdk.GetEmps());
             sdk.Disconnect();
+            // A later connection gets another handle and still reports success.
+            Assert.Equal(ConnectResult.Succeed, sdk.Connect(false, true));
+            sdk.Disconnect();
         }
     }
 }
